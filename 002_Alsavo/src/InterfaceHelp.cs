@@ -1,0 +1,34 @@
+using System.Windows.Forms;
+
+using Alsavo.FormGraphs;
+using Alsavo.ElementLists;
+using Alsavo.GraphAdaptators;
+using Alsavo.Elements;
+using Alsavo.Matrix;
+
+
+namespace Alsavo
+{
+    /// <summary>
+    /// Holds one HelpProvider shared by all forms; HelpP must be set before DynamicHelp is called.
+    /// </summary>
+    internal abstract class InterfaceHelp
+    {
+        static System.Windows.Forms.HelpProvider _helpProvider;
+
+        /// <summary>
+        /// Turns on F1 help for the control and opens the help index at helpString.
+        /// </summary>
+        public static void DynamicHelp(Control obj, string helpString)
+        {
+            HelpP.SetShowHelp(obj, true);
+            HelpP.SetHelpKeyword(obj, helpString);
+            HelpP.SetHelpNavigator(obj, HelpNavigator.KeywordIndex);
+        }
+        public static HelpProvider HelpP
+        {
+            get { return _helpProvider; }
+            set { _helpProvider = value; }
+        }
+    }
+}

@@ -8,7 +8,7 @@ namespace Alsavo
 	/// <summary>
 	/// Modal yes/no/cancel prompt. The caller reads DialogResult after the dialog closes.
 	/// </summary>
-	public class DialogConfirmation : Alsavo.CopyrightedForm
+	public class DialogConfirmation : global::Alsavo.CopyrightedForm
 	{
 		private System.Windows.Forms.Button buttonOui;
 		private System.Windows.Forms.Button buttonNon;

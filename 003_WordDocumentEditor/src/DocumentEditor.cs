@@ -17,6 +17,7 @@ using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
 using System.Xml.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using OpenXmlPowerTools;
 
 namespace WordDocumentEditor
 {

@@ -7,7 +7,7 @@ using Alsavo.GraphAdaptators;
 
 namespace Alsavo.Dialogs
 {
-	public class DialogChooseItems : Alsavo.Dialogs.CopyrightedForm
+	public class DialogChooseItems : global::Alsavo.CopyrightedForm
 	{
 		protected System.Windows.Forms.Button buttonFontSelection;
 		protected System.Windows.Forms.GroupBox groupBoxChoose;

@@ -9,7 +9,7 @@ using WordDocumentEditor;
 
 namespace Alsavo.Dialogs
 {
-	public class DialogExcelFilePropertiesColumned : Alsavo.Dialogs.CopyrightedForm
+	public class DialogExcelFilePropertiesColumned : global::Alsavo.CopyrightedForm
 	{
 		private const int _vSpace = 4;
 		private const int _hSpace = 16;
@@ -22,7 +22,7 @@ namespace Alsavo.Dialogs
 		private Label labelThird;
 		private Label labelFirst;
 
-		private DocumentEditor _excelEditor;
+		private ExcelDocumentEditor.DocumentEditor _excelEditor;
 		private int _curY;
 		private ToolTip toolTip;
 		private Label labelByLine;
@@ -46,18 +46,18 @@ namespace Alsavo.Dialogs
 			labelSecond.Left =labelFirst.Right + _hSpace;
 			labelThird.Left =labelSecond.Right + _hSpace;
 
-			buttonOk.Text = Alsavo.Dialogs.XmlLabelHandler.GetMsg("OK");
-			buttonCancel.Text = Alsavo.Dialogs.XmlLabelHandler.GetMsg("Cancel");
-			checkBoxViewExcelSheet.Text = Alsavo.Dialogs.XmlLabelHandler.GetMsg("DialogExcelImport.OpenExcel");
-			labelFirst.Text = Alsavo.Dialogs.XmlLabelHandler.GetMsg("DialogExcelImport.Column") + 
-				" / " + Alsavo.Dialogs.XmlLabelHandler.GetMsg("DialogExcelImport.Line");
-			labelSecond.Text = Alsavo.Dialogs.XmlLabelHandler.GetMsg("DialogExcelImport.FirstLine") +
-				" / " + Alsavo.Dialogs.XmlLabelHandler.GetMsg("DialogExcelImport.FirstColumn");
-			labelThird.Text = Alsavo.Dialogs.XmlLabelHandler.GetMsg("DialogExcelImport.LastLine") +
-				" / " + Alsavo.Dialogs.XmlLabelHandler.GetMsg("DialogExcelImport.LastColumn");
-			labelByColumn.Text = Alsavo.Dialogs.XmlLabelHandler.GetMsg("DialogExcelImport.ByColumn");
-			labelByLine.Text = Alsavo.Dialogs.XmlLabelHandler.GetMsg("DialogExcelImport.ByLine");
-			this.Text = Alsavo.Dialogs.XmlLabelHandler.GetMsg("DialogExcelImport");
+			buttonOk.Text = global::Alsavo.XmlLabelHandler.GetMsg("OK");
+			buttonCancel.Text = global::Alsavo.XmlLabelHandler.GetMsg("Cancel");
+			checkBoxViewExcelSheet.Text = global::Alsavo.XmlLabelHandler.GetMsg("DialogExcelImport.OpenExcel");
+			labelFirst.Text = global::Alsavo.XmlLabelHandler.GetMsg("DialogExcelImport.Column") + 
+				" / " + global::Alsavo.XmlLabelHandler.GetMsg("DialogExcelImport.Line");
+			labelSecond.Text = global::Alsavo.XmlLabelHandler.GetMsg("DialogExcelImport.FirstLine") +
+				" / " + global::Alsavo.XmlLabelHandler.GetMsg("DialogExcelImport.FirstColumn");
+			labelThird.Text = global::Alsavo.XmlLabelHandler.GetMsg("DialogExcelImport.LastLine") +
+				" / " + global::Alsavo.XmlLabelHandler.GetMsg("DialogExcelImport.LastColumn");
+			labelByColumn.Text = global::Alsavo.XmlLabelHandler.GetMsg("DialogExcelImport.ByColumn");
+			labelByLine.Text = global::Alsavo.XmlLabelHandler.GetMsg("DialogExcelImport.ByLine");
+			this.Text = global::Alsavo.XmlLabelHandler.GetMsg("DialogExcelImport");
 			// Item rows start just under the header labels.
 			_curY = labelFirst.Bottom + _vSpace * 2;
 
@@ -131,7 +131,7 @@ namespace Alsavo.Dialogs
 			object[] data;
 			if (_excelEditor == null)
 			{
-				_excelEditor = new DocumentEditor();
+				_excelEditor = new ExcelDocumentEditor.DocumentEditor();
 				_excelEditor.Open(false, _filename);
 			}
 				
@@ -422,7 +422,7 @@ namespace Alsavo.Dialogs
 			private int GetValue(string text, bool useExcelConvert)
 			{
 				if (useExcelConvert)
-					return DocumentEditor.ExcelColumnToInt(text);
+					return ExcelDocumentEditor.DocumentEditor.ExcelColumnToInt(text);
 				else
 					return int.Parse(text) - 1;
 			}

@@ -16,7 +16,7 @@ namespace Alsavo.Dialogs
 ///		- Pour attributs :  les caractéristiques d'un utilisateur d'analyse.
 ///		- Pour méthode :    la création d'un utilisateur d'analyse. 
 /// </remarks>
-	public class DialogUser : Alsavo.Dialogs.DialogElement
+	public class DialogUser : global::Alsavo.Dialogs.DialogElement
 	{
 		#region Form components
 		/// <summary>

@@ -31,7 +31,7 @@ namespace Alsavo.FormGraphs
 		/// <summary>
 		/// Constructeur à 3 paramètres.
 		/// </summary>
-		public FormGraph( Project project, Alsavo.GraphAdaptators.GraphAdaptator adaptator, string text) : this()
+		public FormGraph( Project project, global::Alsavo.GraphAdaptators.GraphAdaptator adaptator, string text) : this()
 		{
 			_project = project;
 			// p may stay null when the window is built without an adaptator, so every use of it
@@ -43,7 +43,7 @@ namespace Alsavo.FormGraphs
 		/// <summary>
 		/// Constructeur à 2 paramètres.
 		/// </summary>
-		public FormGraph( Project project, Alsavo.GraphAdaptators.GraphAdaptator adaptator) : this()
+		public FormGraph( Project project, global::Alsavo.GraphAdaptators.GraphAdaptator adaptator) : this()
 		{
 			_project = project;
 			p = adaptator;
@@ -63,13 +63,13 @@ namespace Alsavo.FormGraphs
 		/// <summary>
 		/// Constructeur à 1 paramètres.
 		/// </summary>
-		public FormGraph( Alsavo.GraphAdaptators.GraphAdaptator adaptator) : this()
+		public FormGraph( global::Alsavo.GraphAdaptators.GraphAdaptator adaptator) : this()
 		{
 			p = adaptator;
 		}
 		#endregion
 
-		protected Alsavo.GraphAdaptators.GraphAdaptator p = null;
+		protected global::Alsavo.GraphAdaptators.GraphAdaptator p = null;
 		/// <summary>
 		/// Opens a new Word document, lets the overload fill it, then closes the editor; throws if
 		/// _project was never set.
@@ -121,7 +121,7 @@ namespace Alsavo.FormGraphs
 				p.FormGraphClosed();
 		}
 		
-		public Alsavo.GraphAdaptators.GraphAdaptator GraphAdaptator
+		public global::Alsavo.GraphAdaptators.GraphAdaptator GraphAdaptator
 		{
 			get 
 			{ 

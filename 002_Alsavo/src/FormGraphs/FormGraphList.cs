@@ -210,7 +210,7 @@ namespace Alsavo.FormGraphs
         /// </summary>
         public delegate WordDocumentEditor.DocumentEditor ToWord(bool visible);
 
-        protected Alsavo.FormGraphs.FormGraphList.ToWord _toWordDelegate;
+        protected global::Alsavo.FormGraphs.FormGraphList.ToWord _toWordDelegate;
         /// <summary>
         /// Does nothing until ToWordDelegate is set. The editor is closed right after the table is
         /// sent.
@@ -239,7 +239,7 @@ namespace Alsavo.FormGraphs
             }
         }
 
-		private Alsavo.Dialogs.DialogChooseItems.Property _propertyDelegate;
+		private global::Alsavo.Dialogs.DialogChooseItems.Property _propertyDelegate;
 		/// <summary>
 		/// The table is rebuilt only when the properties delegate returns true.
 		/// </summary>
@@ -253,7 +253,7 @@ namespace Alsavo.FormGraphs
 		/// Delegate linked to the button "Word": export current display in Microsoft Word. Please be sure
 		/// that delegate represent a valid method that do this action.
 		/// </summary>
-		public Alsavo.FormGraphs.FormGraphList.ToWord ToWordDelegate
+		public global::Alsavo.FormGraphs.FormGraphList.ToWord ToWordDelegate
 		{
 			// Write-only. Assigning null turns the export and print buttons into no-ops.
 			set
@@ -266,7 +266,7 @@ namespace Alsavo.FormGraphs
 		/// Delegate linked to the button "Properties" : open a window that let the user to
 		/// change the properties of the "Adaptator" of this display.
 		/// </summary>
-		public Alsavo.Dialogs.DialogChooseItems.Property PropertyDelegate
+		public global::Alsavo.Dialogs.DialogChooseItems.Property PropertyDelegate
 		{
 			// Write-only. Assigning null turns the properties button into a no-op.
 			set

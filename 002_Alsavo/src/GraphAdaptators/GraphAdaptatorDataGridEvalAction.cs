@@ -2,9 +2,7 @@ using System;
 using System.Collections;
 using Alsavo.Matrix;
 using Alsavo.FormGraphs;
-using Alsavo.FormGraphs.FormSettings;
 using Alsavo.Elements;
-using Alsavo.Util;
 
 
 namespace Alsavo.GraphAdaptators

@@ -1,9 +1,7 @@
 using System.Collections;
 using Alsavo.Matrix;
 using Alsavo.FormGraphs;
-using Alsavo.FormGraphs.FormSettings;
 using Alsavo.Elements;
-using Alsavo.Util;
 
 
 namespace Alsavo.GraphAdaptators

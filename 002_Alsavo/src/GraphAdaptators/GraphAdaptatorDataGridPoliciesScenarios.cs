@@ -3,8 +3,6 @@ using System.Collections;
 using Alsavo.Elements;
 using Alsavo.FormGraphs;
 using Alsavo.Matrix;
-using Alsavo.FormGraphs.FormSettings;
-using Alsavo.Util;
 
 
 namespace Alsavo.GraphAdaptators

@@ -3,8 +3,6 @@ using System.Collections;
 using Alsavo.Elements;
 using Alsavo.Matrix;
 using Alsavo.FormGraphs;
-using Alsavo.Util;
-using Alsavo.FormGraphs.FormSettings;
 
 namespace Alsavo.GraphAdaptators
 {

@@ -1,5 +1,4 @@
 using Alsavo.FormGraphs;
-using Alsavo.FormGraphs.FormSettings;
 
 namespace Alsavo.GraphAdaptators
 {

@@ -6,6 +6,7 @@ using Alsavo.Elements;
 using Alsavo.FormGraphs;
 using Alsavo.ElementLists;
 using Alsavo.Matrix;
+using Action = Alsavo.Elements.Action;
 
 namespace Alsavo.GraphAdaptators
 {

@@ -5,6 +5,7 @@ using Alsavo.FormGraphs;
 using Alsavo.ElementLists;
 using Alsavo.Elements;
 using Alsavo.Matrix;
+using Action = Alsavo.Elements.Action;
 
 namespace Alsavo.GraphAdaptators
 {

@@ -41,7 +41,7 @@ namespace Alsavo.GraphAdaptators
 				formGraph.ItemRemoveDelegate = new FormGraphListAdvanced.ItemRemove(this.ItemRemove);
 				formGraph.ItemModifyDelegate = new FormGraphListAdvanced.ItemModify(this.ItemModify);
 				formGraph.ItemAddDelegate = new FormGraphListAdvanced.ItemAdd(this.ItemAdd);
-				formGraph.PropertyDelegate = new Alsavo.Dialogs.DialogChooseItems.Property(_project.PropertyAdvanced);
+				formGraph.PropertyDelegate = new global::Alsavo.Dialogs.DialogChooseItems.Property(_project.PropertyAdvanced);
 				formGraph.ToWordDelegate = new FormGraphList.ToWord(_project.CreateWordDocument);
 				formGraph.FromExcelDelegate = new FormGraphListAdvanced.FromExcel(this.FromExcel);
 				formGraph.Text = XmlLabelHandler.GetMsg("PolicyList");
@@ -60,7 +60,7 @@ namespace Alsavo.GraphAdaptators
 
 		private bool ItemAdd()
 		{
-			Alsavo.Dialogs.DialogPolicy dialogPolicy = new Alsavo.Dialogs.DialogPolicy(_project);
+			global::Alsavo.Dialogs.DialogPolicy dialogPolicy = new global::Alsavo.Dialogs.DialogPolicy(_project);
 			if (dialogPolicy.ShowDialog()==DialogResult.OK)
             {
                 ComputeAndDrawGraph();
@@ -75,7 +75,7 @@ namespace Alsavo.GraphAdaptators
 		/// </summary>
 		private bool ItemModify(int idx)
 		{
-			Alsavo.Dialogs.DialogPolicy dialogPolicy = new Alsavo.Dialogs.DialogPolicy(_project, _project.PolicyList.Get(idx));
+			global::Alsavo.Dialogs.DialogPolicy dialogPolicy = new global::Alsavo.Dialogs.DialogPolicy(_project, _project.PolicyList.Get(idx));
             if (dialogPolicy.ShowDialog() == DialogResult.OK)
                 return true;
 			else

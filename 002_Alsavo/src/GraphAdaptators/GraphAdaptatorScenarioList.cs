@@ -40,7 +40,7 @@ namespace Alsavo.GraphAdaptators
 				formGraph.ItemRemoveDelegate = new FormGraphListAdvanced.ItemRemove(this.ItemRemove);
 				formGraph.ItemModifyDelegate = new FormGraphListAdvanced.ItemModify(this.ItemModify);
 				formGraph.ItemAddDelegate = new FormGraphListAdvanced.ItemAdd(this.ItemAdd);
-				formGraph.PropertyDelegate = new Alsavo.Dialogs.DialogChooseItems.Property(_project.PropertyAdvanced);
+				formGraph.PropertyDelegate = new global::Alsavo.Dialogs.DialogChooseItems.Property(_project.PropertyAdvanced);
 				formGraph.ToWordDelegate = new FormGraphList.ToWord(_project.CreateWordDocument);
 				formGraph.FromExcelDelegate = new FormGraphListAdvanced.FromExcel(this.FromExcel);
 				formGraph.Text = XmlLabelHandler.GetMsg("ScenarioList");
@@ -57,7 +57,7 @@ namespace Alsavo.GraphAdaptators
 
 		private bool ItemAdd()
 		{
-			Alsavo.Dialogs.DialogScenario dialogscenario = new Alsavo.Dialogs.DialogScenario(_project);
+			global::Alsavo.Dialogs.DialogScenario dialogscenario = new global::Alsavo.Dialogs.DialogScenario(_project);
             if (dialogscenario.ShowDialog() == DialogResult.OK)
             {
                 ComputeAndDrawGraph();
@@ -69,7 +69,7 @@ namespace Alsavo.GraphAdaptators
 
 		private bool ItemModify(int idx)
 		{
-			Alsavo.Dialogs.DialogScenario dialogscenario = new Alsavo.Dialogs.DialogScenario(_project, _project.ScenarioList.Get(idx));
+			global::Alsavo.Dialogs.DialogScenario dialogscenario = new global::Alsavo.Dialogs.DialogScenario(_project, _project.ScenarioList.Get(idx));
             if (dialogscenario.ShowDialog() == DialogResult.OK)
                 return true;
 			else

@@ -50,7 +50,7 @@ namespace Alsavo.Miscellaneous
 		Panel _panel;
 		Graphics _graphic;
 		System.Drawing.StringFormat _stringFormat=new StringFormat();
-		Matrix _oldTransform=null;
+		System.Drawing.Drawing2D.Matrix _oldTransform=null;
 
 		ArrayList _list=new ArrayList();
 		Metafile _metafile=null;

@@ -8,6 +8,14 @@ namespace System
 	/// </summary>
 	public class Win32
 	{
+		// Format du presse-papier Windows pour un métafichier amélioré
+		public const int CF_ENHMETAFILE = 14;
+
+		public enum ClipboardFormats : uint
+		{
+			CF_ENHMETAFILE = 14
+		}
+
 		// Pour accéder au presse-papier
 		// Méthode à appeler juste avant que vous le modifiez
 		[DllImport("user32.dll", CharSet=CharSet.Auto)]
@@ -27,6 +35,11 @@ namespace System
 
 		// Vous devez impérativement appeler cette méthode pour libérer le presse-papier
 		// une fois que vous avez fini de l'utiliser
+		[DllImport("user32.dll", CharSet=CharSet.Auto)]
+		public static extern bool SetClipboardData(
+			uint type,
+			IntPtr h);
+
 		[DllImport("user32.dll", CharSet=CharSet.Auto)]
 		public static extern bool CloseClipboard();
 

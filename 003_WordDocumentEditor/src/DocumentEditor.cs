@@ -156,7 +156,8 @@ namespace WordDocumentEditor
 			newParagraph.ParagraphProperties.SpacingBetweenLines= new SpacingBetweenLines();
 			newParagraph.ParagraphProperties.NumberingProperties = null;
 
-			mainPart.Document.Body.Append(newParagraph);
+			// The section properties stay the last child of the body.
+			mainPart.Document.Body.InsertBefore(newParagraph, mainPart.Document.Body.GetFirstChild<SectionProperties>());
 			return newParagraph;
 
 		}
@@ -287,8 +288,8 @@ namespace WordDocumentEditor
 			Body body=mainPart.Document.Body;
 			// The break sits in its own paragraph, and new_paragraph then gives following text a
 			// fresh paragraph after it.
-			body.Append(
-				new Paragraph(new Run(new Break() { Type = BreakValues.Page })));
+			body.InsertBefore(
+				new Paragraph(new Run(new Break() { Type = BreakValues.Page })), body.GetFirstChild<SectionProperties>());
 			this.new_paragraph();
 		}
 
@@ -400,9 +401,9 @@ namespace WordDocumentEditor
 			}
 
 			Paragraph lastParagraph = last_paragraph();
-			// The table is wrapped in a run on the last paragraph, and NewLine then starts a fresh
-			// paragraph so later text does not join it.
-			lastParagraph.Append(new Run(t));
+			// The table follows the last paragraph, and NewLine then starts a fresh paragraph so
+			// later text does not join it.
+			lastParagraph.InsertAfterSelf(t);
 			NewLine();
 		}
 

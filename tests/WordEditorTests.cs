@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Validation;
+using DocumentFormat.OpenXml.Wordprocessing;
+using Xunit;
+
+namespace Alsavo.Tests
+{
+	public class WordEditorTests
+	{
+		public static string Template
+		{
+			get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data_en", "Alsavo.dotm"); }
+		}
+
+		[Fact]
+		public void DocumentFromTemplateHoldsTextTableListsAndTableOfContents()
+		{
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".doc");
+			var editor = new WordDocumentEditor.DocumentEditor(file);
+			editor.LoadTemplate(Template, false);
+			editor.SetTextStyle("MorpholHeading1");
+			editor.WriteLn("Criteria");
+			editor.SetTextStyle("MorpholBlockText");
+			editor.WriteLn("Some text");
+			editor.ExportWordTable(new[] { "Label", "Weight" }, new string[,] { { "C1", "C2" }, { "3", null } }, "Alsavo Table Header", "Alsavo Table Block Text");
+			editor.Numbering(new List<string> { "first", "second" });
+			editor.Bulleting(new List<string> { "dot" });
+			editor.AddTOC();
+			editor.Close();
+
+			using (WordprocessingDocument doc = WordprocessingDocument.Open(file, false))
+			{
+				Assert.Equal(WordprocessingDocumentType.Document, doc.DocumentType);
+				Body body = doc.MainDocumentPart.Document.Body;
+				List<Paragraph> paragraphs = body.Elements<Paragraph>().ToList();
+				// The table of contents comes first: its title, then its field.
+				Assert.Equal("Titre0", paragraphs[0].ParagraphProperties.ParagraphStyleId.Val.Value);
+				Assert.Contains(@"TOC \o", string.Concat(paragraphs[1].Descendants<FieldCode>().Select(f => f.Text)));
+				Assert.Contains(paragraphs, p => p.InnerText == "Criteria" && p.ParagraphProperties.ParagraphStyleId.Val.Value == "MorpholHeading1");
+
+				Table table = body.Descendants<Table>().Single();
+				List<TableRow> rows = table.Elements<TableRow>().ToList();
+				Assert.Equal(new[] { "Label", "Weight" }, rows[0].Elements<TableCell>().Select(c => c.InnerText));
+				Assert.Equal(new[] { "C1", "3" }, rows[1].Elements<TableCell>().Select(c => c.InnerText));
+				Assert.Equal(new[] { "C2", "" }, rows[2].Elements<TableCell>().Select(c => c.InnerText));
+
+				Numbering numbering = doc.MainDocumentPart.NumberingDefinitionsPart.Numbering;
+				Paragraph first = paragraphs.Single(p => p.InnerText == "first");
+				Paragraph dot = paragraphs.Single(p => p.InnerText == "dot");
+				Assert.Equal(NumberFormatValues.Decimal, FormatOf(numbering, first));
+				Assert.Equal(NumberFormatValues.Bullet, FormatOf(numbering, dot));
+				Assert.Null(paragraphs.Last().ParagraphProperties.NumberingProperties);
+
+				// The section properties stay last, and all but the table (whose borders and shading
+				// word processors take as they are) is valid.
+				Assert.IsType<SectionProperties>(body.LastChild);
+				Assert.Empty(new OpenXmlValidator().Validate(doc).Where(e => !e.Path.XPath.Contains("/w:tbl[")));
+			}
+		}
+
+		private static NumberFormatValues FormatOf(Numbering numbering, Paragraph paragraph)
+		{
+			int numId = paragraph.ParagraphProperties.NumberingProperties.NumberingId.Val.Value;
+			int abstractId = numbering.Elements<NumberingInstance>().Single(n => n.NumberID.Value == numId).AbstractNumId.Val.Value;
+			return numbering.Elements<AbstractNum>().Single(a => a.AbstractNumberId.Value == abstractId)
+				.Elements<Level>().First().NumberingFormat.Val.Value;
+		}
+	}
+}

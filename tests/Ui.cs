@@ -1,0 +1,88 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Alsavo.Tests
+{
+	/// <summary>
+	/// Answers the modal windows that the program opens, as a user would, and reaches the designer
+	/// fields of a form.
+	/// </summary>
+	public static class Ui
+	{
+		// The program reads data_en beside Application.StartupPath, which under the test host is the
+		// host's own folder: the data files built beside the tests are copied there once.
+		public static global::Alsavo.Alsavo StartProgram()
+		{
+			string source = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data_en");
+			string target = System.IO.Path.Combine(Application.StartupPath, "data_en");
+			if (source != target)
+			{
+				System.IO.Directory.CreateDirectory(target);
+				foreach (string file in System.IO.Directory.GetFiles(source))
+					System.IO.File.Copy(file, System.IO.Path.Combine(target, System.IO.Path.GetFileName(file)), true);
+			}
+			return new global::Alsavo.Alsavo();
+		}
+
+		// The answer runs on a timer of the UI thread, inside the modal loop of the next visible
+		// form of that type.
+		public static void Answer<T>(Action<T> answer) where T : Form
+		{
+			Answer(f => f is T, f => answer((T)f));
+		}
+
+		// Mono's message box is an internal form: it is answered by clicking its button.
+		public static void AnswerMessageBox(string button = "OK")
+		{
+			Answer(f => f.GetType().Name == "MessageBoxForm", f =>
+				All<Button>(f).First(b => b.Text.Replace("&", "") == button).PerformClick());
+		}
+
+		private static void Answer(Func<Form, bool> match, Action<Form> answer)
+		{
+			var timer = new Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
+				if (form == null)
+					return;
+				timer.Stop();
+				timer.Dispose();
+				answer(form);
+			};
+			timer.Start();
+		}
+
+		public static T Field<T>(object owner, string name)
+		{
+			for (Type type = owner.GetType(); type != null; type = type.BaseType)
+			{
+				FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+				if (field != null)
+					return (T)field.GetValue(owner);
+			}
+			throw new MissingFieldException(owner.GetType().Name, name);
+		}
+
+		public static void Click(object owner, string button)
+		{
+			Field<Button>(owner, button).PerformClick();
+		}
+
+		public static System.Collections.Generic.IEnumerable<T> All<T>(Control parent) where T : Control
+		{
+			foreach (Control child in parent.Controls)
+			{
+				if (child is T)
+					yield return (T)child;
+				foreach (T grandChild in All<T>(child))
+					yield return grandChild;
+			}
+		}
+	}
+}

@@ -198,8 +198,10 @@ namespace ExcelDocumentEditor
                 streamReader = null;
             }
             // Process.Start opens the file with the program associated with .xlsx. For a created
-            // workbook, path is the file in the temporary folder.
-            if (open_doc) Process.Start(path);
+            // workbook, path is the file in the temporary folder. Without such a program the saved
+            // workbook stays there and only the showing is given up.
+            try { if (open_doc) Process.Start(path); }
+            catch (System.ComponentModel.Win32Exception e) { Debug.WriteLine(e.ToString()); }
         }
 
         public void ExportToExcel(Object[,] table)

@@ -138,7 +138,10 @@ namespace WordDocumentEditor
 			// still be held by this package.
 			mainPart.Document.Save();
 			wordDocument.Close();
-			if(this.open_doc)Process.Start(this.path);
+			// Without a program to show it (no handler for the file type), the saved document stays
+			// at path and only the showing is given up.
+			try { if(this.open_doc)Process.Start(this.path); }
+			catch (System.ComponentModel.Win32Exception e) { Debug.WriteLine(e.ToString()); }
 		}
 
 		private Paragraph new_paragraph()

@@ -31,9 +31,9 @@ namespace Alsavo.GraphAdaptators
                 _project.GraphAdaptatorGetByType(typeof(GraphAdaptatorDataGridPoliciesScenarios)).ShowFormGraph = true;
             }
 
-            // The whole matrix goes into the analysis as it is; CreateProximitiesMatrix in this
-            // class is not called.
-            MatrixDefault proximitiesMatrix = _project.MatrixPoliciesScenarios;
+            // Only the scenario columns go into the analysis, not the mean, deviation and rank
+            // columns that follow them.
+            MatrixDefault proximitiesMatrix = CreateProximitiesMatrix(_project.MatrixPoliciesScenarios);
             CorrespondenceAnalysis ca = new CorrespondenceAnalysis(proximitiesMatrix);
             MatrixDefault colValues = ca.MatrixColValues;
             MatrixDefault rowValues = ca.MatrixRowValues;

@@ -523,7 +523,7 @@ namespace Alsavo
 			_needRepaint = true;
 			_bestLabelDisposition = backupLabel;
 			if (_bestLabelDisposition.Count != 0)
-				PaintPanel(System.Drawing.Graphics.FromHwnd(graphPanel.Handle), GraphAdaptatorPlan.Font, 0, 0);
+				PaintPanel(System.Drawing.Graphics.FromHwnd(graphPanel.Handle), _font, 0, 0);
 
 			g.Dispose();
 
@@ -1374,7 +1374,7 @@ namespace Alsavo
 		{
 			// Nothing is painted until UpdateData has run at least once.
 			if(_readyToPaint)
-				PaintPanel(e.Graphics, GraphAdaptatorPlan.Font, 0, 0);
+				PaintPanel(e.Graphics, _font, 0, 0);
 		}
 
 

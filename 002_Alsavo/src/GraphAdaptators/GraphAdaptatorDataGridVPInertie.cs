@@ -46,9 +46,10 @@ namespace Alsavo.GraphAdaptators
 			columnsLabels.Add(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAFCInertie.Sum"));
 
 			// The legend is hidden only for the duration of this draw.
+			bool legendVisible = LegendVisible;
 			LegendVisible = false;
 			((FormGraphDataGrid)formGraph).DrawGraph(result, valProLabels, columnsLabels);					
-			LegendVisible = true;
+			LegendVisible = legendVisible;
 		}
 		
 		/// <summary>

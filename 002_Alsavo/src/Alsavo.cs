@@ -697,6 +697,7 @@ namespace Alsavo
 				// at a time.
 				this.MenusEnable();
 				this._project = newProject;
+				this._project.CheckResultEnabled();
 				this._project.StartupPath = _startupPath;
 				this._project.ProjectName = dp.InputText;
 				this.Cursor = System.Windows.Forms.Cursors.Default;

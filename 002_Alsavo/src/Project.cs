@@ -320,6 +320,7 @@ namespace Alsavo
 		/// </summary>
 		public void UpdateData(IList lst)
 		{
+			CheckResultEnabled();
 			IEnumerator iter; 
 			iter = lst.GetEnumerator();
 			while (iter.MoveNext())

@@ -130,6 +130,7 @@ namespace Alsavo.GraphAdaptators
             // Actions are removed first, then the evaluation matrix rows at the same indices,
             // keeping the two aligned only if delRow tolerates the same index order.
             _project.ActionList.RemoveElementsByIndex(indexList);
+            _project.CheckResultEnabled();
 
             // supression des lignes sur la matrice d'évaluation actionXcritère
             foreach (int number in indexList)

@@ -101,6 +101,7 @@ namespace Alsavo.GraphAdaptators
 		private void ItemRemove(IList indexList)
 		{
 			_project.PolicyList.RemoveElementsByIndex(indexList);
+			_project.CheckResultEnabled();
             if (_project.MatrixEvalPolicy != null)
                 foreach (int i in indexList)
                     _project.MatrixEvalPolicy.delRow(i);

@@ -95,6 +95,7 @@ namespace Alsavo.GraphAdaptators
 		private void ItemRemove(IList indexList)
 		{
 			_project.ScenarioList.RemoveElementsByIndex(indexList);
+			_project.CheckResultEnabled();
             if (_project.MatrixEvalScenario != null)
                 foreach (int i in indexList)
                     _project.MatrixEvalScenario.delRow(i);

@@ -167,16 +167,16 @@ namespace Alsavo
 			System.Xml.XmlNode node;
 			System.Xml.XmlDocumentFragment frag = XMLData.Instance.XMLDocument.CreateDocumentFragment();
 
-			// Matrices never filled are saved as zero matrices sized rows by criteria, with no
-			// extra column.
+			// Matrices never filled are saved as zero matrices sized rows by criteria; the policy
+			// and scenario ones get the extra sum column that LoadMatrixEvalPolicy/Scenario expect.
 			if (_matrixEvalAction == null)
 				_matrixEvalAction = this.InitMatrix(_actionList.Count, _criterionList.Count);
 
 			if (_matrixEvalPolicy == null)
-				_matrixEvalPolicy = this.InitMatrix(_policyList.Count, _criterionList.Count);
+				_matrixEvalPolicy = this.InitMatrix(_policyList.Count, _criterionList.Count + 1);
 
 			if (_matrixEvalScenario == null)
-				_matrixEvalScenario = this.InitMatrix(_ScenarioList.Count, _criterionList.Count);
+				_matrixEvalScenario = this.InitMatrix(_ScenarioList.Count, _criterionList.Count + 1);
 
 
 			// One fragment is reused; appending it moves its children into root and empties it, so
@@ -256,8 +256,7 @@ namespace Alsavo
 		private void LoadMatrixEvalPolicy(XmlNodeList nodeList)
 		{
 			if (nodeList == null || nodeList.Count == 0) return;
-			// This extra column is missing from InitMatrix in SaveFile, so a matrix created on
-			// save has one column fewer than a loaded one.
+			// The extra column is the sum, as in GraphAdaptatorDataGridEvalPolicy.
 			_matrixEvalPolicy = new MatrixDefault(_policyList.Count, _criterionList.Count + 1);
 			_matrixEvalPolicy.FillFromXml(nodeList.Item(0).OuterXml);
 		}

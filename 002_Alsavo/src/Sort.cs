@@ -60,7 +60,7 @@ namespace Alsavo
         /// <param name="collection">Element List to sort</param>
         /// <param name="function">1 : Greater, 0 : Equal, -1 : Inferior</param>
         /// <returns>NB Swap</returns>
-        public static int BubbleSort(IList collection, ComparisonDelegate function, ElementList elementList)
+        public static int BubbleSort(IList collection, ComparisonDelegate function, FormGraphs.FormGraphListAdvanced.ItemMove move)
         {
             int swap = 0;
             if (collection != null && collection.Count >= 2)
@@ -70,8 +70,6 @@ namespace Alsavo
                 // Sens ascendant
                 if (_sortOrder == SortOrder.Ascending)
                 {
-                    Elements.Element eleTemp;
-
                     for (int i = 0; i < collection.Count; ++i)
                         for (int j = i + 1; j < collection.Count; ++j)
                             if (function(collection[i], collection[j]) == 1)
@@ -81,16 +79,13 @@ namespace Alsavo
                                 collection[j] = temp;
                                 swap++;
 
-                                // Mirrors the swap just made so the element list keeps the same
-                                // order as the displayed rows.
-                                eleTemp = elementList[i];
-                                elementList[i] = elementList[j];
-                                elementList[j] = eleTemp;
+                                // Mirrors the swap just made through the list's move, so the element
+                                // list and its evaluation matrix keep the order of the displayed rows.
+                                move(i, j);
                             }
                 }
                 else// sens inverse
                 {
-                    Elements.Element eleTemp;
                     for (int i = 0; i < collection.Count; ++i)
                         for (int j = i + 1; j < collection.Count; ++j)
                             if (function(collection[i], collection[j]) == -1)
@@ -100,9 +95,7 @@ namespace Alsavo
                                 collection[j] = temp;
                                 swap++;
 
-                                eleTemp = elementList[i];
-                                elementList[i] = elementList[j];
-                                elementList[j] = eleTemp;
+                                move(i, j);
                             }
                 }
             }

@@ -624,7 +624,7 @@ namespace Alsavo.FormGraphs
 				{
 					// An exception thrown by the custom comparison is caught and reported, and the
 					// list is still redrawn with whatever order the sort reached.
-					Sort.BubbleSort(_data, new Sort.ComparisonDelegate(_itemComparison.Invoke), _elementList);
+					Sort.BubbleSort(_data, new Sort.ComparisonDelegate(_itemComparison.Invoke), _moveDelegate);
 				}
 				catch
 				{	// le code du tri est invalide :
@@ -635,7 +635,7 @@ namespace Alsavo.FormGraphs
 				}
 			}
 			else   // default comparison method
-				Sort.BubbleSort(_data, new Sort.ComparisonDelegate(DefaultComparison), _elementList);
+				Sort.BubbleSort(_data, new Sort.ComparisonDelegate(DefaultComparison), _moveDelegate);
 			
 			UpdateData();
 		}

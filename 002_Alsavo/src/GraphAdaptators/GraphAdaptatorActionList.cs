@@ -120,6 +120,8 @@ namespace Alsavo.GraphAdaptators
             Element tmp = toElement;
             _project.ActionList[to] = fromElement;
             _project.ActionList[from] = tmp;
+            if (_project.MatrixEvalAction != null)
+                _project.MatrixEvalAction.SwapRows(from, to);
         }
 
         /// <summary>

@@ -114,6 +114,13 @@ namespace Alsavo.GraphAdaptators
             Element tmp = toElement;
             _project.CriterionList[to] = fromElement;
             _project.CriterionList[from] = tmp;
+            // The evaluation columns follow; policies and scenarios keep their sum in column 0.
+            if (_project.MatrixEvalAction != null)
+                _project.MatrixEvalAction.SwapCols(from, to);
+            if (_project.MatrixEvalPolicy != null)
+                _project.MatrixEvalPolicy.SwapCols(from + 1, to + 1);
+            if (_project.MatrixEvalScenario != null)
+                _project.MatrixEvalScenario.SwapCols(from + 1, to + 1);
         }
 
         /// <summary>
@@ -122,7 +129,7 @@ namespace Alsavo.GraphAdaptators
         private void ItemRemove(IList indexList)
         {
             // Criteria are columns in every evaluation matrix, so each one present loses the same
-            // column indices.
+            // column indices, one further right in the policy and scenario ones (sum in column 0).
             _project.CriterionList.RemoveElementsByIndex(indexList);
 
 			// supression des colonnes sur les matricex d'évaluation
@@ -132,10 +139,10 @@ namespace Alsavo.GraphAdaptators
 				    _project.MatrixEvalAction.delCol(number);
 				
 				if(_project.MatrixEvalPolicy != null)
-					_project.MatrixEvalPolicy.delCol(number);
+					_project.MatrixEvalPolicy.delCol(number + 1);
 
                 if (_project.MatrixEvalScenario != null)
-                    _project.MatrixEvalScenario.delCol(number);
+                    _project.MatrixEvalScenario.delCol(number + 1);
 			}
         }
 

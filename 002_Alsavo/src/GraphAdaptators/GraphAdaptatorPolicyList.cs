@@ -92,6 +92,8 @@ namespace Alsavo.GraphAdaptators
 			Element elAux = elTo;
 			_project.PolicyList[to] = elFrom;
 			_project.PolicyList[from] = elAux;
+			if (_project.MatrixEvalPolicy != null)
+				_project.MatrixEvalPolicy.SwapRows(from, to);
 		}
 
 		/// <summary>

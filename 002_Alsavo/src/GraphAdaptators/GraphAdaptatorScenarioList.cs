@@ -86,6 +86,8 @@ namespace Alsavo.GraphAdaptators
 			Element elAux = elTo;
 			_project.ScenarioList[to] = elFrom;
 			_project.ScenarioList[from] = elAux;
+			if (_project.MatrixEvalScenario != null)
+				_project.MatrixEvalScenario.SwapRows(from, to);
 		}
 
 		/// <summary>

@@ -999,7 +999,8 @@ namespace Alsavo
 							s = " ";
 
 						crit = new Criterion(XmlLabelHandler.GetMsg("Crit") + s + (no + 1).ToString(), XmlLabelHandler.GetMsg("Criterion") + s + (no + 1).ToString(), 1, "");
-						this._project.CriterionList.Add(crit);
+						if (this._project.CriterionList.Add(crit) == null)
+							continue;
 						// Each new criterion adds a column to every evaluation grid that already
 						// exists, so the grid column count keeps pace with the criterion list.
 						if (this._project.MatrixEvalAction != null)
@@ -1063,7 +1064,8 @@ namespace Alsavo
 						else 
 							s = " ";
 						scenario = new Scenario(XmlLabelHandler.GetMsg("Sc") + s + (no + 1).ToString(), XmlLabelHandler.GetMsg("Scenario") + s + (no + 1).ToString(), 1, "");
-						this._project.ScenarioList.Add(scenario);
+						if (this._project.ScenarioList.Add(scenario) == null)
+							continue;
 						// Each new scenario adds one row to the scenario grid, when that grid
 						// exists, so rows stay aligned with the list.
 						if (this._project.MatrixEvalScenario != null)
@@ -1115,7 +1117,8 @@ namespace Alsavo
 							s = " ";
 
 						action = new Elements.Action(XmlLabelHandler.GetMsg("Act") + s + (no + 1).ToString(), XmlLabelHandler.GetMsg("Action") + s + (no + 1).ToString(), "");
-						this._project.ActionList.Add(action);
+						if (this._project.ActionList.Add(action) == null)
+							continue;
 						// Each new action adds one row to the action grid, when it exists, so rows
 						// stay aligned with the action list.
 						if (this._project.MatrixEvalAction != null)
@@ -1168,7 +1171,8 @@ namespace Alsavo
 						else 
 							s = " ";
 						pol = new Policy(XmlLabelHandler.GetMsg("Pol") + s + (no + 1).ToString(), XmlLabelHandler.GetMsg("Policy") + s + (no + 1).ToString(), 1, "");
-						this._project.PolicyList.Add(pol);
+						if (this._project.PolicyList.Add(pol) == null)
+							continue;
 						// Each new policy adds one row to the policy grid, when it exists, so rows
 						// stay aligned with the policy list.
 						if (this._project.MatrixEvalPolicy != null)

@@ -93,7 +93,10 @@ namespace Alsavo.Dialogs
 					// appended to the message.
 					if (_project.CriterionList.Count < 20)
 					{
-						_project.CriterionList.Add(new Criterion(textBoxShortLabel.Text, textBoxLongLabel.Text, weight, textBoxDescription.Text));
+						// Add refuses a label already used and has then shown the error itself: the
+						// dialog stays open and the evaluation tables keep their shape.
+						if (_project.CriterionList.Add(new Criterion(textBoxShortLabel.Text, textBoxLongLabel.Text, weight, textBoxDescription.Text)) == null)
+							return false;
 						// Only a new criterion widens the evaluation tables. An edit keeps their
 						// shape.
 						UpdateMatricesData();

@@ -149,7 +149,9 @@ namespace Alsavo.GraphAdaptators
             if (_project.ActionList.Count < 50)
             {
                 // data must hold at least three cells: short label, long label, description.
-                _project.ActionList.Add(new Elements.Action(data[0], data[1], data[2]));
+                // A label already used is refused by Add, which has shown the error.
+                if (_project.ActionList.Add(new Elements.Action(data[0], data[1], data[2])) == null)
+                    return false;
                 // Each imported action adds one matrix row so the action count and row count stay
                 // equal.
                 if (_project.MatrixEvalAction != null)

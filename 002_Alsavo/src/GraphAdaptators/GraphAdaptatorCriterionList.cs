@@ -158,7 +158,9 @@ namespace Alsavo.GraphAdaptators
                 {
                     // data must hold four cells; the third is parsed as an integer weight, e.g.
                     // "3" gives 3 and "abc" throws.
-                    _project.CriterionList.Add(new Criterion(data[0], data[1], Int32.Parse(data[2]), data[3]));
+                    // A label already used is refused by Add, which has shown the error.
+                    if (_project.CriterionList.Add(new Criterion(data[0], data[1], Int32.Parse(data[2]), data[3])) == null)
+                        return false;
                     // One column is added to each existing matrix so all stay aligned with the
                     // criterion count.
                     if (_project.MatrixEvalAction != null)

@@ -117,7 +117,9 @@ namespace Alsavo.GraphAdaptators
 		{
 			if (_project.PolicyList.Count<10)
 			{
-				_project.PolicyList.Add(new Policy(data[0],data[1],Convert.ToInt16(data[2]),data[3]));
+				// A label already used is refused by Add, which has shown the error.
+				if (_project.PolicyList.Add(new Policy(data[0],data[1],Convert.ToInt16(data[2]),data[3])) == null)
+					return false;
                 // Adds one row to the evaluation matrix so it keeps one row per policy.
                 if (_project.MatrixEvalPolicy != null)
                     _project.MatrixEvalPolicy.addRow();

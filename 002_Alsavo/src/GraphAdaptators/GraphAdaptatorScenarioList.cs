@@ -111,7 +111,9 @@ namespace Alsavo.GraphAdaptators
 		{
 			if (_project.ScenarioList.Count<10)
 			{
-				_project.ScenarioList.Add(new Scenario(data[0],data[1],Convert.ToInt16(data[2]),data[3]));
+				// A label already used is refused by Add, which has shown the error.
+				if (_project.ScenarioList.Add(new Scenario(data[0],data[1],Convert.ToInt16(data[2]),data[3])) == null)
+					return false;
                 // Keeps one evaluation row per scenario.
                 if (_project.MatrixEvalScenario != null)
                     _project.MatrixEvalScenario.addRow();

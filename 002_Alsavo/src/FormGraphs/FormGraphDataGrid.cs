@@ -1147,17 +1147,18 @@ namespace Alsavo.FormGraphs
 
 						for(int col=0; col<_colsNameList.Count; col++)
 						{
-							object [,] newTable;
+							// The dialog reads each item by column or by line, as chosen in it.
+							object [] newTable;
 							if(dialog.CheckedGet(col))
-								newTable = edit.ImportFromExcel(dialog.FirstGet(col),dialog.SecondGet(col),dialog.FirstGet(col)+1,dialog.ThirdGet(col)+1);
+								newTable = dialog.GetData(col);
 							else
 								newTable=null; 
 
 							if(
 								(newTable!=null) 
-								&& (newTable.GetLength(1)>nbRows)
+								&& (newTable.Length>nbRows)
 								)
-								nbRows=newTable.GetLength(1);
+								nbRows=newTable.Length;
 
 							newTableList.Add(newTable);
 
@@ -1178,19 +1179,13 @@ namespace Alsavo.FormGraphs
 		private void FillMatrix(ArrayList columnList)
 		{
 			int column=0;
-			int offSet;
-			// EvalAction matrices receive imported column k at matrix column k. All other types
-			// shift by one, so imported column 0 goes to matrix column 1.
-			if(_adaptator.GetType().ToString()=="Alsavo.GraphAdaptators.GraphAdaptatorDataGridEvalAction")	
-				offSet=0;	
-			else 
-				offSet=1;
-
-			foreach(object[,] table in columnList)
+			// Imported column k is grid column k, that is matrix column k: the policy and
+			// scenario grids list their sum column first, as the matrix holds it.
+			foreach(object[] table in columnList)
 			{
 				if(table!=null)
-					for(int i=0; i<table.GetLength(1);i++)
-						this._matrix[i, column+offSet]=Convert.ToSingle(table[0,i]);
+					for(int i=0; i<table.Length;i++)
+						this._matrix[i, column]=Convert.ToSingle(table[i]);
 				column++;
 			}
 		}

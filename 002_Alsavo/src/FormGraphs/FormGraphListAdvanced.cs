@@ -695,15 +695,16 @@ namespace Alsavo.FormGraphs
 					ArrayList arrayList = new ArrayList();
 					for(i=0; i<_column.Length; i++)
 					{
-						object[,] values;
+						// The dialog reads each item by column or by line, as chosen in it.
+						object[] values;
 						if(excelFileProperties.CheckedGet(i))
-							values = documentEditor.ImportFromExcel(excelFileProperties.FirstGet(i), excelFileProperties.SecondGet(i), excelFileProperties.FirstGet(i)+1, excelFileProperties.ThirdGet(i)+1);
+							values = excelFileProperties.GetData(i);
 						else
 							values = null;
 						// Columns can yield different numbers of rows, so the longest sets the row
 						// count for all of them.
-						if(values != null && values.GetLength(1) > maxCount)
-							maxCount = values.GetLength(1);
+						if(values != null && values.Length > maxCount)
+							maxCount = values.Length;
 						
 						arrayList.Add(values);
 					}
@@ -714,7 +715,7 @@ namespace Alsavo.FormGraphs
 					
 					for(i=0; i<_column.Length; i++)
 					{
-						object[,] values = (object[,])arrayList[i];
+						object[] values = (object[])arrayList[i];
 						if(values == null)
 						{
 							for(int j=0; j<maxCount; j++)
@@ -722,13 +723,13 @@ namespace Alsavo.FormGraphs
 						}
 						else
 						{
-							for(int j=0; j<values.GetLength(1); j++)
+							for(int j=0; j<values.Length; j++)
 							{
-								strValues[i, j] = (values[0, j] == null)? "":values[0, j].ToString();
+								strValues[i, j] = (values[j] == null)? "":values[j].ToString();
 							}
 							// Shorter columns are padded with empty strings, so every cell in the
 							// grid below holds a non-null string.
-							for(int j=values.GetLength(1); j<maxCount; j++)
+							for(int j=values.Length; j<maxCount; j++)
 								strValues[i, j] = "";
 						}
 					}
@@ -762,9 +763,10 @@ namespace Alsavo.FormGraphs
 							break;
 						}
 					}
-					// The list is rebuilt only if at least one row was handed to the delegate.
+					// The list is rebuilt from its adaptator only if at least one row was handed to
+					// the delegate.
 					if(update)
-                        UpdateData();
+                        p.UpdateData();
 				}
 				documentEditor.Close();
 			}

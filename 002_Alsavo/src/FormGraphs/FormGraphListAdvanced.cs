@@ -353,7 +353,7 @@ namespace Alsavo.FormGraphs
 
 			buttonProperty.Enabled = _column.Length > 1;
 			
-			listView.Font = Font;
+			listView.Font = p.Font;
 			
 			if(_column.Length == 0)
 				return;

@@ -883,7 +883,8 @@ namespace Alsavo
 
 		private void menuItemFileQuit_Click(object sender, System.EventArgs e)
 		{
-			Close();
+			if (AskForQuit())
+				Close();
 		}
 
 		/// <summary>

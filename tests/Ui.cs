@@ -86,3 +86,61 @@ namespace Alsavo.Tests
 		}
 	}
 }
+
+namespace Alsavo.Tests
+{
+	/// <summary>
+	/// More answers and clicks: Mono's common dialogs (file, font), tool bars and the protected
+	/// event raisers of a control.
+	/// </summary>
+	public static class UiMore
+	{
+		// Mono's file and font dialogs show an internal CommonDialog form.
+		public static void AnswerCommonDialog(Action<Form> answer)
+		{
+			var timer = new Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+				if (form == null)
+					return;
+				timer.Stop();
+				timer.Dispose();
+				answer(form);
+			};
+			timer.Start();
+		}
+
+		// The file name goes in the editable combo box, then the dialog's Open or Save button.
+		public static void AnswerFileDialog(string path, string button)
+		{
+			AnswerCommonDialog(f =>
+			{
+				Ui.All<ComboBox>(f).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+				Ui.All<Button>(f).First(b => b.Text.Replace("&", "") == button).PerformClick();
+			});
+		}
+
+		// Raises a protected OnXxx event method, as the control does on a user's action.
+		public static void Raise(Control control, string onMethod, EventArgs e)
+		{
+			for (Type type = control.GetType(); type != null; type = type.BaseType)
+			{
+				MethodInfo method = type.GetMethod(onMethod, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { e.GetType() }, null);
+				if (method != null)
+				{
+					try { method.Invoke(control, new object[] { e }); }
+					catch (TargetInvocationException ex) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw(); }
+					return;
+				}
+			}
+			throw new MissingMethodException(control.GetType().Name, onMethod);
+		}
+
+		public static void ClickToolBar(ToolBar toolBar, string tag)
+		{
+			ToolBarButton button = toolBar.Buttons.Cast<ToolBarButton>().First(b => (string)b.Tag == tag);
+			Raise(toolBar, "OnButtonClick", new ToolBarButtonClickEventArgs(button));
+		}
+	}
+}

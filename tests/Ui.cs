@@ -43,7 +43,7 @@ namespace Alsavo.Tests
 				All<Button>(f).First(b => b.Text.Replace("&", "") == button).PerformClick());
 		}
 
-		private static void Answer(Func<Form, bool> match, Action<Form> answer)
+		public static void Answer(Func<Form, bool> match, Action<Form> answer)
 		{
 			var timer = new Timer { Interval = 50 };
 			timer.Tick += (s, e) =>
@@ -98,17 +98,7 @@ namespace Alsavo.Tests
 		// Mono's file and font dialogs show an internal CommonDialog form.
 		public static void AnswerCommonDialog(Action<Form> answer)
 		{
-			var timer = new Timer { Interval = 50 };
-			timer.Tick += (s, e) =>
-			{
-				Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
-				if (form == null)
-					return;
-				timer.Stop();
-				timer.Dispose();
-				answer(form);
-			};
-			timer.Start();
+			Ui.Answer(f => f.GetType().Name == "DialogForm", answer);
 		}
 
 		// The file name goes in the editable combo box, then the dialog's Open or Save button.

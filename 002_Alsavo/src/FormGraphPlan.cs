@@ -343,27 +343,15 @@ namespace Alsavo
 		/// <param name="src">Bitmap</param>
 		/// <param name="bound">Size of area</param>
 		/// <returns></returns>
-		private int SendToClipboard(DocumentEditor wordEditor, ref Graphics g, ref Metafile metafile, Bitmap src, Rectangle bound)
+		private int SendToClipboard(DocumentEditor wordEditor, Bitmap src, Rectangle bound)
 		{
-			//draw
-			g.DrawImage(src, new Rectangle(new Point(0,0), bound.Size), bound, GraphicsUnit.Pixel);
-			// Disposing the metafile writes the file at image_path, which must happen before Word
-			// reads it.
-			metafile.Dispose();
-			g.Dispose();
+			// The piece is written at image_path, which must happen before Word reads it.
+			using (Bitmap piece = src.Clone(bound, src.PixelFormat))
+				piece.Save(image_path, ImageFormat.Png);
 
 			//insert the graph into the wordcompte-rendu.
 			//The image will be deleted by the DocumentEditor (bool 'true' in the 'project.CreateWordDocument(true)')
 			wordEditor.Image (image_path);
-
-			// Makes a fresh metafile so the next piece has a device to draw on. The caller
-			// disposes the last one.
-			g = Graphics.FromHwnd(panelContainer.Handle);
-			IntPtr ipHdc = g.GetHdc();
-			metafile = new Metafile(ipHdc, EmfType.EmfOnly);
-			g.ReleaseHdc(ipHdc);
-			g.Dispose();
-			g = Graphics.FromImage (metafile);
 
 			// Each call inserts exactly one image, so the sum in CutGDI counts the images
 			// inserted.
@@ -423,16 +411,8 @@ namespace Alsavo
 			Rectangle area_4	= new Rectangle(pos_4	  , size_4		);
 
 
-			// Creating the Metafile device
-			Graphics		g				= Graphics.FromHwnd(panelContainer.Handle);
-			IntPtr			ipHdc			= g.GetHdc();
+			// Each piece is written to this picture file in turn
 			image_path						= DocumentEditor.getImagePath ();
-			// A metafile device is needed to write an EMF file. The handle comes from the panel
-			// and is released at once, since the metafile keeps only the reference format.
-			Metafile		metafile		= new Metafile(image_path, ipHdc, EmfType.EmfOnly);
-			g.ReleaseHdc(ipHdc);
-			g.Dispose();
-			g = Graphics.FromImage(metafile);
 
 
 			// Starting cutted
@@ -440,47 +420,44 @@ namespace Alsavo
 			{
 				if (bound.Width > bound.Height)
 					landscape = true;
-				i += SendToClipboard(wordDocumentEditor, ref g, ref metafile, src, area);
-				i += SendToClipboard(wordDocumentEditor, ref g, ref metafile, src, area_2rev);
-				i += SendToClipboard(wordDocumentEditor, ref g, ref metafile, src, area_2rv2);
-				i += SendToClipboard(wordDocumentEditor, ref g, ref metafile, src, area_4);
+				i += SendToClipboard(wordDocumentEditor, src, area);
+				i += SendToClipboard(wordDocumentEditor, src, area_2rev);
+				i += SendToClipboard(wordDocumentEditor, src, area_2rv2);
+				i += SendToClipboard(wordDocumentEditor, src, area_4);
 			}
 			else if (bound.Width <= size.Width && bound.Height <= size.Height)
-				i += SendToClipboard(wordDocumentEditor, ref g, ref metafile, src, bound);
+				i += SendToClipboard(wordDocumentEditor, src, bound);
 			else if (bound.Width <= size.Height && bound.Height <= size.Width)
 			{
 				landscape = true;
-				i += SendToClipboard(wordDocumentEditor, ref g, ref metafile, src, bound);
+				i += SendToClipboard(wordDocumentEditor, src, bound);
 			}
 			else if (size_2_rev2.Height <= size.Height && bound.Width <= size.Width)
 			{
-				i += SendToClipboard(wordDocumentEditor, ref g, ref metafile, src, new Rectangle (pos, new Size(bound.Width, size_2.Height)));
-				i += SendToClipboard(wordDocumentEditor, ref g, ref metafile, src, new Rectangle (pos_2_rev2, new Size(bound.Width, size_2_rev2.Height)));
+				i += SendToClipboard(wordDocumentEditor, src, new Rectangle (pos, new Size(bound.Width, size_2.Height)));
+				i += SendToClipboard(wordDocumentEditor, src, new Rectangle (pos_2_rev2, new Size(bound.Width, size_2_rev2.Height)));
 			}
 			else if ((size_2_rev.Width <= size.Width && bound.Height <= size.Height) || 
 				(size_2_rev.Width <= size.Height && bound.Width <= size.Height))
 			{
-				i += SendToClipboard(wordDocumentEditor, ref g, ref metafile, src, new Rectangle (pos, new Size(size_2.Width, bound.Height)));
-				i += SendToClipboard(wordDocumentEditor, ref g, ref metafile, src, new Rectangle (pos_2_rev, new Size(size_2_rev.Width, bound.Height)));
+				i += SendToClipboard(wordDocumentEditor, src, new Rectangle (pos, new Size(size_2.Width, bound.Height)));
+				i += SendToClipboard(wordDocumentEditor, src, new Rectangle (pos_2_rev, new Size(size_2_rev.Width, bound.Height)));
 			}
 			else if (size_2_rev2.Height <= size.Width && bound.Height <= size.Height)
 			{
 				landscape = true;
-				i += SendToClipboard(wordDocumentEditor, ref g, ref metafile, src, new Rectangle (pos, new Size(bound.Width, size_2.Height)));
-				i += SendToClipboard(wordDocumentEditor, ref g, ref metafile, src, new Rectangle (pos_2_rev2, new Size(bound.Width, size_2_rev2.Height)));
+				i += SendToClipboard(wordDocumentEditor, src, new Rectangle (pos, new Size(bound.Width, size_2.Height)));
+				i += SendToClipboard(wordDocumentEditor, src, new Rectangle (pos_2_rev2, new Size(bound.Width, size_2_rev2.Height)));
 			}
 			else
 			{
 				if (bound.Width > bound.Height)
 					landscape = true;
-				i += SendToClipboard(wordDocumentEditor, ref g, ref metafile, src, bound);
+				i += SendToClipboard(wordDocumentEditor, src, bound);
 			}
 
 
-			g.Dispose	();
-			metafile.Dispose	();
-
-			// The temporary EMF is removed here once every piece has been inserted.
+			// The temporary picture is removed here once every piece has been inserted.
 			if (File.Exists(image_path))
 				File.Delete (image_path);
 		}

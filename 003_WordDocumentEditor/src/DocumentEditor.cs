@@ -412,7 +412,7 @@ namespace WordDocumentEditor
 
 		public void Image(String image_path)
 		{
-			var imagePart = mainPart.AddImagePart(ImagePartType.Emf);
+			var imagePart = mainPart.AddImagePart(ImagePartType.Png);
 			using (FileStream fileStream = new FileStream(image_path, FileMode.Open))
 			{
 				imagePart.FeedData(fileStream);
@@ -508,7 +508,7 @@ namespace WordDocumentEditor
 			// A random name is drawn again until no file by that name exists in the temporary
 			// folder.
 			do{
-			filename=dirname+r.Next(1000000)+".emf";
+			filename=dirname+r.Next(1000000)+".png";
 				}while(File.Exists(filename));
 			return filename;
 		}

@@ -373,17 +373,12 @@ namespace Alsavo.FormGraphs
 		}
 		private void CutGDI(WordDocumentEditor.DocumentEditor wordEditor, System.Drawing.Bitmap src, Size size)
 		{
-			Graphics k = Graphics.FromHwnd(graphicsPanel.Handle);
-			IntPtr p = k.GetHdc();
 			string path = WordDocumentEditor.DocumentEditor.getImagePath();
-			Metafile toto = new Metafile(path, p, EmfType.EmfOnly);
-			Graphics gc = Graphics.FromImage(toto);
 			// Only the top-left region of the given size is copied from the bitmap into the
-			// metafile file, which is then put into the document.
-			Rectangle rec = new Rectangle(new Point(0,0), size);
-			gc.DrawImage(src, rec, rec, GraphicsUnit.Pixel);
-			gc.Dispose();
-			toto.Dispose();
+			// picture file, which is then put into the document.
+			Rectangle rec = Rectangle.Intersect(new Rectangle(new Point(0,0), size), new Rectangle(new Point(0,0), src.Size));
+			using (Bitmap picture = src.Clone(rec, src.PixelFormat))
+				picture.Save(path, ImageFormat.Png);
 			wordEditor.Image(path);
 			wordEditor.NewLine();
 		}

@@ -920,9 +920,22 @@ namespace Alsavo.FormGraphs
 			for(int i=1; i<=nbParts; i++)
 			{
 				AutoSettingDataToExport(i, _rowsNameList.Count-1, maxCols-1);
-				string bFilename = this.ExportToClipBoard(dataGrid.Font);
+				// The part is measured on the reference surface, then drawn into a picture with
+				// room for the copyright mark drawn right of the table.
+				graphicSize = DrawTable(g, _rowsNameList, _colsNameList);
+				string bFilename = WordDocumentEditor.DocumentEditor.getImagePath();
+				using (Bitmap bitmap = new Bitmap(graphicSize.Width + GraphAdaptatorDataGrid.Font.Height, graphicSize.Height + 1))
+				{
+					using (Graphics gBitmap = Graphics.FromImage(bitmap))
+						DrawTable(gBitmap, _rowsNameList, _colsNameList);
+					bitmap.Save(bFilename, System.Drawing.Imaging.ImageFormat.Png);
+				}
 				docEditor.Image(bFilename);
 			}//part of rows
+			// The reference surface is released, its graphics first: left to the finalizer, a
+			// metafile and its graphics can be freed in either order.
+			g.Dispose();
+			tmpMf.Dispose();
 
 			if(GraphAdaptatorDataGrid.LegendVisible)
 			{

@@ -84,6 +84,40 @@ namespace Alsavo.Tests
 					yield return grandChild;
 			}
 		}
+
+		// Mono's file dialogs show a form of CommonDialog's: the answer types the file in the
+		// dialog's name box and clicks its Open/Save button.
+		public static void AnswerFileDialog(string file)
+		{
+			Answer(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm", f =>
+			{
+				object dialog = Field<object>(f, "owner");
+				Field<ComboBox>(dialog, "fileNameComboBox").Text = file;
+				Field<Button>(dialog, "openSaveButton").PerformClick();
+			});
+		}
+
+		// As AnswerMessageBox, and hands the caption of the box to seen.
+		public static void AnswerMessageBox(Action<string> seen, string button = "OK")
+		{
+			Answer(f => f.GetType().Name == "MessageBoxForm", f =>
+			{
+				seen(f.Text);
+				All<Button>(f).First(b => b.Text.Replace("&", "") == button).PerformClick();
+			});
+		}
+
+		// Lets the UI thread run its timers (and so the answers) until the condition holds.
+		public static bool WaitFor(Func<bool> condition, int seconds = 120)
+		{
+			DateTime end = DateTime.Now.AddSeconds(seconds);
+			while (!condition() && DateTime.Now < end)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(20);
+			}
+			return condition();
+		}
 	}
 }
 

@@ -300,7 +300,7 @@ namespace Alsavo.Tests
 				Assert.Equal(0, project.MatrixEvalAction.Width);
 
 				// Short label, long label, weight and description are the columns C to F, rows 3 and 4.
-				UiMore.AnswerFileDialog(file, "Open");
+				Ui.AnswerFileDialog(file);
 				AnswerImport(i => new[] { 2 + i, 2, 3 }, false);
 				Ui.Click(list, "buttonImportExcel");
 				Assert.Equal("C1,C2", Labels(project.CriterionList));
@@ -310,7 +310,7 @@ namespace Alsavo.Tests
 				Assert.Equal(2, list.ListView.Items.Count);
 
 				// Read again, the first row's labels are in use: Add refuses it and nothing grows.
-				UiMore.AnswerFileDialog(file, "Open");
+				Ui.AnswerFileDialog(file);
 				AnswerImport(i => new[] { 2 + i, 2, 3 }, false);
 				Ui.AnswerMessageBox();
 				Ui.Click(list, "buttonImportExcel");
@@ -334,7 +334,7 @@ namespace Alsavo.Tests
 				FormGraphListAdvanced list = ListWindow(project, typeof(GraphAdaptatorActionList));
 
 				// Short label, long label and description are the lines 2 to 4, columns B and C.
-				UiMore.AnswerFileDialog(file, "Open");
+				Ui.AnswerFileDialog(file);
 				AnswerImport(i => new[] { 1 + i, 1, 2 }, true);
 				Ui.Click(list, "buttonImportExcel");
 				Assert.Equal("A1,A2", Labels(project.ActionList));
@@ -479,7 +479,7 @@ namespace Alsavo.Tests
 				policies[0, 0] = policies[0, 1] = policies[0, 2] = 0;
 
 				// The sum and the two criteria are the columns C to E of the third line.
-				UiMore.AnswerFileDialog(file, "Open");
+				Ui.AnswerFileDialog(file);
 				AnswerImport(i => new[] { 2 + i, 2, 2 }, false);
 				UiMore.ClickToolBar(Ui.Field<ToolBar>(grid.FormGraph, "toolBar1"), "toolBarButtonImportExcel");
 				Assert.Equal("100,60,40", Row(policies, 0));
@@ -509,11 +509,11 @@ namespace Alsavo.Tests
 				Ui.Field<TextBox>(summary, "textBoxSummary").Text = "Two rivers";
 				Ui.Click(summary, "buttonOK");
 
-				UiMore.AnswerFileDialog(file, "Save");
+				Ui.AnswerFileDialog(file);
 				Menu(main, "menuItemFileSaveAs");
 				Menu(main, "menuItemFileClose");
 				Assert.Null(Ui.Field<Project>(main, "_project"));
-				UiMore.AnswerFileDialog(file, "Open");
+				Ui.AnswerFileDialog(file);
 				Menu(main, "menuItemFileOpen");
 
 				Project opened = Ui.Field<Project>(main, "_project");
@@ -546,7 +546,7 @@ namespace Alsavo.Tests
 			string file = TempXml();
 			using (var main = Start(out Project project))
 			{
-				UiMore.AnswerFileDialog(file, "Save");
+				Ui.AnswerFileDialog(file);
 				Menu(main, "menuItemFileSaveAs");
 				Project saved = Ui.Field<Project>(main, "_project");
 				saved.Abstract = "first";
@@ -560,7 +560,7 @@ namespace Alsavo.Tests
 				Assert.Contains("<abstract>first</abstract>", File.ReadAllText(file));
 
 				// New and Open are greyed while a project is open: New is asked for as File -> New does.
-				UiMore.AnswerFileDialog(file, "Open");
+				Ui.AnswerFileDialog(file);
 				Menu(main, "menuItemFileOpen");
 				Ui.Field<Project>(main, "_project").Abstract = "second";
 				Ui.Answer<DialogConfirmation>(d => Ui.Click(d, "buttonNon"));

@@ -39,8 +39,7 @@ namespace Alsavo.Tests
 		// Mono's message box is an internal form: it is answered by clicking its button.
 		public static void AnswerMessageBox(string button = "OK")
 		{
-			Answer(f => f.GetType().Name == "MessageBoxForm", f =>
-				All<Button>(f).First(b => b.Text.Replace("&", "") == button).PerformClick());
+			AnswerMessageBox(caption => { }, button);
 		}
 
 		public static void Answer(Func<Form, bool> match, Action<Form> answer)
@@ -133,16 +132,6 @@ namespace Alsavo.Tests
 		public static void AnswerCommonDialog(Action<Form> answer)
 		{
 			Ui.Answer(f => f.GetType().Name == "DialogForm", answer);
-		}
-
-		// The file name goes in the editable combo box, then the dialog's Open or Save button.
-		public static void AnswerFileDialog(string path, string button)
-		{
-			AnswerCommonDialog(f =>
-			{
-				Ui.All<ComboBox>(f).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-				Ui.All<Button>(f).First(b => b.Text.Replace("&", "") == button).PerformClick();
-			});
 		}
 
 		// Raises a protected OnXxx event method, as the control does on a user's action.

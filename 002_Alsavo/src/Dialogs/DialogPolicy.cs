@@ -1,9 +1,8 @@
 using System;
-using System.Drawing;
-using System.ComponentModel;
 using System.Windows.Forms;
 
 using Alsavo.Elements;
+using Alsavo.ElementLists;
 using Alsavo.GraphAdaptators;
 using Alsavo.Matrix;
 
@@ -12,22 +11,8 @@ namespace Alsavo.Dialogs
 	/// <summary>
 	/// Boîte de dialogue : création ou modification d'une politique.
 	/// </summary>
-	/// <remarks>
-	/// Besides the common fields a policy has a weight, checked as the criterion's weight.
-	/// </remarks>
-	public class DialogPolicy : DialogElement
+	public class DialogPolicy : DialogWeightedElement
 	{
-		private System.Windows.Forms.TextBox textBoxWeight;
-		private System.Windows.Forms.Label labelWeight;
-
-		/// <summary>
-		/// Ne pas utilisé, appel nécessaire pour replace le InitializeComponent du designer
-		/// </summary>
-		private DialogPolicy()
-		{
-			InitializeComponent();
-		}
-
 		/// <summary>
 		/// Create mode. ApplyChanges adds a new policy when _element is null.
 		/// </summary>
@@ -45,12 +30,11 @@ namespace Alsavo.Dialogs
 
 		#region Methodes
 		/// <summary>
-		/// This builds the weight controls that both constructors use. It also lists the views to
-		/// refresh when a policy changes.
+		/// Labels the weight and lists the views to refresh when a policy changes.
 		/// </summary>
 		protected override void CommonTasks()
 		{
-			InitializeComponent();
+			base.CommonTasks();
 			labelWeight.Text = XmlLabelHandler.GetMsg("DialogPolicy.LabelWeight") + " : ";
 			_dependance.Add(typeof(GraphAdaptatorPolicyList));
 			_dependance.Add(typeof(GraphAdaptatorDataGridEvalPolicy));
@@ -58,163 +42,34 @@ namespace Alsavo.Dialogs
 			InterfaceHelp.DynamicHelp(this, XmlLabelHandler.GetMsg("Policy"));
 		}
 
-		protected override bool ApplyChanges()
+		protected override ElementList List
 		{
-			int weight;
-			try
-			{
-				// Convert.ToInt16 throws on empty or non-numeric text and outside -32768..32767:
-				// the same message as for a negative weight is shown.
-				weight = Convert.ToInt16(textBoxWeight.Text);
-			}
-			catch
-			{
-				MessageBox.Show(XmlLabelHandler.GetMsg("WeightString"), XmlLabelHandler.GetMsg("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
-				return false;
-			}
-			if (weight < 0)
-			{
-				MessageBox.Show(XmlLabelHandler.GetMsg("WeightString"), XmlLabelHandler.GetMsg("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
-				return false;
-			}
-
-			if (_element != null)
-			{
-				Policy policy = (Policy)_element;
-				policy.ShortLabel = textBoxShortLabel.Text;
-				policy.LongLabel = textBoxLongLabel.Text;
-				policy.Description = textBoxDescription.Text;
-				policy.Weight = weight;
-			}
-			else
-			{
-				// The limit is appended to the message, as for the criteria.
-				if (_project.PolicyList.Count < Project.MAX_POLICIES)
-				{
-					// Add refuses a label already used and has then shown the error itself: the
-					// dialog stays open and the evaluation table keeps its shape.
-					if (_project.PolicyList.Add(new Policy(textBoxShortLabel.Text, textBoxLongLabel.Text, weight, textBoxDescription.Text)) == null)
-						return false;
-					// Une nouvelle politique ajoute une ligne à la table d'évaluation des
-					// politiques, quand elle existe.
-					if (_project.MatrixEvalPolicy != null)
-						_project.MatrixEvalPolicy.addRow();
-				}
-				else
-				{
-					MessageBox.Show(XmlLabelHandler.GetMsg("DialogInfo.Policy") + Project.MAX_POLICIES);
-					return false;
-				}
-			}
-			return true;
+			get { return _project.PolicyList; }
 		}
-		#endregion
 
-		#region Code généré par le Concepteur Windows Form
-
-		/// <summary>
-		/// Méthode requise pour la prise en charge du concepteur - ne modifiez pas
-		/// le contenu de cette méthode avec l'éditeur de code.
-		/// </summary>
-		private void InitializeComponent()
+		protected override MatrixDefault MatrixEval
 		{
-			this.textBoxWeight = new System.Windows.Forms.TextBox();
-			this.labelWeight = new System.Windows.Forms.Label();
-			this.groupBoxName.SuspendLayout();
-			this.groupBoxDescription.SuspendLayout();
-			this.SuspendLayout();
-			// 
-			// buttonExportWord
-			// 
-			this.buttonExportWord.Location = new System.Drawing.Point(8, 248);
-			this.buttonExportWord.Name = "buttonExportWord";
-			// 
-			// buttonCancel
-			// 
-			this.buttonCancel.Location = new System.Drawing.Point(232, 248);
-			this.buttonCancel.Name = "buttonCancel";
-			// 
-			// buttonOK
-			// 
-			this.buttonOK.Location = new System.Drawing.Point(144, 248);
-			this.buttonOK.Name = "buttonOK";
-			// 
-			// buttonPrint
-			// 
-			this.buttonPrint.Location = new System.Drawing.Point(40, 248);
-			this.buttonPrint.Name = "buttonPrint";
-			// 
-			// groupBoxDescription
-			// 
-			this.groupBoxDescription.Location = new System.Drawing.Point(8, 152);
-			this.groupBoxDescription.Name = "groupBoxDescription";
-			this.groupBoxDescription.Size = new System.Drawing.Size(296, 88);
-			// 
-			// textBoxDescription
-			// 
-			this.textBoxDescription.Name = "textBoxDescription";
-			this.textBoxDescription.Size = new System.Drawing.Size(280, 64);
-			// 
-			// groupBoxName
-			// 
-			this.groupBoxName.Controls.Add(this.labelWeight);
-			this.groupBoxName.Controls.Add(this.textBoxWeight);
-			this.groupBoxName.Name = "groupBoxName";
-			this.groupBoxName.Size = new System.Drawing.Size(296, 136);
-			// 
-			// textBoxLongLabel
-			// 
-			this.textBoxLongLabel.Multiline = true;
-			this.textBoxLongLabel.Name = "textBoxLongLabel";
-			this.textBoxLongLabel.Size = new System.Drawing.Size(200, 40);
-			// 
-			// textBoxShortLabel
-			// 
-			this.textBoxShortLabel.Location = new System.Drawing.Point(80, 72);
-			this.textBoxShortLabel.Name = "textBoxShortLabel";
-			// 
-			// labelLongLabel
-			// 
-			this.labelLongLabel.Name = "labelLongLabel";
-			// 
-			// labelShortLabel
-			// 
-			this.labelShortLabel.Location = new System.Drawing.Point(8, 72);
-			this.labelShortLabel.Name = "labelShortLabel";
-			// 
-			// labelCopyright
-			// 
-			this.labelCopyright.Location = new System.Drawing.Point(0, 277);
-			this.labelCopyright.Name = "labelCopyright";
-			// 
-			// textBoxWeight
-			// 
-			this.textBoxWeight.Location = new System.Drawing.Point(80, 104);
-			this.textBoxWeight.Name = "textBoxWeight";
-			this.textBoxWeight.Size = new System.Drawing.Size(128, 20);
-			this.textBoxWeight.TabIndex = 6;
-			this.textBoxWeight.Text = "";
-			// 
-			// labelWeight
-			// 
-			this.labelWeight.Location = new System.Drawing.Point(8, 104);
-			this.labelWeight.Name = "labelWeight";
-			this.labelWeight.Size = new System.Drawing.Size(64, 24);
-			this.labelWeight.TabIndex = 7;
-			this.labelWeight.Text = "Poids :";
-			this.labelWeight.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			// 
-			// DialogPolicy
-			// 
-			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-			this.ClientSize = new System.Drawing.Size(312, 293);
-			this.MaximizeBox = false;
-			this.MaximumSize = new System.Drawing.Size(320, 327);
-			this.MinimumSize = new System.Drawing.Size(320, 327);
-			this.Name = "DialogPolicy";
-			this.groupBoxName.ResumeLayout(false);
-			this.groupBoxDescription.ResumeLayout(false);
-			this.ResumeLayout(false);
+			get { return _project.MatrixEvalPolicy; }
+		}
+
+		protected override int Max
+		{
+			get { return Project.MAX_POLICIES; }
+		}
+
+		protected override string InfoKey
+		{
+			get { return "DialogInfo.Policy"; }
+		}
+
+		protected override Element Create(int weight)
+		{
+			return new Policy(textBoxShortLabel.Text, textBoxLongLabel.Text, weight, textBoxDescription.Text);
+		}
+
+		protected override void SetWeight(int weight)
+		{
+			((Policy)_element).Weight = weight;
 		}
 		#endregion
 	}

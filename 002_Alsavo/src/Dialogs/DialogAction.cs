@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Alsavo.Elements;
 using Alsavo.GraphAdaptators;
-using Alsavo.Matrix;
 using Action = Alsavo.Elements.Action;
 
 namespace Alsavo.Dialogs
@@ -56,33 +55,10 @@ namespace Alsavo.Dialogs
 
 		protected override bool ApplyChanges()
 		{
-			if (_element != null)
-			{
-				Action action = (Action)_element;
-				action.ShortLabel = textBoxShortLabel.Text;
-				action.LongLabel = textBoxLongLabel.Text;
-				action.Description = textBoxDescription.Text;
-			}
-			else
-			{
-				// The limit is appended to the message, as for the criteria.
-				if (_project.ActionList.Count < Project.MAX_ACTIONS)
-				{
-					// Add refuses a label already used and has then shown the error itself: the
-					// dialog stays open and the evaluation table keeps its shape.
-					if (_project.ActionList.Add(new Action(textBoxShortLabel.Text, textBoxLongLabel.Text, textBoxDescription.Text)) == null)
-						return false;
-					// Une nouvelle action ajoute une ligne à la table d'évaluation des actions,
-					// quand elle existe.
-					if (_project.MatrixEvalAction != null)
-						_project.MatrixEvalAction.addRow();
-				}
-				else
-				{
-					MessageBox.Show(XmlLabelHandler.GetMsg("DialogInfo.Action") + Project.MAX_ACTIONS);
-					return false;
-				}
-			}
+			if (_element == null)
+				return AddWithRow(_project.ActionList, new Action(textBoxShortLabel.Text, textBoxLongLabel.Text, textBoxDescription.Text),
+					_project.MatrixEvalAction, Project.MAX_ACTIONS, "DialogInfo.Action");
+			WriteCommonFields();
 			return true;
 		}
 		#endregion

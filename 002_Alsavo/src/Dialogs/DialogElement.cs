@@ -5,6 +5,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Alsavo.Elements;
+using Alsavo.ElementLists;
+using Alsavo.Matrix;
 using WordDocumentEditor;
 
 namespace Alsavo.Dialogs
@@ -131,6 +133,36 @@ namespace Alsavo.Dialogs
 		/// </summary>
 		protected virtual bool ApplyChanges()
 		{
+			return true;
+		}
+
+		/// <summary>
+		/// En modification, écrit les champs communs dans l'élément.
+		/// </summary>
+		protected void WriteCommonFields()
+		{
+			_element.ShortLabel = textBoxShortLabel.Text;
+			_element.LongLabel = textBoxLongLabel.Text;
+			_element.Description = textBoxDescription.Text;
+		}
+
+		/// <summary>
+		/// En création, ajoute l'élément à sa liste dans la limite max (the limit is appended to
+		/// the message, as for the criteria); the evaluation table, when it exists, gains one row.
+		/// Add refuses a label already used and has then shown the error itself: the dialog stays
+		/// open and the evaluation table keeps its shape.
+		/// </summary>
+		protected bool AddWithRow(ElementList list, Element element, MatrixDefault matrixEval, int max, string infoKey)
+		{
+			if (list.Count >= max)
+			{
+				MessageBox.Show(XmlLabelHandler.GetMsg(infoKey) + max);
+				return false;
+			}
+			if (list.Add(element) == null)
+				return false;
+			if (matrixEval != null)
+				matrixEval.addRow();
 			return true;
 		}
 

@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using Alsavo.Elements;
-using Alsavo.ElementLists;
 using Alsavo.GraphAdaptators;
-using Alsavo.Matrix;
 
 namespace Alsavo.Dialogs
 {
@@ -42,29 +40,10 @@ namespace Alsavo.Dialogs
 			InterfaceHelp.DynamicHelp(this, XmlLabelHandler.GetMsg("Policy"));
 		}
 
-		protected override ElementList List
+		protected override bool Add(int weight)
 		{
-			get { return _project.PolicyList; }
-		}
-
-		protected override MatrixDefault MatrixEval
-		{
-			get { return _project.MatrixEvalPolicy; }
-		}
-
-		protected override int Max
-		{
-			get { return Project.MAX_POLICIES; }
-		}
-
-		protected override string InfoKey
-		{
-			get { return "DialogInfo.Policy"; }
-		}
-
-		protected override Element Create(int weight)
-		{
-			return new Policy(textBoxShortLabel.Text, textBoxLongLabel.Text, weight, textBoxDescription.Text);
+			return AddWithRow(_project.PolicyList, new Policy(textBoxShortLabel.Text, textBoxLongLabel.Text, weight, textBoxDescription.Text),
+				_project.MatrixEvalPolicy, Project.MAX_POLICIES, "DialogInfo.Policy");
 		}
 
 		protected override void SetWeight(int weight)

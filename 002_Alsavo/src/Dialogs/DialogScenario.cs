@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using Alsavo.Elements;
-using Alsavo.ElementLists;
 using Alsavo.GraphAdaptators;
-using Alsavo.Matrix;
 
 namespace Alsavo.Dialogs
 {
@@ -42,29 +40,10 @@ namespace Alsavo.Dialogs
 			InterfaceHelp.DynamicHelp(this, XmlLabelHandler.GetMsg("Scenario"));
 		}
 
-		protected override ElementList List
+		protected override bool Add(int weight)
 		{
-			get { return _project.ScenarioList; }
-		}
-
-		protected override MatrixDefault MatrixEval
-		{
-			get { return _project.MatrixEvalScenario; }
-		}
-
-		protected override int Max
-		{
-			get { return Project.MAX_SCENARIOS; }
-		}
-
-		protected override string InfoKey
-		{
-			get { return "DialogInfo.Scenario"; }
-		}
-
-		protected override Element Create(int weight)
-		{
-			return new Scenario(textBoxShortLabel.Text, textBoxLongLabel.Text, weight, textBoxDescription.Text);
+			return AddWithRow(_project.ScenarioList, new Scenario(textBoxShortLabel.Text, textBoxLongLabel.Text, weight, textBoxDescription.Text),
+				_project.MatrixEvalScenario, Project.MAX_SCENARIOS, "DialogInfo.Scenario");
 		}
 
 		protected override void SetWeight(int weight)

@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Alsavo.Elements;
-using Alsavo.ElementLists;
-using Alsavo.Matrix;
 
 namespace Alsavo.Dialogs
 {
@@ -13,8 +11,7 @@ namespace Alsavo.Dialogs
 	/// Boîte de dialogue commune aux éléments pondérés : politique et scénario.
 	/// </summary>
 	/// <remarks>
-	/// Besides the common fields the element has a weight, checked as the criterion's weight. A new
-	/// element is added to its list within its limit and gives its evaluation table one more row.
+	/// Besides the common fields the element has a weight, checked as the criterion's weight.
 	/// </remarks>
 	public abstract class DialogWeightedElement : DialogElement
 	{
@@ -38,13 +35,8 @@ namespace Alsavo.Dialogs
 		}
 
 		#region Methodes
-		/// <summary>Liste de l'élément, table d'évaluation, limite et clé du message de la limite.</summary>
-		protected abstract ElementList List { get; }
-		protected abstract MatrixDefault MatrixEval { get; }
-		protected abstract int Max { get; }
-		protected abstract string InfoKey { get; }
-		/// <summary>Nouvel élément, ou poids de l'élément modifié.</summary>
-		protected abstract Element Create(int weight);
+		/// <summary>Ajoute un nouvel élément de ce poids (AddWithRow), ou donne ce poids à l'élément modifié.</summary>
+		protected abstract bool Add(int weight);
 		protected abstract void SetWeight(int weight);
 
 		/// <summary>
@@ -75,32 +67,10 @@ namespace Alsavo.Dialogs
 				return false;
 			}
 
-			if (_element != null)
-			{
-				_element.ShortLabel = textBoxShortLabel.Text;
-				_element.LongLabel = textBoxLongLabel.Text;
-				_element.Description = textBoxDescription.Text;
-				SetWeight(weight);
-			}
-			else
-			{
-				// The limit is appended to the message, as for the criteria.
-				if (List.Count < Max)
-				{
-					// Add refuses a label already used and has then shown the error itself: the
-					// dialog stays open and the evaluation table keeps its shape.
-					if (List.Add(Create(weight)) == null)
-						return false;
-					// Un nouvel élément ajoute une ligne à sa table d'évaluation, quand elle existe.
-					if (MatrixEval != null)
-						MatrixEval.addRow();
-				}
-				else
-				{
-					MessageBox.Show(XmlLabelHandler.GetMsg(InfoKey) + Max);
-					return false;
-				}
-			}
+			if (_element == null)
+				return Add(weight);
+			WriteCommonFields();
+			SetWeight(weight);
 			return true;
 		}
 		#endregion

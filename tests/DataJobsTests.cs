@@ -46,7 +46,7 @@ namespace Alsavo.Tests
 			foreach (string text in path)
 				nodes = (node = nodes.Cast<TreeNode>().First(n => n.Text == text)).Nodes;
 			tree.SelectedNode = node;
-			UiMore.Raise(tree, "OnDoubleClick", EventArgs.Empty);
+			Ui.Raise(tree, "OnDoubleClick", EventArgs.Empty);
 		}
 
 		// Fills an element card and presses OK; the weight box exists for criteria, policies and scenarios.
@@ -145,7 +145,7 @@ namespace Alsavo.Tests
 				if (cells[j] != null)
 					table.Rows[0][j + 1] = cells[j];
 			// Leaving the cell recomputes the policy and scenario sums.
-			UiMore.Raise(Ui.Field<DataGrid>(grid, "dataGrid"), "OnCurrentCellChanged", EventArgs.Empty);
+			Ui.Raise(Ui.Field<DataGrid>(grid, "dataGrid"), "OnCurrentCellChanged", EventArgs.Empty);
 			Ui.Click(grid, "buttonValidate");
 		}
 
@@ -211,7 +211,7 @@ namespace Alsavo.Tests
 			{
 				project.CriterionList.Add(new Criterion("C1", "Cost", 1, ""));
 				Menu(main, grid);
-				UiMore.ClickToolBar(Ui.Field<ToolBar>(main, "toolBar"), button);
+				Ui.ClickToolBar(Ui.Field<ToolBar>(main, "toolBar"), button);
 				FormGraphListAdvanced list = ListWindow(project, adaptator);
 				var elements = (ElementLists.ElementList)typeof(Project).GetProperty(listName).GetValue(project);
 				AddThroughList(list, "Z", "Zinc", weight);
@@ -256,7 +256,7 @@ namespace Alsavo.Tests
 				{
 					CheckedListBox box = Ui.Field<CheckedListBox>(d, "checkedListBox");
 					box.SetItemChecked(box.Items.IndexOf("Company"), false);
-					UiMore.AnswerCommonDialog(f =>
+					Ui.AnswerCommonDialog(f =>
 					{
 						ListBox sizes = Ui.All<ListBox>(f).First(b => b.Items.Contains("12"));
 						sizes.SelectedItem = "12";
@@ -455,7 +455,7 @@ namespace Alsavo.Tests
 					shown = Ui.Field<Element>(d, "_element");
 					Ui.Click(d, "buttonCancel");
 				});
-				UiMore.Raise(dataGrid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+				Ui.Raise(dataGrid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
 				Assert.Same(project.ActionList[1], shown);
 			}
 		}
@@ -475,13 +475,13 @@ namespace Alsavo.Tests
 				policies[0, 1] = 60;
 				policies[0, 2] = 40;
 
-				string file = WorkbookWrittenBy(() => UiMore.ClickToolBar(Ui.Field<ToolBar>(grid.FormGraph, "toolBar1"), "toolBarButtonExportExcel"));
+				string file = WorkbookWrittenBy(() => Ui.ClickToolBar(Ui.Field<ToolBar>(grid.FormGraph, "toolBar1"), "toolBarButtonExportExcel"));
 				policies[0, 0] = policies[0, 1] = policies[0, 2] = 0;
 
 				// The sum and the two criteria are the columns C to E of the third line.
 				Ui.AnswerFileDialog(file);
 				AnswerImport(i => new[] { 2 + i, 2, 2 }, false);
-				UiMore.ClickToolBar(Ui.Field<ToolBar>(grid.FormGraph, "toolBar1"), "toolBarButtonImportExcel");
+				Ui.ClickToolBar(Ui.Field<ToolBar>(grid.FormGraph, "toolBar1"), "toolBarButtonImportExcel");
 				Assert.Equal("100,60,40", Row(policies, 0));
 				Assert.Equal("60", Ui.Field<System.Data.DataTable>(grid.FormGraph, "_dataTable").Rows[0][2].ToString());
 			}
@@ -533,7 +533,7 @@ namespace Alsavo.Tests
 
 				// Save writes the opened project back to its file.
 				opened.Abstract = "Three rivers";
-				UiMore.ClickToolBar(Ui.Field<ToolBar>(main, "toolBar"), "toolBarButtonFileSave");
+				Ui.ClickToolBar(Ui.Field<ToolBar>(main, "toolBar"), "toolBarButtonFileSave");
 				Assert.Contains("<abstract>Three rivers</abstract>", File.ReadAllText(file));
 				Assert.False(Project.HasChanged);
 			}
@@ -603,7 +603,7 @@ namespace Alsavo.Tests
 
 				Menu(main, "menuItemEvaluationAction");
 				FormGraph grid = project.GraphAdaptatorGetByType(typeof(GraphAdaptatorDataGridEvalAction)).FormGraph;
-				Exception clipboard = Record.Exception(() => UiMore.ClickToolBar(Ui.Field<ToolBar>(grid, "toolBar1"), "toolBarButtonExport"));
+				Exception clipboard = Record.Exception(() => Ui.ClickToolBar(Ui.Field<ToolBar>(grid, "toolBar1"), "toolBarButtonExport"));
 				Assert.NotNull(clipboard);
 				Assert.Contains("OpenClipboard", clipboard.ToString());
 				// The table was drawn into the metafile before: its measured row labels are kept.

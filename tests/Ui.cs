@@ -88,7 +88,7 @@ namespace Alsavo.Tests
 		// dialog's name box and clicks its Open/Save button.
 		public static void AnswerFileDialog(string file)
 		{
-			Answer(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm", f =>
+			AnswerCommonDialog(f =>
 			{
 				object dialog = Field<object>(f, "owner");
 				Field<ComboBox>(dialog, "fileNameComboBox").Text = file;
@@ -117,21 +117,11 @@ namespace Alsavo.Tests
 			}
 			return condition();
 		}
-	}
-}
 
-namespace Alsavo.Tests
-{
-	/// <summary>
-	/// More answers and clicks: Mono's common dialogs (file, font), tool bars and the protected
-	/// event raisers of a control.
-	/// </summary>
-	public static class UiMore
-	{
 		// Mono's file and font dialogs show an internal CommonDialog form.
 		public static void AnswerCommonDialog(Action<Form> answer)
 		{
-			Ui.Answer(f => f.GetType().Name == "DialogForm", answer);
+			Answer(f => f.GetType().Name == "DialogForm", answer);
 		}
 
 		// Raises a protected OnXxx event method, as the control does on a user's action.

@@ -778,6 +778,12 @@ namespace Alsavo
 		/// </summary>
 		public void FileSaveProject()
 		{
+			// A project never saved has no file name yet: Save asks for one, as Save As does.
+			if (String.IsNullOrEmpty(this._project.FileName))
+			{
+				this.FileSaveProjectAs();
+				return;
+			}
 			try
 			{
 				this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
@@ -916,7 +922,14 @@ namespace Alsavo
 		/// </summary>
 		private void menuItemFileDel_Click(object sender, System.EventArgs e)
 		{
-			SendKeys.Send("");
+			// Mono's X11 driver types "." for SendKeys' {DEL}, so the focused text box deletes its
+			// selection, or else the character after the caret, itself.
+			TextBoxBase box = (this.ActiveMdiChild != null ? this.ActiveMdiChild.ActiveControl : null) as TextBoxBase;
+			if (box == null)
+				return;
+			if (box.SelectionLength == 0)
+				box.SelectionLength = 1;
+			box.SelectedText = "";
 		}
 
 		/// <summary>
@@ -1820,21 +1833,25 @@ namespace Alsavo
 			// 
 			this.menuItemFileCut.Index = 1;
 			this.menuItemFileCut.Text = "Co&uper";
+			this.menuItemFileCut.Click += new System.EventHandler(this.menuItemFileCut_Click);
 			// 
 			// menuItemFileCopy
 			// 
 			this.menuItemFileCopy.Index = 2;
 			this.menuItemFileCopy.Text = "&Copier";
+			this.menuItemFileCopy.Click += new System.EventHandler(this.menuItemFileCopy_Click);
 			// 
 			// menuItemFilePaste
 			// 
 			this.menuItemFilePaste.Index = 3;
 			this.menuItemFilePaste.Text = "Co&ller";
+			this.menuItemFilePaste.Click += new System.EventHandler(this.menuItemFilePaste_Click);
 			// 
 			// menuItemFileDelete
 			// 
 			this.menuItemFileDelete.Index = 4;
 			this.menuItemFileDelete.Text = "&Supprimer";
+			this.menuItemFileDelete.Click += new System.EventHandler(this.menuItemFileDel_Click);
 			// 
 			// menuItemEditionSeparator1
 			// 
@@ -1845,6 +1862,7 @@ namespace Alsavo
 			// 
 			this.menuItemFileSelectAll.Index = 6;
 			this.menuItemFileSelectAll.Text = "Sélectionner &tout";
+			this.menuItemFileSelectAll.Click += new System.EventHandler(this.menuItemFileSelectAll_Click);
 			// 
 			// menuItemView
 			// 

@@ -148,6 +148,7 @@ namespace Alsavo.ElementLists
                 // before it stay removed.
                 foreach (int i in indexList)
                     List.RemoveAt(i);
+                Project.HasChanged = true;
             }
             catch (InvalidCastException except)
             {
@@ -228,6 +229,7 @@ namespace Alsavo.ElementLists
                     return null;
                 }
             List.Add(elt);
+            Project.HasChanged = true;
             return elt;
         }
 
@@ -373,6 +375,7 @@ namespace Alsavo.ElementLists
                 try
                 {
                     List[idx] = value;
+                    Project.HasChanged = true;
                 }
                 catch (IndexOutOfRangeException)
                 {

@@ -422,6 +422,9 @@ namespace Alsavo.FormGraphs
 			// effect.
 			if(_dataTable.GetChanges()!=null)
 			{
+				// The row sums are recomputed from the cells first: the last edit may not have
+				// changed the current cell yet.
+				dataGrid_CurrentCellChanged(sender, e);
 				if(IsValidData())
 				{
 					// The order matters. ValidateMatrix copies the cells into _matrix and closes
@@ -430,6 +433,7 @@ namespace Alsavo.FormGraphs
 					_project.CheckResultEnabled();
 
 					ValidateMatrix();
+					Project.HasChanged = true;
 					_dataTable.AcceptChanges();
 					_project.UpdateData(_dependance);
 				}
@@ -680,8 +684,13 @@ namespace Alsavo.FormGraphs
 			pd = ConfigHeaderRow(tableStyle);
 			ConfigAllColumns(tableStyle, pd);
 			
+			// Mono's grid only makes a new style with the same MappingName current when it is
+			// added while bound, so the grid is bound for the Add and then detached again until
+			// DrawGraph reattaches it to the filled table.
+			dataGrid.DataSource = dataView;
 			//add the datagridtableStyle to the style collection
 			dataGrid.TableStyles.Add(tableStyle);
+			dataGrid.DataSource = null;
 		}
 
 		/// <summary>
@@ -1177,6 +1186,7 @@ namespace Alsavo.FormGraphs
 
 						}//for each Column
 						FillMatrix(newTableList);
+						Project.HasChanged = true;
 
 						_adaptator.UpdateData();
 					}

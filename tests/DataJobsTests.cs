@@ -668,6 +668,92 @@ namespace Alsavo.Tests
 		}
 
 		[Fact]
+		public void EditMenuDeletesTheSelectionOrTheNextCharacterOfTheFocusedText()
+		{
+			using (var main = Start(out Project project))
+			{
+				Menu(main, "menuItemSynthese");
+				TextBox box = Ui.Field<TextBox>(main.MdiChildren.OfType<DialogGeneralSummary>().Single(), "textBoxSummary");
+				box.Text = "Two rivers";
+				box.Focus();
+				box.Select(0, 4);
+				Menu(main, "menuItemFileDelete");
+				Assert.Equal("rivers", box.Text);
+				Menu(main, "menuItemFileDelete");
+				Assert.Equal("ivers", box.Text);
+			}
+		}
+
+		[Fact]
+		public void YesToTheSavePromptOfANeverSavedProjectAsksForItsFile()
+		{
+			string file = TempXml();
+			using (var main = Start(out Project project))
+			{
+				project.CriterionList.Add(new Criterion("C1", "Cost", 1, ""));
+				Ui.Answer<DialogConfirmation>(d => Ui.Click(d, "buttonOui"));
+				Ui.AnswerFileDialog(file);
+				Menu(main, "menuItemFileClose");
+				Assert.Null(Ui.Field<Project>(main, "_project"));
+				Assert.Contains("<shortlabel>C1</shortlabel>", File.ReadAllText(file));
+			}
+			File.Delete(file);
+		}
+
+		[Fact]
+		public void GridValidationAndListMovesAndDeletionsMarkTheProjectChanged()
+		{
+			string file = TempXml();
+			using (var main = Start(out Project project))
+			{
+				project.CriterionList.Add(new Criterion("C1", "Cost", 1, ""));
+				project.ActionList.Add(new Action("A1", "Road", ""));
+				project.ActionList.Add(new Action("A2", "Rail", ""));
+				Ui.AnswerFileDialog(file);
+				Menu(main, "menuItemFileSaveAs");
+				project = Ui.Field<Project>(main, "_project");
+				Assert.False(Project.HasChanged);
+
+				Menu(main, "menuItemEvaluationAction");
+				TypeAndValidate(project.GraphAdaptatorGetByType(typeof(GraphAdaptatorDataGridEvalAction)).FormGraph, "12");
+				Assert.True(Project.HasChanged);
+				Menu(main, "menuItemFileSave");
+				Menu(main, "menuItemActionList");
+				FormGraphListAdvanced list = ListWindow(project, typeof(GraphAdaptatorActionList));
+				Select(list, 1);
+				Ui.Click(list, "buttonUp");
+				Assert.True(Project.HasChanged);
+				Menu(main, "menuItemFileSave");
+				DeleteThroughList(list, 0);
+				Assert.True(Project.HasChanged);
+			}
+			File.Delete(file);
+		}
+
+		[Fact]
+		public void PolicyGridChecksTheSumOfTheCellsAsTheyStandOnValidate()
+		{
+			using (var main = Start(out Project project))
+			{
+				project.CriterionList.Add(new Criterion("C1", "Cost", 1, ""));
+				project.CriterionList.Add(new Criterion("C2", "Delay", 1, ""));
+				project.PolicyList.Add(new Policy("P1", "Green", 1, ""));
+				Menu(main, "menuItemEvaluationPolicy");
+				FormGraph grid = project.GraphAdaptatorGetByType(typeof(GraphAdaptatorDataGridEvalPolicy)).FormGraph;
+				var table = Ui.Field<System.Data.DataTable>(grid, "_dataTable");
+				// The values are typed without leaving the last cell, so no current cell change sums them.
+				table.Rows[0][2] = "60";
+				table.Rows[0][3] = "30";
+				Ui.AnswerMessageBox();
+				Ui.Click(grid, "buttonValidate");
+				Assert.Equal("0,0,0", Row(project.MatrixEvalPolicy, 0));
+				table.Rows[0][3] = "40";
+				Ui.Click(grid, "buttonValidate");
+				Assert.Equal("100,60,40", Row(project.MatrixEvalPolicy, 0));
+			}
+		}
+
+		[Fact]
 		public void ProjectNameCardOfTheDataMenuRenamesTheProject()
 		{
 			using (var main = Start(out Project project))

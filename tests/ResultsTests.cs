@@ -142,6 +142,36 @@ namespace Alsavo.Tests
 		}
 
 		[Fact]
+		public void OpenClassificationGridShowsTheLongLabelsChosenInItsProperties()
+		{
+			using (var main = Ui.StartProgram())
+			{
+				try
+				{
+					Project project = Small(main);
+					Ui.Field<MenuItem>(main, "menuItemClassificationOfTheActionsAccordingToThePolicies").PerformClick();
+					FormGraph grid = project.GraphAdaptatorGetByType(typeof(GraphAdaptatorDataGridActionsPolicies)).FormGraph;
+					Ui.Answer<DialogConfiguration>(d =>
+					{
+						Ui.Field<ComboBox>(d, "comboBoxLabels").Text = XmlLabelHandler.GetMsg("Element.LongLabel");
+						Ui.Click(d, "buttonOK");
+					});
+					ClickToolBar(grid, "toolBar1", "toolBarButtonView");
+
+					// The grid draws with the style made for the new columns, not the one it had.
+					DataGrid dataGrid = Ui.Field<DataGrid>(grid, "dataGrid");
+					var drawn = (DataGridTableStyle)typeof(DataGrid).GetProperty("CurrentTableStyle", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dataGrid);
+					Assert.Equal(new[] { "1 : Policy 1", "2 : Policy 2", "3 : Mean", "4 : Standard deviation", "5 : Rank" },
+						drawn.GridColumnStyles.Cast<DataGridColumnStyle>().Skip(1).Select(c => c.HeaderText));
+				}
+				finally
+				{
+					ResetDisplaySettings();
+				}
+			}
+		}
+
+		[Fact]
 		public void ProfilesOfTheActionsDrawTheChosenActionsAcrossThePolicies()
 		{
 			using (var main = Ui.StartProgram())
@@ -539,6 +569,7 @@ namespace Alsavo.Tests
 			GraphAdaptatorDataGridActionsPolicies.RankDisplay = false;
 			GraphAdaptatorDataGridPoliciesScenarios.RankDisplay = false;
 			GraphAdaptatorDataGrid.LegendVisible = true;
+			GraphAdaptatorDataGrid.NameRepresentationType = RepresentationType.shortRepresentation;
 			GraphAdaptatorPlan.ShowGrid = true;
 			GraphAdaptatorPlan.NameRepresentationType = RepresentationType.shortRepresentation;
 		}

@@ -106,7 +106,7 @@ namespace Alsavo.Tests
 		}
 
 		[Fact]
-		public void ClassificationPropertiesShowTheRanksWithoutTheLegend()
+		public void ClassificationPropertiesRedrawTheOpenGridWithRanksLongLabelsAndNoLegend()
 		{
 			using (var main = Ui.StartProgram())
 			{
@@ -119,6 +119,7 @@ namespace Alsavo.Tests
 					{
 						Ui.Field<CheckBox>(d, "checkBoxRankDisplay").Checked = true;
 						Ui.Field<CheckBox>(d, "checkBoxMatrixShowCaption").Checked = false;
+						Ui.Field<ComboBox>(d, "comboBoxLabels").Text = XmlLabelHandler.GetMsg("Element.LongLabel");
 						Ui.Click(d, "buttonOK");
 					});
 					ClickToolBar(grid, "toolBar1", "toolBarButtonView");
@@ -128,40 +129,15 @@ namespace Alsavo.Tests
 					// gives 2, 1, 3; the means (11, 19, 2) give 2, 1, 3. The last column keeps the
 					// overall rank (2, 3, 1); the deviation column is left out.
 					DataTable table = Ui.Field<DataTable>(grid, "_dataTable");
-					Assert.Equal(new[] { "P1", "P2", "Mean", "Rank" }, Columns(table));
+					Assert.Equal(new[] { "Policy 1", "Policy 2", "Mean", "Rank" }, Columns(table));
 					Assert.Equal(new double[] { 2, 2, 2, 2 }, Row(table, 0));
 					Assert.Equal(new double[] { 2, 1, 1, 3 }, Row(table, 1));
 					Assert.Equal(new double[] { 3, 3, 3, 1 }, Row(table, 2));
 					Assert.False(Ui.Field<Label>(grid, "labelLegend").Visible);
-				}
-				finally
-				{
-					ResetDisplaySettings();
-				}
-			}
-		}
-
-		[Fact]
-		public void OpenClassificationGridShowsTheLongLabelsChosenInItsProperties()
-		{
-			using (var main = Ui.StartProgram())
-			{
-				try
-				{
-					Project project = Small(main);
-					Ui.Field<MenuItem>(main, "menuItemClassificationOfTheActionsAccordingToThePolicies").PerformClick();
-					FormGraph grid = project.GraphAdaptatorGetByType(typeof(GraphAdaptatorDataGridActionsPolicies)).FormGraph;
-					Ui.Answer<DialogConfiguration>(d =>
-					{
-						Ui.Field<ComboBox>(d, "comboBoxLabels").Text = XmlLabelHandler.GetMsg("Element.LongLabel");
-						Ui.Click(d, "buttonOK");
-					});
-					ClickToolBar(grid, "toolBar1", "toolBarButtonView");
-
-					// The grid draws with the style made for the new columns, not the one it had.
+					// The open grid draws with the style made for the new columns, not the one it had.
 					DataGrid dataGrid = Ui.Field<DataGrid>(grid, "dataGrid");
 					var drawn = (DataGridTableStyle)typeof(DataGrid).GetProperty("CurrentTableStyle", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dataGrid);
-					Assert.Equal(new[] { "1 : Policy 1", "2 : Policy 2", "3 : Mean", "4 : Standard deviation", "5 : Rank" },
+					Assert.Equal(new[] { "1 : Policy 1", "2 : Policy 2", "3 : Mean", "4 : Rank" },
 						drawn.GridColumnStyles.Cast<DataGridColumnStyle>().Skip(1).Select(c => c.HeaderText));
 				}
 				finally

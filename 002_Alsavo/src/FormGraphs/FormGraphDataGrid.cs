@@ -648,7 +648,10 @@ namespace Alsavo.FormGraphs
 		private void ClearData()
 		{
 			// Styles are cleared before the columns so that no table style still points at a
-			// column that is about to be removed.
+			// column that is about to be removed. Mono's grid goes on drawing with its former
+			// style while that one keeps the table's name, so the name is taken from it first.
+			foreach(DataGridTableStyle style in dataGrid.TableStyles)
+				style.MappingName = "";
 			dataGrid.TableStyles.Clear();
 			_dataTable.Rows.Clear();
 			_dataTable.Columns.Clear();
@@ -684,13 +687,8 @@ namespace Alsavo.FormGraphs
 			pd = ConfigHeaderRow(tableStyle);
 			ConfigAllColumns(tableStyle, pd);
 			
-			// Mono's grid only makes a new style with the same MappingName current when it is
-			// added while bound, so the grid is bound for the Add and then detached again until
-			// DrawGraph reattaches it to the filled table.
-			dataGrid.DataSource = dataView;
 			//add the datagridtableStyle to the style collection
 			dataGrid.TableStyles.Add(tableStyle);
-			dataGrid.DataSource = null;
 		}
 
 		/// <summary>

@@ -132,7 +132,7 @@ namespace ExcelDocumentEditor
 
             path = filename;
             // read file into memory
-            System.IO.FileStream f = new System.IO.FileStream(filename, System.IO.FileMode.Open);
+            System.IO.FileStream f = new System.IO.FileStream(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 
             byte[] array = new byte[f.Length];
             // The whole file is read into memory. Convert.ToInt32 limits it to files that fit an
@@ -252,17 +252,17 @@ namespace ExcelDocumentEditor
 
         private Cell createCell(String text, String cell_ref)
         {
-            float f = 0;
-            // Text that parses as a float is stored as a number, and anything else, including an
-            // empty string, is stored as a shared string.
-            if(!float.TryParse(text, out f))
+            double f = 0;
+            // Text that parses as a number is stored as a number, and anything else, including an
+            // empty string, is stored as a shared string. The round-trip format keeps every digit.
+            if(!double.TryParse(text, out f))
 	        {     
 		        return new Cell(){DataType = CellValues.SharedString, CellReference = cell_ref,
                                 CellValue = new CellValue(addSharedString(text).ToString())};
 	        }
 	        else {
 	            return new Cell(){DataType = CellValues.Number, CellReference = cell_ref,
-                                CellValue = new CellValue(f.ToString().Replace(',','.'))};
+                                CellValue = new CellValue(f.ToString("R").Replace(',','.'))};
 	        }   
         }
 
@@ -312,9 +312,9 @@ namespace ExcelDocumentEditor
                     if(j < aRow.ChildElements.Count)
                     {
                         Cell cell = (Cell)aRow.ChildElements[j];
-                        float number = 0;
+                        double number = 0;
                         
-                        if(!float.TryParse(text, out number))
+                        if(!double.TryParse(text, out number))
                         {
                             cell.DataType = CellValues.SharedString;
                             cell.CellValue = new CellValue(addSharedString(text).ToString());
@@ -324,7 +324,7 @@ namespace ExcelDocumentEditor
 	                        // The number is parsed with the current culture. Commas are swapped
 	                        // for dots because the stored cell value expects a dot as the decimal
 	                        // separator.
-	                        cell.CellValue = new CellValue(number.ToString().Replace(',','.'));
+	                        cell.CellValue = new CellValue(number.ToString("R").Replace(',','.'));
                         }
                         my_cell_index.Add(cell.CellReference);
                     }

@@ -63,6 +63,40 @@ namespace Alsavo.Tests
 			}
 		}
 
+		[Fact]
+		public void HeaderIsShownWhenTheTemplateHasNoHeaderOrAnEmptyOne()
+		{
+			foreach (bool emptyPart in new[] { false, true })
+			{
+				// The template without its header, or with an empty header part that no section refers to.
+				string template = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dotm");
+				File.Copy(Template, template);
+				using (WordprocessingDocument doc = WordprocessingDocument.Open(template, true))
+				{
+					MainDocumentPart part = doc.MainDocumentPart;
+					foreach (HeaderReference reference in part.Document.Body.Descendants<HeaderReference>().ToList())
+						reference.Remove();
+					part.DeleteParts(part.HeaderParts.ToList());
+					if (emptyPart)
+						part.AddNewPart<HeaderPart>().FeedData(new MemoryStream());
+				}
+				string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".doc");
+				var editor = new WordDocumentEditor.DocumentEditor(file);
+				editor.LoadTemplate(template, false);
+				editor.WriteLn("Some text");
+				editor.Header("Alsavo - Rivers");
+				editor.Close();
+
+				using (WordprocessingDocument doc = WordprocessingDocument.Open(file, false))
+				{
+					MainDocumentPart part = doc.MainDocumentPart;
+					HeaderReference reference = part.Document.Body.Descendants<HeaderReference>().Single();
+					Assert.Equal("Alsavo - Rivers", ((HeaderPart)part.GetPartById(reference.Id)).Header.InnerText);
+					Assert.Empty(new OpenXmlValidator().Validate(doc));
+				}
+			}
+		}
+
 		private static NumberFormatValues FormatOf(Numbering numbering, Paragraph paragraph)
 		{
 			int numId = paragraph.ParagraphProperties.NumberingProperties.NumberingId.Val.Value;

@@ -209,9 +209,17 @@ namespace WordDocumentEditor
 				headerPart = mainPart.AddNewPart<HeaderPart>();
 
 			string rId = mainPart.GetIdOfPart(headerPart);
+			// A header part shows only once the section properties refer to it.
+			if (!mainPart.Document.Body.Descendants<HeaderReference>().Any(r => r.Id == rId))
+			{
+				SectionProperties sectionProperties = mainPart.Document.Body.Elements<SectionProperties>().LastOrDefault();
+				if (sectionProperties == null)
+					sectionProperties = mainPart.Document.Body.AppendChild(new SectionProperties());
+				sectionProperties.PrependChild(new HeaderReference() { Type = HeaderFooterValues.Default, Id = rId });
+			}
 			Header header = headerPart.Header;
 			if (header == null)
-				header = new Header();
+				headerPart.Header = header = new Header();
 			Paragraph paragraph = header.Descendants<Paragraph>().FirstOrDefault() ;
 			if (paragraph == null)
 			{

@@ -524,18 +524,23 @@ namespace WordDocumentEditor
 		public Size GetDrawingZoneInPixels(bool LandScape)
 		{
 			Single hmarge, vmarge, interHmarges, interVmarges;
-			Single wDpi = System.Drawing.Graphics.FromHwnd(new Panel().Handle).DpiX;
-			Single hDpi = System.Drawing.Graphics.FromHwnd(new Panel().Handle).DpiY;
+			Single wDpi, hDpi;
+			using (Panel panel = new Panel())
+			using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromHwnd(panel.Handle))
+			{
+				wDpi = graphics.DpiX;
+				hDpi = graphics.DpiY;
+			}
 			Paragraph pa=this.last_paragraph();
-			// Indentation values are divided by 28.34 and treated as centimetres, with 2.5 cm per
-			// side when a value is unset. With defaults in portrait, 21 - 5 = 16 cm, which is 16 /
-			// 2.54 * 96 ≈ 605 px wide.
-			interHmarges = (((pa.ParagraphProperties.Indentation.Left != null ? Single.Parse(pa.ParagraphProperties.Indentation.Left) : 2.5f * 28.34f) + (pa.ParagraphProperties.Indentation.Right != null ? Single.Parse(pa.ParagraphProperties.Indentation.Right) : 2.5f * 28.34f)) / 28.34f);
+			// Indentation values, in twentieths of a point, are turned into points and divided by
+			// 28.34 into centimetres, with 2.5 cm per side when a value is unset. With defaults in
+			// portrait, 21 - 5 = 16 cm, which is 16 / 2.54 * 96 ≈ 605 px wide.
+			interHmarges = (((pa.ParagraphProperties.Indentation.Left != null ? Single.Parse(pa.ParagraphProperties.Indentation.Left) / 20f : 2.5f * 28.34f) + (pa.ParagraphProperties.Indentation.Right != null ? Single.Parse(pa.ParagraphProperties.Indentation.Right) / 20f : 2.5f * 28.34f)) / 28.34f);
 			// The vertical space is worked out the same way with 3 cm defaults. In portrait that
 			// gives 29.7 - 6 = 23.7 cm, about 896 px at 96 dpi. This relies on the last paragraph
 			// having Indentation and SpacingBetweenLines, which LoadTemplate and new_paragraph
 			// always set.
-			interVmarges = (((pa.ParagraphProperties.SpacingBetweenLines.Before != null ? Single.Parse(pa.ParagraphProperties.SpacingBetweenLines.Before) : 3f * 28.34f) + (pa.ParagraphProperties.SpacingBetweenLines.After != null ? Single.Parse(pa.ParagraphProperties.SpacingBetweenLines.After) : 3f * 28.34f)) / 28.34f);
+			interVmarges = (((pa.ParagraphProperties.SpacingBetweenLines.Before != null ? Single.Parse(pa.ParagraphProperties.SpacingBetweenLines.Before) / 20f : 3f * 28.34f) + (pa.ParagraphProperties.SpacingBetweenLines.After != null ? Single.Parse(pa.ParagraphProperties.SpacingBetweenLines.After) / 20f : 3f * 28.34f)) / 28.34f);
 			if (LandScape)
 			{
 				hmarge = 29.7f - interHmarges;

@@ -77,8 +77,14 @@ namespace Alsavo.FormGraphs
 		public virtual void SendToWord()
 		{
 			DocumentEditor wordEditor = _project.CreateWordDocument(true);
-			this.SendToWord(wordEditor);
-			wordEditor.Close();
+			try
+			{
+				this.SendToWord(wordEditor);
+			}
+			finally
+			{
+				wordEditor.Close();
+			}
 		}
 
 		/// <summary>

@@ -85,6 +85,68 @@ namespace Alsavo.Tests
 		}
 
 		[Fact]
+		public void ReportWithoutActionsWritesThePolicyAndScenarioEvaluationsAndPrintsWhenAsked()
+		{
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".doc");
+			using (var main = Ui.StartProgram())
+			{
+				SmallProject(main, false);
+				string printCaption = null, caption = null;
+				Ui.Answer<DialogGenerateReport>(d =>
+				{
+					Ui.Field<System.Windows.Forms.CheckBox>(d, "checkBoxPrint").Checked = true;
+					Ui.Click(d, "buttonOK");
+				});
+				Ui.AnswerFileDialog(file);
+				// No program prints here: the print is tried, and its box says that it was cancelled.
+				Ui.AnswerMessageBox(c =>
+				{
+					printCaption = c;
+					Ui.Answer(f => f.GetType().Name == "MessageBoxForm" && f.Text != printCaption, f =>
+					{
+						caption = f.Text;
+						Ui.All<Button>(f).First().PerformClick();
+					});
+				});
+				MenuClick(main, "menuItemGenerateReport_Click");
+
+				Assert.True(Ui.WaitFor(() => caption != null));
+				Assert.Equal("Microsoft (r) Word", printCaption);
+				Assert.Equal("Report generation", caption);
+			}
+
+			using (WordprocessingDocument doc = WordprocessingDocument.Open(file, false))
+			{
+				List<string> headings = doc.MainDocumentPart.Document.Body.Elements<Paragraph>()
+					.Where(p => p.ParagraphProperties != null && p.ParagraphProperties.ParagraphStyleId != null && Style(p) == "MorpholHeading2")
+					.Select(p => p.InnerText).ToList();
+				Assert.DoesNotContain("Evaluation of the actions", headings);
+				Assert.Contains("Evaluation of the policies", headings);
+				Assert.Contains("Evaluation of the scenarios", headings);
+			}
+		}
+
+		[Fact]
+		public void ReportThatWordCannotWriteShowsTheErrorAndClosesTheProgressDialog()
+		{
+			using (var main = Ui.StartProgram())
+			{
+				Project project = SmallProject(main);
+				// The report template is missing.
+				project.Template = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dotm");
+				string caption = null;
+				Ui.Answer<DialogGenerateReport>(d => Ui.Click(d, "buttonOK"));
+				Ui.AnswerFileDialog(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".doc"));
+				Ui.AnswerMessageBox(c => caption = c);
+				MenuClick(main, "menuItemGenerateReport_Click");
+
+				Assert.True(Ui.WaitFor(() => caption != null));
+				Assert.Equal("Error", caption);
+				Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is DialogGenerationInProgress);
+			}
+		}
+
+		[Fact]
 		public void WordExportOfTheActionGridWritesThePictureOfTheTable()
 		{
 			string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "__AlsavoTmp");
@@ -111,8 +173,8 @@ namespace Alsavo.Tests
 			}
 		}
 
-		// Two criteria, actions, policies and scenarios, their evaluations, a user and a summary.
-		private static Project SmallProject(global::Alsavo.Alsavo main)
+		// Two criteria, actions (unless left out), policies and scenarios, their evaluations, a user and a summary.
+		private static Project SmallProject(global::Alsavo.Alsavo main, bool actions = true)
 		{
 			Ui.Answer<DialogProjectName>(d =>
 			{
@@ -122,15 +184,18 @@ namespace Alsavo.Tests
 			Project project = main.FileNewProject();
 			project.CriterionList.Add(new Criterion("C1", "Cost", 1, ""));
 			project.CriterionList.Add(new Criterion("C2", "Risk", 2, ""));
-			project.ActionList.Add(new Elements.Action("A1", "Dam", ""));
-			project.ActionList.Add(new Elements.Action("A2", "Dyke", ""));
+			if (actions)
+			{
+				project.ActionList.Add(new Elements.Action("A1", "Dam", ""));
+				project.ActionList.Add(new Elements.Action("A2", "Dyke", ""));
+				project.MatrixEvalAction = Matrix(new float[,] { { 12, 4 }, { 8, 16 } });
+			}
 			project.PolicyList.Add(new Policy("P1", "Green", 1, ""));
 			project.PolicyList.Add(new Policy("P2", "Cheap", 2, ""));
 			project.ScenarioList.Add(new Scenario("S1", "Wet", 1, ""));
 			project.ScenarioList.Add(new Scenario("S2", "Dry", 1, ""));
 			project.UserList.Add(new User("Ann", "Lee", "ann@example.org", "", "", "", "", "", ""));
 			project.Abstract = "The summary of the study.";
-			project.MatrixEvalAction = Matrix(new float[,] { { 12, 4 }, { 8, 16 } });
 			// Column 0 of the policies and scenarios holds the sum of the points.
 			project.MatrixEvalPolicy = Matrix(new float[,] { { 100, 40, 60 }, { 100, 70, 30 } });
 			project.MatrixEvalScenario = Matrix(new float[,] { { 100, 50, 50 }, { 100, 20, 80 } });

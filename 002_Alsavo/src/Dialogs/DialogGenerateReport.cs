@@ -540,8 +540,7 @@ namespace Alsavo.Dialogs
 			checkedListBoxData.Items.Add(XmlLabelHandler.GetMsg ("Alsavo.Menu.Data.Scenario").Replace("&","") + " : " + XmlLabelHandler.GetMsg ("Alsavo.Menu.Data.Scenarios.Data").Replace("&",""));
 
 			// Evaluation rows are added only when both lists are non-empty, so indices 8, 9 and 10
-			// are not fixed: with no actions the policy evaluation takes index 8, while WriteData
-			// still maps index 8 to action evaluation.
+			// are not fixed: WriteData finds these rows by their text.
 			if ( _project.ActionList != null && _project.CriterionList != null )
 			{
 				if ( _project.ActionList.Count != 0 && _project.CriterionList.Count != 0 )
@@ -741,19 +740,19 @@ namespace Alsavo.Dialogs
 			if ( checkedListBoxData.CheckedIndices.Contains(7) ) 
 				DetailedExport(wordEditor, _project.ScenarioList, XmlLabelHandler.GetMsg("DialogGenerateReport.ScenariosDescription"), "MorpholHeading2", "MorpholHeading3", "MorpholBlockText");
 			
-			if ( checkedListBoxData.CheckedIndices.Contains(8) ) 
+			if ( checkedListBoxData.CheckedItems.Contains(XmlLabelHandler.GetMsg("Alsavo.Menu.Data.EvaluationAction").Replace("&","")) ) 
 			{
 				wordEditor.SetTextStyle("MorpholHeading2");
 				wordEditor.WriteLn(XmlLabelHandler.GetMsg("Alsavo.Menu.Data.EvaluationAction").Replace("&",""));
 				_project.GraphAdaptatorGetByType(typeof(GraphAdaptators.GraphAdaptatorDataGridEvalAction)).SendToWord(wordEditor);
 			}
-			if ( checkedListBoxData.CheckedIndices.Contains(9) ) 
+			if ( checkedListBoxData.CheckedItems.Contains(XmlLabelHandler.GetMsg("Alsavo.Menu.Data.EvaluationPolicy").Replace("&","")) ) 
 			{
 				wordEditor.SetTextStyle("MorpholHeading2");
 				wordEditor.WriteLn(XmlLabelHandler.GetMsg("Alsavo.Menu.Data.EvaluationPolicy").Replace("&",""));
 				_project.GraphAdaptatorGetByType(typeof(GraphAdaptators.GraphAdaptatorDataGridEvalPolicy)).SendToWord(wordEditor);
 			}
-			if ( checkedListBoxData.CheckedIndices.Contains(10) ) 
+			if ( checkedListBoxData.CheckedItems.Contains(XmlLabelHandler.GetMsg("Alsavo.Menu.Data.EvaluationScenario").Replace("&","")) ) 
 			{
 				wordEditor.SetTextStyle("MorpholHeading2");
 				wordEditor.WriteLn(XmlLabelHandler.GetMsg("Alsavo.Menu.Data.EvaluationScenario").Replace("&",""));
@@ -941,7 +940,8 @@ namespace Alsavo.Dialogs
 
 		/// <summary>
 		/// Opening with FileShare.None fails with IOException when another process, for instance
-		/// Word, holds the file. OpenOrCreate creates an empty file if it does not exist yet.
+		/// Word, holds the file, and with UnauthorizedAccessException when the file or its folder
+		/// cannot be written. OpenOrCreate creates an empty file if it does not exist yet.
 		/// </summary>
 		private bool IsFileUsed(string filename) 
 		{
@@ -951,7 +951,7 @@ namespace Alsavo.Dialogs
 			{
 				fs = File.Open(filename, FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite, FileShare.None);
 			}
-			catch (IOException exc)
+			catch (Exception exc)
 			{
 				MessageBox.Show(exc.Message);
 				return true;
@@ -972,6 +972,7 @@ namespace Alsavo.Dialogs
 				// Invoke on that thread.
 				Thread thread;
 				DocumentEditor wordEditor;
+				Exception failure = null;
 
 				_dialogProgress = new DialogGenerationInProgress();
 				thread = new Thread(new ThreadStart(delegate() {
@@ -979,30 +980,41 @@ namespace Alsavo.Dialogs
 				                                              }));
 
 				thread.Start();
-				// CreateWordDocument receives !_printFlag, so a print-only run passes false where
-				// an ordinary edition passes true.
-				wordEditor = _project.CreateWordDocument(!_printFlag, _filename);				
-				wordEditor.AddTOC();
-				
-				// Order matters: the Word sections are written in this sequence, so moving a call
-				// moves the chapter in the document. The header is set last, after all content
-				// exists.
-				WriteFirstPage(wordEditor);
-				WriteUsers(wordEditor);
-				WriteData(wordEditor);
-				WriteDataFromXml(wordEditor);
-				WriteSynthese(wordEditor);
-				WriteTitle(wordEditor);
+				// A Word or file error is shown once the progress dialog is closed, in place of
+				// the success message.
+				try
+				{
+					// Word shows the document when the open-Word option is ticked, and never in a
+					// print-only run.
+					wordEditor = _project.CreateWordDocument(checkBoxCloseWord.Checked && !_printFlag, _filename);				
+					wordEditor.AddTOC();
+					
+					// Order matters: the Word sections are written in this sequence, so moving a call
+					// moves the chapter in the document. The header is set last, after all content
+					// exists.
+					WriteFirstPage(wordEditor);
+					WriteUsers(wordEditor);
+					WriteData(wordEditor);
+					WriteDataFromXml(wordEditor);
+					WriteSynthese(wordEditor);
+					WriteTitle(wordEditor);
 
-				wordEditor.Close();
-				
-				// Printing happens after Close, so the document is already saved to _filename when
-				// Print is called.
-				if ( _printFlag )
-					wordEditor.Print();
+					wordEditor.Close();
+					
+					// Printing happens after Close, so the document is already saved to _filename when
+					// Print is called.
+					if ( checkBoxPrint.Checked )
+						wordEditor.Print();
+				}
+				catch ( Exception except )
+				{
+					failure = except;
+				}
 
-				// IsHandleCreated is false if generation finishes before the progress thread has
-				// shown the dialog; in that case the dialog is never closed from here.
+				// If generation finishes before the progress thread has shown the dialog, its
+				// handle is awaited so that it can be closed from here.
+				while ( !_dialogProgress.IsHandleCreated && thread.IsAlive )
+					Thread.Sleep(10);
 				if ( _dialogProgress != null && _dialogProgress.IsHandleCreated) 
 					_dialogProgress.Invoke(new MethodInvoker (delegate() {
 						                                                  _dialogProgress.Close();
@@ -1010,7 +1022,11 @@ namespace Alsavo.Dialogs
 						                                                  _dialogProgress = null;
 						                                              }));
 				
-				MessageBox.Show(XmlLabelHandler.GetMsg("DialogGenerateReport.Success.Label"), XmlLabelHandler.GetMsg("DialogGenerateReport.Success.Title"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+				if ( failure != null )
+					MessageBox.Show(XmlLabelHandler.GetMsg("Error.Word") + "\r\n" + failure.Message, XmlLabelHandler.GetMsg("Error"),
+						MessageBoxButtons.OK, MessageBoxIcon.Error);
+				else
+					MessageBox.Show(XmlLabelHandler.GetMsg("DialogGenerateReport.Success.Label"), XmlLabelHandler.GetMsg("DialogGenerateReport.Success.Title"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}	
 		}
 
@@ -1033,7 +1049,7 @@ namespace Alsavo.Dialogs
 
 					// The selection is copied into _selectedData before the dialog closes; the
 					// background thread reads the Hashtable, while its reads of the CheckedListBox
-					// controls and checkBoxXML cross threads.
+					// controls and the check boxes cross threads.
 					GetCheckedData(checkedListBoxData);
 					GetCheckedData(checkedListBoxUser);
 					GetCheckedData(checkedListBoxResult);

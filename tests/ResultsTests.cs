@@ -97,11 +97,11 @@ namespace Alsavo.Tests
 
 				// P1 under S1 = 100*50/100 = 50, under S2 = (20*50 + 80*50)/100 = 50: mean 50,
 				// deviation 0. P2 under S1 = 100, under S2 = 20*100/100 = 20: mean (100 + 4*20)/5 = 36,
-				// deviation √((64² + 4*16²)/5) = 32. P2 has the lower mean, so rank 1.
+				// deviation √((64² + 4*16²)/5) = 32. P1 has the higher mean, so rank 1.
 				DataTable table = Table(project, typeof(GraphAdaptatorDataGridPoliciesScenarios));
 				Assert.Equal(new[] { "S1", "S2", "Mean", "Standard deviation", "Rank" }, Columns(table));
-				Assert.Equal(new double[] { 50, 50, 50, 0, 2 }, Row(table, 0));
-				Assert.Equal(new double[] { 100, 20, 36, 32, 1 }, Row(table, 1));
+				Assert.Equal(new double[] { 50, 50, 50, 0, 1 }, Row(table, 0));
+				Assert.Equal(new double[] { 100, 20, 36, 32, 2 }, Row(table, 1));
 			}
 		}
 

@@ -188,8 +188,8 @@ namespace Alsavo.GraphAdaptators
 		}
 		
 		/// <summary>
-		/// Ascending rank of the means: the lowest mean is 1. Ties share the first matching
-		/// position.
+		/// Rank of the means, as in the per-column ranks: the highest mean is 1. Ties share the
+		/// rank of their first position in ascending order.
 		/// </summary>
 		private void Calcul4()
 		{
@@ -230,7 +230,7 @@ namespace Alsavo.GraphAdaptators
 					if(noteMoy == notes[j])
 						break;
 				}
-				this._project.MatrixPoliciesScenarios[i, scenarioCount + 2] = j + 1;				
+				this._project.MatrixPoliciesScenarios[i, scenarioCount + 2] = policyCount - j;				
 			}
 		}
 		
@@ -269,7 +269,7 @@ namespace Alsavo.GraphAdaptators
 				}
 			}
 			
-			// The final column copies the ascending overall rank from Calcul4.
+			// The final column copies the overall rank from Calcul4.
 			for(j=0; j<policyCount; j++)
 				_rankMatrix[j, scenarioCount+1] = this._project.MatrixPoliciesScenarios[j, scenarioCount+2];
 			return;

@@ -753,6 +753,28 @@ namespace Alsavo.Tests
 			}
 		}
 
+		// A score typed with a letter O for a zero is refused with the grid's message, and the grid
+		// stays open with the project's evaluations as they were.
+		[Theory]
+		[InlineData("menuItemEvaluationAction", typeof(GraphAdaptatorDataGridEvalAction), "MatrixEvalAction", "0,0", "1O", "8")]
+		[InlineData("menuItemEvaluationPolicy", typeof(GraphAdaptatorDataGridEvalPolicy), "MatrixEvalPolicy", "0,0,0", null, "6O", "40")]
+		public void EvaluationGridRefusesACellThatIsNotANumberOnValidate(string item, Type adaptator, string matrixName, string row, params string[] cells)
+		{
+			using (var main = Start(out Project project))
+			{
+				project.CriterionList.Add(new Criterion("C1", "Cost", 1, ""));
+				project.CriterionList.Add(new Criterion("C2", "Delay", 1, ""));
+				project.ActionList.Add(new Action("A1", "Road", ""));
+				project.PolicyList.Add(new Policy("P1", "Green", 1, ""));
+				Menu(main, item);
+				FormGraph grid = project.GraphAdaptatorGetByType(adaptator).FormGraph;
+				Ui.AnswerMessageBox();
+				TypeAndValidate(grid, cells);
+				Assert.Same(grid, project.GraphAdaptatorGetByType(adaptator).FormGraph);
+				Assert.Equal(row, Row(Matrix(project, matrixName), 0));
+			}
+		}
+
 		[Fact]
 		public void ProjectNameCardOfTheDataMenuRenamesTheProject()
 		{

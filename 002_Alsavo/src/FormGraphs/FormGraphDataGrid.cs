@@ -432,7 +432,8 @@ namespace Alsavo.FormGraphs
 					// returns null afterwards.
 					_project.CheckResultEnabled();
 
-					ValidateMatrix();
+					if(!ValidateMatrix())
+						return;
 					Project.HasChanged = true;
 					_dataTable.AcceptChanges();
 					_project.UpdateData(_dependance);
@@ -1296,12 +1297,13 @@ namespace Alsavo.FormGraphs
 			{
 				for(int j = 1; j < this._dataTable.Columns.Count; j++)
 				{
-					// EvalAction scores must lie in 0..20. For the other types column 1 of every
-					// row must equal exactly 100. The check stops at the first failing cell after
-					// showing one message.
+					// EvalAction scores must be numbers in 0..20. For the other types column 1 of
+					// every row must equal exactly 100. The check stops at the first failing cell
+					// after showing one message.
 					if(_adaptator.GetType().ToString() == "Alsavo.GraphAdaptators.GraphAdaptatorDataGridEvalAction")
 					{
-						if(Convert.ToDouble(this._dataTable.Rows[i][j]) < 0 || Convert.ToDouble(this._dataTable.Rows[i][j])> 20)
+						double score;
+						if(!double.TryParse(this._dataTable.Rows[i][j].ToString(), out score) || score < 0 || score > 20)
 						{
 							MessageBox.Show(XmlLabelHandler.GetMsg("DataGrid.Seizing"));
 							return false;
@@ -1333,7 +1335,8 @@ namespace Alsavo.FormGraphs
 		/// <summary>
 		/// Validate la matrice actuelle
 		/// </summary>
-		private void ValidateMatrix()
+		/// <returns>false when a cell could not be copied, after showing the error</returns>
+		private bool ValidateMatrix()
 		{
 			try
 			{
@@ -1353,7 +1356,7 @@ namespace Alsavo.FormGraphs
 						if(sCheckLine != "")
 						{
 							MessageBox.Show(sCheckLine, XmlLabelHandler.GetMsg("Erreur"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-							return;
+							return false;
 						}
 						_matrix[idItem,numeroColonne] =valeur;
 					}
@@ -1362,10 +1365,12 @@ namespace Alsavo.FormGraphs
 				// A successful validation closes the form. When buttonValidate_Click then calls
 				// AcceptChanges and UpdateData, the form has already been closed.
 				Close();
+				return true;
 			}
 			catch(Exception e)
 			{
 				MessageBox.Show(e.Message, XmlLabelHandler.GetMsg("Erreur"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return false;
 			}
 		}
 		#endregion
@@ -1905,16 +1910,16 @@ namespace Alsavo.FormGraphs
 
 		private void ComputeSumRow()
 		{
-			float row_term;
+			float row_term, cell;
 			int row = 0;
 			foreach(DataRow dr in _dataTable.Rows)
 			{
 				row_term=0;
 				// Columns 2 onward are summed into column 1, which IsValidData then expects to
-				// equal 100.
+				// equal 100. A cell that is not a number makes the sum NaN, which fails that check.
 				for(int col = 2; col < dr.ItemArray.Length; col++)
 				{
-					row_term+=Convert.ToSingle(dr[col]);
+					row_term+=float.TryParse(dr[col].ToString(), out cell) ? cell : float.NaN;
 				}
 				_dataTable.Rows[row][1] = row_term;
 				row++;

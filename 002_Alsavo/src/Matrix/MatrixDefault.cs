@@ -286,7 +286,7 @@ namespace Alsavo.Matrix
 				}
 
 
-			}catch(Exception e){System.Diagnostics.Debug.WriteLine(e.ToString());}
+			}catch(Exception e){System.Diagnostics.Debug.WriteLine(e.ToString()); throw;}
 
 			return xml.OuterXml;
 		}
@@ -624,8 +624,8 @@ namespace Alsavo.Matrix
 				{
 					for(int j=0; j< left_matrix.Width; j++)
 					{
-						// A zero divisor throws here, but the catch below swallows it. The caller
-						// then receives a partly filled matrix instead of an exception.
+						// A zero divisor throws here. The catch below logs it and passes it on, so
+						// the caller gets the exception rather than a partly filled matrix.
 						if(right_matrix[i, j] != 0)
 						{
 							matrix[i, j] = left_matrix[i, j] / right_matrix[i, j];
@@ -634,7 +634,7 @@ namespace Alsavo.Matrix
 						{throw new DivideByZeroException("Division by 0");}
 					}
 				}
-			}catch(Exception e){System.Diagnostics.Debug.WriteLine(e.ToString());}
+			}catch(Exception e){System.Diagnostics.Debug.WriteLine(e.ToString()); throw;}
 
 			return matrix;
 		}

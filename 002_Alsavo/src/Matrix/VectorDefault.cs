@@ -31,14 +31,14 @@ namespace Alsavo.Matrix
 		{
 			get
 			{
-				if(i<0 || i>Height)
+				if(i<0 || i>=Height)
 				{throw new System.IndexOutOfRangeException();}
 				
 				return this[i, 0];
 			}
 			set
 			{
-				if(i<0 || i>Height)
+				if(i<0 || i>=Height)
 				{throw new System.IndexOutOfRangeException();}
 				
 				this[i, 0]=value;

@@ -44,6 +44,8 @@ namespace Alsavo
 
 		protected override void Paint(System.Drawing.Graphics g, System.Drawing.Rectangle bounds, System.Windows.Forms.CurrencyManager source, int rowNum, System.Drawing.Brush backBrush, System.Drawing.Brush foreBrush, bool alignToRight) 
 		{			
+			// Only the brush of the column colour is made here, and it is disposed once painted.
+			Brush colorBrush = null;
 			try
 			{
 				// A value containing "_", or a column index of -1, takes the control colour. The
@@ -51,11 +53,11 @@ namespace Alsavo
 				// tested.
 				if ( _columnIndex == -1 || _grid[ rowNum , _columnIndex + 1 ].ToString().IndexOf("_") >-1)
 				{
-					backBrush = new SolidBrush ( SystemColors.Control );
+					backBrush = SystemBrushes.Control;
 				}
 				else if ( _columnColored || _numRowBeginColored <= rowNum)
 				{	
-					backBrush = new SolidBrush ( _color );	
+					backBrush = colorBrush = new SolidBrush ( _color );	
 				}
 			}			
 			catch ( Exception e)
@@ -72,12 +74,14 @@ namespace Alsavo
 						_adaptator.GetType().ToString() == "Alsavo.GraphAdaptators.GraphAdaptatorDataGridEvalScenario")
 					{
 						if (_columnIndex == 0)
-							backBrush = new SolidBrush ( SystemColors.Control );
+							backBrush = SystemBrushes.Control;
 					}
 				}
 				// The background is painted before the text is measured and offset, because the
 				// offset moves bounds.
 				g.FillRectangle ( backBrush , bounds );
+				if ( colorBrush != null )
+					colorBrush.Dispose ( );
 				
 				// The text is measured with the header font, the same font used to draw it.
 				// Example: a 100-wide cell with 40-wide text shifts by 59 when right-aligned and

@@ -941,9 +941,10 @@ namespace Alsavo.FormGraphs
 				docEditor.Image(bFilename);
 			}//part of rows
 			// The reference surface is released, its graphics first: left to the finalizer, a
-			// metafile and its graphics can be freed in either order.
+			// metafile and its graphics can be freed in either order. The panel goes last.
 			g.Dispose();
 			tmpMf.Dispose();
+			p.Dispose();
 
 			if(GraphAdaptatorDataGrid.LegendVisible)
 			{
@@ -1627,9 +1628,9 @@ namespace Alsavo.FormGraphs
 			
 			if(GraphAdaptatorDataGrid.Alternating)
 			{
-				// Every other visible row is shaded, starting with an even row index. The last row
-				// is never shaded because the loop stops before _lastRow.
-				for(int row=this._firstRow; row < _lastRow; row++)
+				// Every other visible row is shaded, starting with an even row index, up to and
+				// including _lastRow.
+				for(int row=this._firstRow; row <= _lastRow; row++)
 				{
 					if(row%2==0)
 						g.FillRectangle(Brushes.LightYellow, 0, nameColSize.Height+startPosition*cellSize.Height,  tableSize.Width, cellSize.Height);
@@ -1807,7 +1808,11 @@ namespace Alsavo.FormGraphs
 
 			//get the handle of the window 
 			if(Win32.OpenClipboard(handle)==false) 
+			{
+				panTest.Dispose();
+				mf.Dispose();
 				return "";
+			}
 
 			//Empty the clipboard so that all previous data is removed 
 			//and the clipboard now owns the window
@@ -1992,7 +1997,8 @@ namespace Alsavo.FormGraphs
 			get
 			{
 				int length=0;
-				Graphics g = Graphics.FromHwnd((new Panel()).Handle);
+				Panel panel = new Panel();
+				Graphics g = Graphics.FromHwnd(panel.Handle);
 				DataTable dtagrid = this._dataTable;
 				Font f = GraphAdaptatorDataGrid.Font;
 
@@ -2012,6 +2018,8 @@ namespace Alsavo.FormGraphs
 							}
 					}
 				}
+				g.Dispose();
+				panel.Dispose();
 				SizeF sizeHeader = ColHeaderGDISize;
 				if(length < sizeHeader.Width)
 					 length = Convert.ToInt32(sizeHeader.Width);

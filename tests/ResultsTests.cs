@@ -226,6 +226,49 @@ namespace Alsavo.Tests
 		}
 
 		[Fact]
+		public void ProfilesPaintElevenPoliciesAndASingleScenario()
+		{
+			using (var main = Ui.StartProgram())
+			{
+				// Eleven policies, as an Excel import of the policy list or a project file may bring,
+				// and one scenario: the actions' curves have eleven points, the policies' one.
+				Project project = NewProject(main);
+				project.CriterionList.Add(new Criterion("C1", "Cost", 1, ""));
+				project.ActionList.Add(new global::Alsavo.Elements.Action("A1", "Action 1", ""));
+				MatrixDefault policies = new MatrixDefault(11, 2);
+				for (int i = 0; i < 11; i++)
+				{
+					project.PolicyList.Add(new Policy("P" + (i + 1).ToString("00"), "Policy " + (i + 1), 1, ""));
+					policies[i, 0] = policies[i, 1] = 100;
+				}
+				project.ScenarioList.Add(new Scenario("S1", "Scenario 1", 1, ""));
+				project.MatrixEvalAction = Matrix(new float[,] { { 10 } });
+				project.MatrixEvalPolicy = policies;
+				project.MatrixEvalScenario = Matrix(new float[,] { { 100, 100 } });
+				foreach (string item in new[] { "A1", "P01" })
+				{
+					Ui.Answer<DialogChooseItems>(d =>
+					{
+						CheckedListBox list = Ui.Field<CheckedListBox>(d, "checkedListBox");
+						list.SetItemChecked(list.Items.IndexOf(item), true);
+						Ui.Click(d, "buttonOK");
+					});
+					Ui.Field<MenuItem>(main, item == "A1" ? "menuItemPlan1OfTheProfiles" : "menuItemPlan2OfTheProfiles").PerformClick();
+				}
+
+				// Both windows paint.
+				foreach (Type type in new[] { typeof(GraphAdaptatorCurvesPlan1OfTheProfiles), typeof(GraphAdaptatorCurvesPlan2OfTheProfiles) })
+				{
+					Panel panel = Ui.Field<Panel>(project.GraphAdaptatorGetByType(type).FormGraph, "graphicsPanel");
+					using (Bitmap bitmap = new Bitmap(panel.Width, panel.Height))
+						panel.DrawToBitmap(bitmap, new Rectangle(Point.Empty, panel.Size));
+				}
+				Assert.Equal(new[] { "A1: 10 10 10 10 10 10 10 10 10 10 10" }, Curves(project.GraphAdaptatorGetByType(typeof(GraphAdaptatorCurvesPlan1OfTheProfiles)).FormGraph));
+				Assert.Equal(new[] { "P01: 100" }, Curves(project.GraphAdaptatorGetByType(typeof(GraphAdaptatorCurvesPlan2OfTheProfiles)).FormGraph));
+			}
+		}
+
+		[Fact]
 		public void SensitivityOfTheActionsPlacesDeviationAgainstMeanAndFollowsItsProperties()
 		{
 			using (var main = Ui.StartProgram())

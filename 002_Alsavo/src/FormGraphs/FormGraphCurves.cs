@@ -659,7 +659,7 @@ namespace Alsavo.FormGraphs
 					if (i == _nbVerticalLines-1)
 						g.DrawString(curve.Text, font, Brushes.Black, Xcoords[i]+4, Y-6);
 					if(i != _nbVerticalLines-1)
-						g.DrawLine(pens[cpt], Xcoords[i],Y,Xcoords[i+1],boundGraphic.Bottom - (curve.Vect[i+1]-(float)_minY)*coef);
+						g.DrawLine(pens[cpt % pens.Length], Xcoords[i],Y,Xcoords[i+1],boundGraphic.Bottom - (curve.Vect[i+1]-(float)_minY)*coef);
 				}
 			}
 			#endregion
@@ -679,7 +679,7 @@ namespace Alsavo.FormGraphs
 			public void ClearValues()
 			{
 				foreach(Curve curve in _lst)
-					for (int i = 0; i < 5; i++)
+					for (int i = 0; i < curve.Vect.Height; i++)
 						curve.Vect[i] = 0;
 			}
 			public void Clear()
@@ -688,7 +688,7 @@ namespace Alsavo.FormGraphs
 			}
 			public void Paint(Graphics g, Font font, Rectangle bound, Rectangle captionBound, string xLabel, string yLabel)
 			{			
-				float[] Xcoords = new float[10];
+				float[] Xcoords = new float[_nbVerticalLines];
 				float[] dashValue = { 2, 4 };
 				StringFormat sfCenter = new StringFormat();
 				sfCenter.Alignment = StringAlignment.Center;
@@ -715,7 +715,8 @@ namespace Alsavo.FormGraphs
 				g.DrawRectangle(Pens.Gray,boundGraphicValues);
 				
 				//X
-				float divideX = boundGraphicValues.Width / (_nbVerticalLines-1);
+				// A single column has its point on the left edge, its label centred under it.
+				float divideX = boundGraphicValues.Width / Math.Max(_nbVerticalLines-1, 1);
 				float cptX = (float)boundGraphicValues.X;
 				for (int i = 0; i < _nbVerticalLines; i++, cptX += divideX)
 				{

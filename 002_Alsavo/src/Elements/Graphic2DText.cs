@@ -259,11 +259,11 @@ namespace Alsavo.Elements
 		/// <param name="bound"></param>
 		public void CalcGoodAngles( System.Drawing.RectangleF bound)
 		{
-			// The scan carries on from the current _angleDegree, not from 0, so calling it again
-			// or after Random only tests the angles left up to 359, and angles already in _angles
-			// may be added again.
+			// The scan starts again from 0 with an empty list, so a second call or a call after
+			// Random finds every free angle once.
 			_angle = 0;
-			for (;_angleDegree < 360; _angleDegree++)
+			_angles.Clear();
+			for (_angleDegree = 0; _angleDegree < 360; _angleDegree++)
 			{
 				_needUpdate = true;
 				_angle = _angleDegree * _DTOR;

@@ -122,9 +122,9 @@ namespace Alsavo.ElementLists
         /// <param name="rnd">générateur random</param>
         public void Random(Random rnd)
         {
-            // The rnd argument is not used; each item receives 360 as its bound.
+            // Each item draws one of its free angles from rnd.
             for (int i = 0; i < Count; i++)
-                Get(i).Random(360);
+                Get(i).Random(rnd);
         }
 
         /// <summary>

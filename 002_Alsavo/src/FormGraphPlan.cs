@@ -1618,8 +1618,10 @@ namespace Alsavo
 		private void comboBoxPercent_SelectionChangeCommitted(object sender, System.EventArgs e)
 		{
 			// Drops the last character, the "%" of the list items. For example, "75%" becomes
-			// 0.75. Text that does not parse leaves the percentage as it was.
-			string tmp = comboBoxPercent.Text.Substring(0, comboBoxPercent.Text.Length - 1);
+			// 0.75. The chosen item is read, since Text still holds the previous value during
+			// this event. A value that does not parse leaves the percentage as it was.
+			string tmp = (string)comboBoxPercent.SelectedItem;
+			tmp = tmp.Substring(0, tmp.Length - 1);
 			try
 			{
 				_percent = int.Parse(tmp) / 100.0f;

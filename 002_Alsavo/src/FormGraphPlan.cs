@@ -168,6 +168,9 @@ namespace Alsavo
 				{
 					components.Dispose();
 				}
+				if (_backBufferImage != null)
+					_backBufferImage.Dispose();
+				_fontCopyright.Dispose();
 			}
 			base.Dispose(disposing);
 		}
@@ -308,14 +311,16 @@ namespace Alsavo
 			_labelListUpdate	= true;
 			// Painting with _labelListUpdate set rebuilds and re-anneals the layout in the export
 			// font, and the result is left in _backBufferImage.
-			PaintPanel(Graphics.FromHwnd(graphPanel.Handle), _exportFont, 0, 0);
+			using (Graphics panelGraphics = Graphics.FromHwnd(graphPanel.Handle))
+				PaintPanel(panelGraphics, _exportFont, 0, 0);
 			if (GraphAdaptatorPlan.UseCut)
 			{
 				// With cutting on, the chart is first enlarged until labels overlap less, then
 				// painted again at that size. The zoom is undone at the end of this method.
 				nbZoomMinus	= AutoWndSize ();
 				_labelListUpdate	= true;
-				PaintPanel(System.Drawing.Graphics.FromHwnd(graphPanel.Handle), _exportFont, 0, 0);
+				using (Graphics panelGraphics = Graphics.FromHwnd(graphPanel.Handle))
+					PaintPanel(panelGraphics, _exportFont, 0, 0);
 			}
 
 			_labelListUpdate	= true;
@@ -500,7 +505,8 @@ namespace Alsavo
 			_needRepaint = true;
 			_bestLabelDisposition = backupLabel;
 			if (_bestLabelDisposition.Count != 0)
-				PaintPanel(System.Drawing.Graphics.FromHwnd(graphPanel.Handle), _font, 0, 0);
+				using (Graphics panelGraphics = Graphics.FromHwnd(graphPanel.Handle))
+					PaintPanel(panelGraphics, _font, 0, 0);
 
 			g.Dispose();
 
@@ -1244,6 +1250,8 @@ namespace Alsavo
 			g.DrawString(label.Text, font, Brushes.Black, 
 				textRectangle.Location.X, 
 				textRectangle.Location.Y);
+			brush.Dispose();
+			pen.Dispose();
 
 			// Hot zones are rebuilt on every label paint so clicks match what is drawn. Hover
 			// repaints add zones on top of these.
@@ -1330,6 +1338,8 @@ namespace Alsavo
 			stringFormat.Alignment = StringAlignment.Center;
 
 			g.DrawString(title, titleFont, Brushes.Black, rectangle, stringFormat);
+			if (titleFont != font)
+				titleFont.Dispose();
 		}
 
 
@@ -1429,11 +1439,12 @@ namespace Alsavo
 				{
 					if(_selectedLabel != cpt)
 					{
+						Graphics panelGraphics = Graphics.FromHwnd(graphPanel.Handle);
 						// The old highlight is drawn in normal colours before the new one, so only
 						// one item is shown highlighted at a time.
 						if(_selectedLabel != -1)
 						{
-							PaintLabel(System.Drawing.Graphics.FromHwnd(graphPanel.Handle),
+							PaintLabel(panelGraphics,
 								_bestLabelDisposition.Get(_selectedLabel), _font, 
 								_bestLabelDisposition.Get(_selectedLabel).BackColor, 
 								Color.Black);
@@ -1442,7 +1453,7 @@ namespace Alsavo
 							{
 								for(int i = 1 ; i < _nbPlan; i++)
 								{
-									PaintLabel(System.Drawing.Graphics.FromHwnd(graphPanel.Handle),
+									PaintLabel(panelGraphics,
 										_bestLabelDisposition.Get(
 										_selectedLabel + _bestLabelDisposition.Count * i/ _nbPlan), 
 										_font, 
@@ -1454,7 +1465,7 @@ namespace Alsavo
 						}
 
 						_selectedLabel = cpt;
-						PaintLabel(System.Drawing.Graphics.FromHwnd(graphPanel.Handle),
+						PaintLabel(panelGraphics,
 							_bestLabelDisposition.Get(_selectedLabel), _font, 
 							_bestLabelDisposition.Get(_selectedLabel).SelectColor, 
 							Color.Gray);
@@ -1463,7 +1474,7 @@ namespace Alsavo
 						{
 							for(int i = 1 ; i < _nbPlan; i++)
 							{
-								PaintLabel(System.Drawing.Graphics.FromHwnd(graphPanel.Handle),
+								PaintLabel(panelGraphics,
 									_bestLabelDisposition.Get(
 									_selectedLabel + _bestLabelDisposition.Count * i/ _nbPlan), 
 									_font, 
@@ -1472,12 +1483,14 @@ namespace Alsavo
 									Color.Gray);
 							}
 						}
+						panelGraphics.Dispose();
 					}
 				}
 			}
 			else if(_selectedLabel != -1)
 			{
-				PaintLabel(System.Drawing.Graphics.FromHwnd(graphPanel.Handle),
+				Graphics panelGraphics = Graphics.FromHwnd(graphPanel.Handle);
+				PaintLabel(panelGraphics,
 					_bestLabelDisposition.Get(_selectedLabel), _font, 
 					_bestLabelDisposition.Get(_selectedLabel).BackColor, 
 					Color.Black);
@@ -1486,7 +1499,7 @@ namespace Alsavo
 				{
 					for(int i = 1 ; i < _nbPlan; i++)
 					{
-						PaintLabel(System.Drawing.Graphics.FromHwnd(graphPanel.Handle),
+						PaintLabel(panelGraphics,
 							_bestLabelDisposition.Get(
 							_selectedLabel + _bestLabelDisposition.Count * i/ _nbPlan), 
 							_font, 
@@ -1496,6 +1509,7 @@ namespace Alsavo
 					}
 				}
 
+				panelGraphics.Dispose();
 				_selectedLabel = -1;
 			}
 		}

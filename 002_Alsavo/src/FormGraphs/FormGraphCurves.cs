@@ -403,6 +403,7 @@ namespace Alsavo.FormGraphs
 				_curveList.CalcSpace(g,_font, heightBound);
 				graphicsPanel.Refresh();
 			}
+			g.Dispose();
 		}
 		private void PaintPanel(Graphics g, Font font, Font titleFont)
 		{
@@ -424,7 +425,7 @@ namespace Alsavo.FormGraphs
 			sf.Alignment = StringAlignment.Center;
 			g.DrawString(this.Text, _fontTitle, Brushes.Black, new Rectangle(4, 0, graphicsPanel.Width, drawingBound.Top), sf);
 			_curveList.Paint(g, font, woringBound, captionBound, _xLabel, _yLabel );
-			g.Dispose();
+			titleFont.Dispose();
 		}
 		#endregion
 		#region Events

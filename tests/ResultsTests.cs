@@ -77,12 +77,12 @@ namespace Alsavo.Tests
 
 				// A1: P1 = (50*10 + 50*20)/100 = 15, P2 = 100*10/100 = 10, mean (1*15 + 4*10)/5 = 11,
 				// deviation √((1*4² + 4*1²)/5) = 2. A2: 15, 20, 19, √((16 + 4)/5) = 2. A3: 10, 0, 2,
-				// √((64 + 4*4)/5) = 4. The rank follows the means from the lowest: A3, A1, A2.
+				// √((64 + 4*4)/5) = 4. The rank follows the means from the highest: A2, A1, A3.
 				DataTable table = Table(project, typeof(GraphAdaptatorDataGridActionsPolicies));
 				Assert.Equal(new[] { "P1", "P2", "Mean", "Standard deviation", "Rank" }, Columns(table));
 				Assert.Equal(new double[] { 15, 10, 11, 2, 2 }, Row(table, 0));
-				Assert.Equal(new double[] { 15, 20, 19, 2, 3 }, Row(table, 1));
-				Assert.Equal(new double[] { 10, 0, 2, 4, 1 }, Row(table, 2));
+				Assert.Equal(new double[] { 15, 20, 19, 2, 1 }, Row(table, 1));
+				Assert.Equal(new double[] { 10, 0, 2, 4, 3 }, Row(table, 2));
 			}
 		}
 
@@ -126,13 +126,13 @@ namespace Alsavo.Tests
 
 					// Each policy and the mean rank the actions from the highest score, equal
 					// scores sharing the lower rank: P1 (15, 15, 10) gives 2, 2, 3; P2 (10, 20, 0)
-					// gives 2, 1, 3; the means (11, 19, 2) give 2, 1, 3. The last column keeps the
-					// overall rank (2, 3, 1); the deviation column is left out.
+					// gives 2, 1, 3; the means (11, 19, 2) give 2, 1, 3, and so does the overall rank in
+					// the last column; the deviation column is left out.
 					DataTable table = Ui.Field<DataTable>(grid, "_dataTable");
 					Assert.Equal(new[] { "Policy 1", "Policy 2", "Mean", "Rank" }, Columns(table));
 					Assert.Equal(new double[] { 2, 2, 2, 2 }, Row(table, 0));
-					Assert.Equal(new double[] { 2, 1, 1, 3 }, Row(table, 1));
-					Assert.Equal(new double[] { 3, 3, 3, 1 }, Row(table, 2));
+					Assert.Equal(new double[] { 2, 1, 1, 1 }, Row(table, 1));
+					Assert.Equal(new double[] { 3, 3, 3, 3 }, Row(table, 2));
 					Assert.False(Ui.Field<Label>(grid, "labelLegend").Visible);
 					// The open grid draws with the style made for the new columns, not the one it had.
 					DataGrid dataGrid = Ui.Field<DataGrid>(grid, "dataGrid");

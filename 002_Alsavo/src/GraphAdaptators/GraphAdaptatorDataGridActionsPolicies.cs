@@ -202,8 +202,8 @@ namespace Alsavo.GraphAdaptators
 		}
 		
 		/// <summary>
-		/// Overall rank from the mean column, in ascending order: the lowest mean gets rank 1.
-		/// Equal means share the first matching position.
+		/// Overall rank from the mean column, as in the per-column ranks: the highest mean gets
+		/// rank 1. Equal means share the rank of their first position in ascending order.
 		/// </summary>
 		private void Calcul4()
 		{
@@ -245,7 +245,7 @@ namespace Alsavo.GraphAdaptators
 					if(noteMoy == notes[j])
 						break;
 				}
-				_project.MatrixActionsPolicies[i, policyCount + 2] = j + 1;				
+				_project.MatrixActionsPolicies[i, policyCount + 2] = actionCount - j;				
 			}
 		}
 	
@@ -285,8 +285,7 @@ namespace Alsavo.GraphAdaptators
 				}
 			}
 			
-			// The last column reuses the ascending overall rank from Calcul4, so its direction is
-			// the opposite of the other columns.
+			// The last column reuses the overall rank from Calcul4.
 			for(j=0; j<actionCount; j++)
 				_rankMatrix[j, policyCount + 1] = _project.MatrixActionsPolicies[j, policyCount + 2];
 			return;

@@ -754,6 +754,33 @@ namespace Alsavo.Tests
 		}
 
 		[Fact]
+		public void YesToTheSavePromptKeepsTheProjectWhenTheSaveFails()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "alsavo-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			using (var main = Start(out Project project))
+			{
+				Ui.AnswerFileDialog(Path.Combine(folder, "rivers.xml"));
+				Menu(main, "menuItemFileSaveAs");
+				Project saved = Ui.Field<Project>(main, "_project");
+				// The file's folder is gone: saving there fails.
+				Directory.Delete(folder, true);
+				saved.Abstract = "unsaved";
+				Ui.Answer<DialogConfirmation>(d => Ui.Click(d, "buttonOui"));
+				Ui.AnswerMessageBox();
+				Menu(main, "menuItemFileClose");
+				Assert.Same(saved, Ui.Field<Project>(main, "_project"));
+				Assert.Equal(Cursors.Default, main.Cursor);
+
+				// Save As to that folder shows the same error and keeps the project too.
+				Ui.AnswerFileDialog(Path.Combine(folder, "rivers.xml"));
+				Ui.AnswerMessageBox();
+				Menu(main, "menuItemFileSaveAs");
+				Assert.Same(saved, Ui.Field<Project>(main, "_project"));
+			}
+		}
+
+		[Fact]
 		public void ProjectNameCardOfTheDataMenuRenamesTheProject()
 		{
 			using (var main = Start(out Project project))

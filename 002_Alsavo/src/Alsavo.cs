@@ -321,8 +321,8 @@ namespace Alsavo
 
 		#region XXX (Fonctions)
 		/// <summary>
-		/// Returns false only when the user cancels. Yes saves first and No discards the changes;
-		/// both let the caller go on.
+		/// Returns false when the user cancels or when Yes could not save. Yes saves first and No
+		/// discards the changes; both let the caller go on.
 		/// </summary>
 		private bool AskForQuit()
 		{
@@ -330,7 +330,7 @@ namespace Alsavo
 			{
 				DialogResult result = ConfirmationAsk();
 				if (result == DialogResult.Yes)
-					this.FileSaveProject();
+					return this.FileSaveProject();
 				else if (result == DialogResult.Cancel)
 					return false;
 			}
@@ -663,15 +663,18 @@ namespace Alsavo
 		/// </summary>
 		public Project FileNewProject()
 		{
-			// On Cancel the current project is returned unchanged, so callers that assign the
-			// result keep it.
+			// On Cancel, or when Yes could not save, the current project is returned unchanged, so
+			// callers that assign the result keep it.
 			if (this._project != null)
 			{
 				if(Project.HasChanged)
 				{
 					DialogResult result = ConfirmationAsk();
 					if (result == DialogResult.Yes)
-						this.FileSaveProject();
+					{
+						if (!this.FileSaveProject())
+							return this._project;
+					}
 					else if (result == DialogResult.Cancel)
 						return this._project;
 				}
@@ -755,7 +758,10 @@ namespace Alsavo
 						{
 							DialogResult result = this.ConfirmationAsk();
 							if (result == DialogResult.Yes)
-								this.FileSaveProject();
+							{
+								if (!this.FileSaveProject())
+									return;
+							}
 							else if (result == DialogResult.Cancel)
 								return;
 						}
@@ -774,16 +780,13 @@ namespace Alsavo
 		}
 
 		/// <summary>
-		/// File -> Save menu event handler.
+		/// File -> Save menu event handler. Returns false when the project was not saved.
 		/// </summary>
-		public void FileSaveProject()
+		public bool FileSaveProject()
 		{
 			// A project never saved has no file name yet: Save asks for one, as Save As does.
 			if (String.IsNullOrEmpty(this._project.FileName))
-			{
-				this.FileSaveProjectAs();
-				return;
-			}
+				return this.FileSaveProjectAs();
 			try
 			{
 				this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
@@ -792,22 +795,35 @@ namespace Alsavo
 			}
 			catch(Exception ex)
 			{
+				this.Cursor = System.Windows.Forms.Cursors.Default;
 				MessageBox.Show(XmlLabelHandler.GetMsg("Error.Save")+"\r\n\r\n"+ ex.ToString(), XmlLabelHandler.GetMsg("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return false;
 			}
+			return true;
 		}
 
         /// <summary>
-        /// File -> Save As menu event handler.
+        /// File -> Save As menu event handler. Returns false when the project was not saved.
         /// </summary>
-        public void FileSaveProjectAs()
+        public bool FileSaveProjectAs()
         {
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                _project.SaveFile(saveFileDialog.FileName);
+                try
+                {
+                    _project.SaveFile(saveFileDialog.FileName);
+                }
+                catch(Exception ex)
+                {
+                    MessageBox.Show(XmlLabelHandler.GetMsg("Error.Save")+"\r\n\r\n"+ ex.ToString(), XmlLabelHandler.GetMsg("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return false;
+                }
                 // The file is reloaded after Save As so the project and status bar refer to the
                 // new file name.
                 LoadFile(saveFileDialog.FileName);
+                return true;
             }
+            return false;
         }
 
 		/// <summary>

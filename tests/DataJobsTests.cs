@@ -754,6 +754,34 @@ namespace Alsavo.Tests
 		}
 
 		[Fact]
+		public void SaveAsReadsBackAnUnnamedProjectAndWeightsPastSixteenBits()
+		{
+			string file = TempXml();
+			using (var main = Start(out Project project))
+			{
+				Menu(main, "menuItemDataProjectName");
+				DialogProjectName card = main.MdiChildren.OfType<DialogProjectName>().Single();
+				Ui.Field<TextBox>(card, "textBoxProjectName").Text = "";
+				Ui.Click(card, "buttonOK");
+				// The criterion list's Excel import reads weights as int.
+				project.CriterionList.Add(new Criterion("C1", "Cost", 40000, ""));
+				project.PolicyList.Add(new Policy("P1", "Green", 40000, ""));
+				project.ScenarioList.Add(new Scenario("S1", "Drought", 40000, ""));
+
+				// Save As writes the file and opens it again.
+				Ui.AnswerFileDialog(file);
+				Menu(main, "menuItemFileSaveAs");
+				Project opened = Ui.Field<Project>(main, "_project");
+				Assert.NotSame(project, opened);
+				Assert.Equal("", opened.ProjectName);
+				Assert.Equal(40000, ((Criterion)opened.CriterionList[0]).Weight);
+				Assert.Equal(40000, ((Policy)opened.PolicyList[0]).Weight);
+				Assert.Equal(40000, ((Scenario)opened.ScenarioList[0]).Weight);
+			}
+			File.Delete(file);
+		}
+
+		[Fact]
 		public void YesToTheSavePromptKeepsTheProjectWhenTheSaveFails()
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "alsavo-" + Guid.NewGuid().ToString("N"));

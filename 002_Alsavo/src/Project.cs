@@ -220,9 +220,11 @@ namespace Alsavo
 			doc.XmlResolver = null;
 			doc.Load(fileName);
 			XMLData.Instance.XMLDocument = doc;
-			// Throws if the file has no name element, and the whole load stops. The first element
-			// with that tag anywhere in the document is taken.
-			_projectName = doc.GetElementsByTagName("name")[0].InnerText;
+			// An unnamed project is saved with no name element: the name then stays empty. The first
+			// element with that tag anywhere in the document is taken.
+			XmlNodeList names = doc.GetElementsByTagName("name");
+			if (names.Count != 0)
+				_projectName = names[0].InnerText;
 			// Lists must load before the matrices, because matrix sizes come from the list counts.
 			_criterionList.FromXML(doc.GetElementsByTagName("criteria"));
 			_actionList.FromXML(doc.GetElementsByTagName("actions"));

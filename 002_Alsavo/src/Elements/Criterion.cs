@@ -42,7 +42,7 @@ namespace Alsavo.Elements
 			XmlNode n = XMLData.Instance.MarkupCreate("Criterion");
 			XMLData.Instance.XmlNodeAppend( n, "longlabel", _longLabel);
 			XMLData.Instance.XmlNodeAppend( n, "shortlabel", _shortLabel);
-			// Saved as decimal text; FromXML reads it back with Convert.ToInt16.
+			// Saved as decimal text; FromXML reads it back with Convert.ToInt32.
 			XMLData.Instance.XmlNodeAppend( n, "weight", _weight.ToString());
 			XMLData.Instance.XmlNodeAppend( n, "comment", _description);
 			return n;
@@ -63,7 +63,7 @@ namespace Alsavo.Elements
 				else if ( node.Name == "longlabel" )
 					_longLabel = node.InnerText;
 				else if ( node.Name == "weight" )
-					_weight = Convert.ToInt16( node.InnerText );
+					_weight = Convert.ToInt32( node.InnerText );
 				else if ( node.Name == "comment" )
 					_description = node.InnerText;
 			}

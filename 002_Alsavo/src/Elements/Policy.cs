@@ -42,8 +42,7 @@ namespace Alsavo.Elements
 			XmlNode n = XMLData.Instance.MarkupCreate("Policy");
 			XMLData.Instance.XmlNodeAppend( n, "longlabel", _longLabel);
 			XMLData.Instance.XmlNodeAppend( n, "shortlabel", _shortLabel);
-			// Written as text and read back with ToInt16, so only values in the Int16 range
-			// survive a save and load.
+			// Written as text and read back with ToInt32, as the int it is.
 			XMLData.Instance.XmlNodeAppend( n, "weight", _weight.ToString());
 			XMLData.Instance.XmlNodeAppend( n, "comment", _description);
 			return n;
@@ -66,7 +65,7 @@ namespace Alsavo.Elements
 				else if ( node.Name == "longlabel" )
 					_longLabel = node.InnerText;
 				else if ( node.Name == "weight" )
-					_weight = Convert.ToInt16( node.InnerText );
+					_weight = Convert.ToInt32( node.InnerText );
 				else if ( node.Name == "comment" )
 					_description = node.InnerText;
 			}

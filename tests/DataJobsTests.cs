@@ -809,6 +809,21 @@ namespace Alsavo.Tests
 		}
 
 		[Fact]
+		public void CriterionCardMakesTheEvaluationTablesOfRowsWhoseGridWasNeverOpened()
+		{
+			using (var main = Start(out Project project))
+			{
+				project.ActionList.Add(new Action("A1", "Road", ""));
+				project.PolicyList.Add(new Policy("P1", "Green", 1, ""));
+				Menu(main, "menuItemCriterionAdd");
+				Fill(main.MdiChildren.OfType<DialogCriterion>().Single(), "C1", "Cost", "1");
+				Assert.Equal("0", Row(project.MatrixEvalAction, 0));
+				Assert.Equal("0,0", Row(project.MatrixEvalPolicy, 0));
+				Assert.Null(project.MatrixEvalScenario);
+			}
+		}
+
+		[Fact]
 		public void ProjectNameCardOfTheDataMenuRenamesTheProject()
 		{
 			using (var main = Start(out Project project))

@@ -71,16 +71,16 @@ namespace Alsavo.Dialogs
 				if (_element != null)
 				{
 					Criterion _criterion = (Criterion)_element;
-					_criterion.ShortLabel = textBoxShortLabel.Text;
-					_criterion.LongLabel = textBoxLongLabel.Text;
-					_criterion.Description = textBoxDescription.Text;
-					if (weight >= 0)
-						_criterion.Weight = weight;
-					else
+					// A refused weight leaves the whole criterion as it was.
+					if (weight < 0)
 					{
 						MessageBox.Show(XmlLabelHandler.GetMsg("WeightString"), XmlLabelHandler.GetMsg("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						return false;
 					}
+					_criterion.ShortLabel = textBoxShortLabel.Text;
+					_criterion.LongLabel = textBoxLongLabel.Text;
+					_criterion.Description = textBoxDescription.Text;
+					_criterion.Weight = weight;
 				}
 				else
 				{
@@ -118,24 +118,27 @@ namespace Alsavo.Dialogs
 
 		private void UpdateMatricesData()
 		{
-			UpdateMatrixData2(_project.MatrixEvalAction, _project.ActionList.Count);
-			UpdateMatrixData2(_project.MatrixEvalPolicy, _project.PolicyList.Count);
-			UpdateMatrixData2(_project.MatrixEvalScenario, _project.ScenarioList.Count);
+			_project.MatrixEvalAction = UpdateMatrixData2(_project.MatrixEvalAction, _project.ActionList.Count, _project.CriterionList.Count);
+			_project.MatrixEvalPolicy = UpdateMatrixData2(_project.MatrixEvalPolicy, _project.PolicyList.Count, _project.CriterionList.Count + 1);
+			_project.MatrixEvalScenario = UpdateMatrixData2(_project.MatrixEvalScenario, _project.ScenarioList.Count, _project.CriterionList.Count + 1);
 		}
 
 		/// <summary>
-		/// Evaluation tables have one row per element and one column per criterion, so an existing
-		/// table gains one column. Nothing is built when the table is absent and count is 0.
+		/// Evaluation tables have one row per element and one column per criterion (the policy and
+		/// scenario ones a sum column first), so an existing table gains one column and an absent
+		/// one is built width wide. Nothing is built when the table is absent and count is 0. Returns
+		/// the table the project keeps.
 		/// </summary>
-		private void UpdateMatrixData2(MatrixDefault matrixEval, int count)
+		private MatrixDefault UpdateMatrixData2(MatrixDefault matrixEval, int count, int width)
 		{
 			if (matrixEval == null)
 			{
 				if (count != 0)
-					matrixEval = new MatrixDefault(count, _project.CriterionList.Count);
+					matrixEval = new MatrixDefault(count, width);
 			}
 			else
 				matrixEval.addCol();
+			return matrixEval;
 		}
 
 		#endregion

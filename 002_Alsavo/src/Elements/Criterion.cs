@@ -120,8 +120,15 @@ namespace Alsavo.Elements
 		public	int		Weight
 		{
 			get { return _weight; }
-			// Unlike the label setters, changing the weight does not set Project.HasChanged.
-			set { _weight = value; }
+			set
+			{
+				// As for the labels, only an actual change marks the project as changed.
+				if ( _weight != value )
+				{
+					_weight = value;
+					Project.HasChanged = true;
+				}
+			}
 		}
 	}
 }

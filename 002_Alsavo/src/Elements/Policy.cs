@@ -122,8 +122,15 @@ namespace Alsavo.Elements
 		public	int		Weight
 		{
 			get { return _weight; }
-			// Setting the weight does not mark the project as changed, unlike the label setters.
-			set { _weight = value; }
+			set
+			{
+				// As for the labels, only an actual change marks the project as changed.
+				if ( _weight != value )
+				{
+					_weight = value;
+					Project.HasChanged = true;
+				}
+			}
 		}
 	}
 }

@@ -1072,15 +1072,15 @@ namespace Alsavo
 		{
 			ArrayList adaptatibles = new ArrayList();
 			adaptatibles.Add(typeof(GraphAdaptatorScenarioList));
-			// Scenario auto-creation is limited by MAX_CRITERIA, both in the dialog and in the
-			// check below.
-			DialogAutoCreate da = new DialogAutoCreate(XmlLabelHandler.GetMsg("DialogAutoCreate.Scenario"), MAX_CRITERIA, XmlLabelHandler.GetMsg("DialogAutoCreate.Scenario.Title"));
+			// Scenario auto-creation is limited by Project.MAX_SCENARIOS, as the scenario card is,
+			// both in the dialog and in the check below.
+			DialogAutoCreate da = new DialogAutoCreate(XmlLabelHandler.GetMsg("DialogAutoCreate.Scenario"), Project.MAX_SCENARIOS, XmlLabelHandler.GetMsg("DialogAutoCreate.Scenario.Title"));
 			Scenario scenario;
 			int count = (this._project.ScenarioList != null ? this._project.ScenarioList.Count : 0);
 
 			if (da.ShowDialog() == DialogResult.OK)
 			{
-				if (count + da.NbtoCreate <= MAX_CRITERIA)
+				if (count + da.NbtoCreate <= Project.MAX_SCENARIOS)
 				{
 					int i;
 					string s;
@@ -1106,7 +1106,7 @@ namespace Alsavo
 				}
 				else
 				{
-					MessageBox.Show(XmlLabelHandler.GetMsg("DialogInfo.Scenario") + MAX_CRITERIA);
+					MessageBox.Show(XmlLabelHandler.GetMsg("DialogInfo.Scenario") + Project.MAX_SCENARIOS);
 				}
 			}
 		}
@@ -1181,13 +1181,13 @@ namespace Alsavo
 			ArrayList adaptatibles = new ArrayList();
 			adaptatibles.Add(typeof(GraphAdaptatorPolicyList));
 			int count = (this._project.PolicyList != null ? this._project.PolicyList.Count : 0);
-			// Policy auto-creation is limited by MAX_CRITERIA, both in the dialog and in the check
-			// below.
-			DialogAutoCreate da = new DialogAutoCreate(XmlLabelHandler.GetMsg("DialogAutoCreate.Policy"), MAX_CRITERIA, XmlLabelHandler.GetMsg("DialogAutoCreate.Policy.Title"));
+			// Policy auto-creation is limited by Project.MAX_POLICIES, as the policy card is, both in
+			// the dialog and in the check below.
+			DialogAutoCreate da = new DialogAutoCreate(XmlLabelHandler.GetMsg("DialogAutoCreate.Policy"), Project.MAX_POLICIES, XmlLabelHandler.GetMsg("DialogAutoCreate.Policy.Title"));
 
 			if (da.ShowDialog() == DialogResult.OK)
 			{
-				if (count + da.NbtoCreate <= MAX_CRITERIA)
+				if (count + da.NbtoCreate <= Project.MAX_POLICIES)
 				{
 					Policy pol;
 					string s="";
@@ -1213,7 +1213,7 @@ namespace Alsavo
 				}
 				else
 				{
-					MessageBox.Show(XmlLabelHandler.GetMsg("DialogInfo.Policy") + MAX_CRITERIA);
+					MessageBox.Show(XmlLabelHandler.GetMsg("DialogInfo.Policy") + Project.MAX_POLICIES);
 				}
 			}
 		}

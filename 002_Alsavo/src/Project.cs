@@ -351,6 +351,7 @@ namespace Alsavo
 				}
 				adaptator.UpdateData();
 			}
+			dialog.Dispose();
 		}
 		
 		/// <summary>
@@ -390,10 +391,13 @@ namespace Alsavo
 			dialog = new DialogChooseItems(Ladaptator.VisibleColumns, Ladaptator.ColumnList, new DialogChooseItems.Property(this.PropertyFontSelection), Ladaptator);
 			dialog.ButtonFont = true; 
 			dialog.ButtonReset = true;
-			if (dialog.ShowDialog() == DialogResult.OK)
-				return true;
-			else
-				return false;
+			using (dialog)
+			{
+				if (dialog.ShowDialog() == DialogResult.OK)
+					return true;
+				else
+					return false;
+			}
 		}
 		
 		/// <summary>

@@ -113,13 +113,14 @@ namespace Alsavo
         private static bool ValidateXML(string fileName)
         {
             XmlTextReader reader = new XmlTextReader(fileName);
+            _isValid = true;
             try
             {
                 XmlValidatingReader validator = new XmlValidatingReader(reader);
                 validator.ValidationType = ValidationType.DTD;
                 validator.ValidationEventHandler += new ValidationEventHandler(ValidationHandler);
-                // Reads the whole file to trigger DTD validation; errors are reported by the
-                // handler but the method still returns true.
+                // Reads the whole file to trigger DTD validation; the handler reports each error
+                // and clears _isValid, which is returned.
                 do
                 {
                 } while (validator.Read());
@@ -132,14 +133,14 @@ namespace Alsavo
                 reader.Close();
                 return false;
             }
-            return true;
+            return _isValid;
 
         }
 
         private static void ValidationHandler(Object sender, ValidationEventArgs args)
         {
             MessageBox.Show("Le fichier n'est pas au format valide.\r\n\r\n" + args.Message, "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Error);
-          
+            _isValid = false;
         }
 
         
@@ -148,6 +149,7 @@ namespace Alsavo
         private static XmlDocument _xmlMsg = new XmlDocument();
         private static Hashtable _map = new Hashtable();
         private static Hashtable _mapUse = new Hashtable();
+        private static bool _isValid = true;
         
     }
 

@@ -321,7 +321,7 @@ namespace Alsavo.ElementLists
                     throw new InvalidCastException();
                 return obj;
             }
-            catch (IndexOutOfRangeException err)
+            catch (ArgumentOutOfRangeException err)
             {
                 MessageBox.Show(XmlLabelHandler.GetMsg("Error.IndexOutOfRange") + "\r\n" + err.Message,
                                 XmlLabelHandler.GetMsg("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -363,7 +363,7 @@ namespace Alsavo.ElementLists
                 {
                     return (Element) List[idx];
                 }
-                catch (IndexOutOfRangeException)
+                catch (ArgumentOutOfRangeException)
                 {
                     MessageBox.Show(XmlLabelHandler.GetMsg("Error.IndexOutOfRange"),
                                     XmlLabelHandler.GetMsg("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -377,7 +377,7 @@ namespace Alsavo.ElementLists
                     List[idx] = value;
                     Project.HasChanged = true;
                 }
-                catch (IndexOutOfRangeException)
+                catch (ArgumentOutOfRangeException)
                 {
                     MessageBox.Show(XmlLabelHandler.GetMsg("Error.IndexOutOfRange"),
                                     XmlLabelHandler.GetMsg("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);

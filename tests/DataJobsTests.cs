@@ -776,6 +776,76 @@ namespace Alsavo.Tests
 		}
 
 		[Fact]
+		public void SaveAsReadsBackAnUnnamedProjectAndWeightsPastSixteenBits()
+		{
+			string file = TempXml();
+			using (var main = Start(out Project project))
+			{
+				Menu(main, "menuItemDataProjectName");
+				DialogProjectName card = main.MdiChildren.OfType<DialogProjectName>().Single();
+				Ui.Field<TextBox>(card, "textBoxProjectName").Text = "";
+				Ui.Click(card, "buttonOK");
+				// The criterion list's Excel import reads weights as int.
+				project.CriterionList.Add(new Criterion("C1", "Cost", 40000, ""));
+				project.PolicyList.Add(new Policy("P1", "Green", 40000, ""));
+				project.ScenarioList.Add(new Scenario("S1", "Drought", 40000, ""));
+
+				// Save As writes the file and opens it again.
+				Ui.AnswerFileDialog(file);
+				Menu(main, "menuItemFileSaveAs");
+				Project opened = Ui.Field<Project>(main, "_project");
+				Assert.NotSame(project, opened);
+				Assert.Equal("", opened.ProjectName);
+				Assert.Equal(40000, ((Criterion)opened.CriterionList[0]).Weight);
+				Assert.Equal(40000, ((Policy)opened.PolicyList[0]).Weight);
+				Assert.Equal(40000, ((Scenario)opened.ScenarioList[0]).Weight);
+			}
+			File.Delete(file);
+		}
+
+		[Fact]
+		public void YesToTheSavePromptKeepsTheProjectWhenTheSaveFails()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "alsavo-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			using (var main = Start(out Project project))
+			{
+				Ui.AnswerFileDialog(Path.Combine(folder, "rivers.xml"));
+				Menu(main, "menuItemFileSaveAs");
+				Project saved = Ui.Field<Project>(main, "_project");
+				// The file's folder is gone: saving there fails.
+				Directory.Delete(folder, true);
+				saved.Abstract = "unsaved";
+				Ui.Answer<DialogConfirmation>(d => Ui.Click(d, "buttonOui"));
+				Ui.AnswerMessageBox();
+				Menu(main, "menuItemFileClose");
+				Assert.Same(saved, Ui.Field<Project>(main, "_project"));
+				Assert.Equal(Cursors.Default, main.Cursor);
+
+				// Save As to that folder shows the same error and keeps the project too.
+				Ui.AnswerFileDialog(Path.Combine(folder, "rivers.xml"));
+				Ui.AnswerMessageBox();
+				Menu(main, "menuItemFileSaveAs");
+				Assert.Same(saved, Ui.Field<Project>(main, "_project"));
+			}
+		}
+
+		[Fact]
+		public void CriterionCardMakesTheEvaluationTablesOfRowsWhoseGridWasNeverOpened()
+		{
+			using (var main = Start(out Project project))
+			{
+				project.ActionList.Add(new Action("A1", "Road", ""));
+				project.PolicyList.Add(new Policy("P1", "Green", 1, ""));
+				Menu(main, "menuItemCriterionAdd");
+				Fill(main.MdiChildren.OfType<DialogCriterion>().Single(), "C1", "Cost", "1");
+				Assert.Equal("0", Row(project.MatrixEvalAction, 0));
+				Assert.Equal("0,0", Row(project.MatrixEvalPolicy, 0));
+				Assert.Null(project.MatrixEvalScenario);
+			}
+		}
+
+		[Fact]
 		public void ProjectNameCardOfTheDataMenuRenamesTheProject()
 		{
 			using (var main = Start(out Project project))

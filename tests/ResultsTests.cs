@@ -204,7 +204,7 @@ namespace Alsavo.Tests
 				project.PolicyList.Add(new Policy("P1", "Policy 1", 1, ""));
 				project.MatrixEvalAction = new MatrixDefault(11, 1);
 				project.MatrixEvalPolicy = Matrix(new float[,] { { 100, 100 } });
-				bool refused = false;
+				bool refused = false, mapKept = false;
 				Ui.Answer<DialogChooseItems>(d =>
 				{
 					CheckedListBox list = Ui.Field<CheckedListBox>(d, "checkedListBox");
@@ -212,14 +212,17 @@ namespace Alsavo.Tests
 						list.SetItemChecked(i, true);
 					Ui.AnswerMessageBox();
 					Ui.Click(d, "buttonOK");
-					// The limit message was answered and the chooser is still open.
+					// The limit message was answered and the chooser is still open; the caller's
+					// map keeps its unticked states, as a Cancel now would leave it.
 					refused = d.Visible;
+					mapKept = d.Map.Values.Cast<bool>().All(v => !v);
 					list.SetItemChecked(0, false);
 					Ui.Click(d, "buttonOK");
 				});
 				Ui.Field<MenuItem>(main, "menuItemPlan1OfTheProfiles").PerformClick();
 
 				Assert.True(refused);
+				Assert.True(mapKept);
 				FormGraph curves = project.GraphAdaptatorGetByType(typeof(GraphAdaptatorCurvesPlan1OfTheProfiles)).FormGraph;
 				Assert.Equal(10, Curves(curves).Length);
 			}

@@ -146,24 +146,26 @@ namespace Alsavo.Dialogs
 		/// </summary>
 		protected virtual bool ApplyChanges()
 		{
-			// Writes every listed item back into the map by its text; keys not shown in the list
-			// keep their old state, yet still count towards the limit below.
+			// Writes every listed item into a copy of the map by its text; keys not shown in the
+			// list keep their old state, yet still count towards the limit below.
+			Hashtable states = (Hashtable)_map.Clone();
 			for (int i=(checkedListBox.Items.Count-1);i>=0;i--)
-				_map[(string)checkedListBox.Items[i]] = checkedListBox.GetItemChecked(i);
+				states[(string)checkedListBox.Items[i]] = checkedListBox.GetItemChecked(i);
 			if (_maxToSelect != 0)
 			{
 				// The count is taken over the whole map, not the list, so with an item list hidden
 				// true entries count too. Example: limit 3, two hidden true keys, two ticked here
 				// gives 4 and is refused.
-				if ( CountSelectedItems(_map) > _maxToSelect)
+				if ( CountSelectedItems(states) > _maxToSelect)
 				{
 					MessageBox.Show(XmlLabelHandler.GetMsg("DialogSelect.Limit"), 
 						XmlLabelHandler.GetMsg("Error"),MessageBoxButtons.OK,MessageBoxIcon.Stop);
-					// On refusal the map has already been updated, so the caller sees the new
-					// states even though the dialog stays open.
+					// On refusal the caller's map keeps the states it had, while the dialog stays open.
 					return false;
 				}
 			}
+			foreach (DictionaryEntry entry in states)
+				_map[entry.Key] = entry.Value;
 			return true;
 		}
 
@@ -178,7 +180,7 @@ namespace Alsavo.Dialogs
 		private void buttonCancel_Click(object sender, System.EventArgs e)
 		{
 			// Only restores the font if the font button was pressed; the saved font is the one
-			// from the last press.
+			// from before the first press.
 			if( _saveFont != null )
 				_adaptator.Font = _saveFont;
 			this.DialogResult = DialogResult.Cancel;
@@ -225,8 +227,8 @@ namespace Alsavo.Dialogs
 		private void buttonReset_Click(object sender, System.EventArgs e)
 		{
 			checkedListBox.Enabled = true;
-			// Rebuilds from the map, which holds the states saved by the last OK, not those at
-			// opening.
+			// Rebuilds from the map, which keeps the states it had at opening until an OK is
+			// accepted.
 			if (_itemList != null)
 				UpdateData(_itemList);
 			else
@@ -236,7 +238,8 @@ namespace Alsavo.Dialogs
 		private void buttonFontSelection_Click(object sender, System.EventArgs e)
 		{
 			// sauvegarde de la police précédente.
-			_saveFont = _adaptator.Font;
+			if (_saveFont == null)
+				_saveFont = _adaptator.Font;
 			if (_propertyFontDelegate != null)
 				_propertyFontDelegate.Invoke(_adaptator);
 		}
@@ -310,8 +313,8 @@ namespace Alsavo.Dialogs
 		{
 			get
 			{
-				// Valid only in single-choice mode without empty selection; -1 means no answer.
-				if (!_emptySelection && checkedListBox.CheckedIndices.Count > 0)
+				// Meant for single-choice mode; -1 means no item is ticked.
+				if (checkedListBox.CheckedIndices.Count > 0)
 					return checkedListBox.CheckedIndices[0];
 				return -1;
 			}
@@ -325,7 +328,7 @@ namespace Alsavo.Dialogs
 		{
 			get
 			{
-				if (!_emptySelection && checkedListBox.CheckedIndices.Count > 0)
+				if (checkedListBox.CheckedIndices.Count > 0)
 					return (string)checkedListBox.CheckedItems[0];
 				// Sentinel returned when there is no single checked name.
 				return "*error*";

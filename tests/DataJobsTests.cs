@@ -274,6 +274,38 @@ namespace Alsavo.Tests
 		}
 
 		[Fact]
+		public void ListShowingOneDataColumnDeletesTheSelectedElementNamedByItsLabels()
+		{
+			using (var main = Start(out Project project))
+			{
+				project.ActionList.Add(new Action("A1", "Road", ""));
+				project.ActionList.Add(new Action("A2", "Rail", ""));
+				Menu(main, "menuItemActionList");
+				FormGraphListAdvanced list = ListWindow(project, typeof(GraphAdaptatorActionList));
+				Ui.Answer<DialogChooseItems>(d =>
+				{
+					CheckedListBox box = Ui.Field<CheckedListBox>(d, "checkedListBox");
+					box.SetItemChecked(box.Items.IndexOf("Long label"), false);
+					box.SetItemChecked(box.Items.IndexOf("Description"), false);
+					Ui.Click(d, "buttonOK");
+				});
+				Ui.Click(list, "buttonProperty");
+				Assert.Equal(2, list.ListView.Items[0].SubItems.Count);
+
+				string asked = null;
+				Select(list, 0);
+				Ui.Answer<DialogConfirmation>(d =>
+				{
+					asked = Ui.Field<Label>(d, "labelAskSave").Text;
+					Ui.Click(d, "buttonOui");
+				});
+				Ui.Click(list, "buttonDelete");
+				Assert.EndsWith("\"A1 Road\" ?", asked);
+				Assert.Equal("A2", Labels(project.ActionList));
+			}
+		}
+
+		[Fact]
 		public void CriteriaListExportsToExcelAndReadsTheWorkbookBackByColumns()
 		{
 			using (var main = Start(out Project project))

@@ -580,10 +580,12 @@ namespace Alsavo.FormGraphs
 			
 			if(listView.SelectedIndices.Count == 1)
 			{
-				ListViewItem item= listView.Items[listView.SelectedIndices[0]];
+				// The element is named by its short and long labels, taken from its data row
+				// whatever columns are shown.
+				string[] row = (string[])_data[listView.SelectedIndices[0]];
 				dial = new DialogConfirmation(XmlLabelHandler.GetMsg("FormGraphListAdvanced.Remove.Title"),
 											XmlLabelHandler.GetMsg("FormGraphListAdvanced.Remove.Label")
-											+ " \""+item.SubItems[1].Text+" "+item.SubItems[2].Text+"\" ?");
+											+ " \""+row[0]+" "+row[1]+"\" ?");
 			}
 			else
 			{
@@ -613,6 +615,7 @@ namespace Alsavo.FormGraphs
 				
 				UpdateData();
 			}
+			dial.Dispose();
 		}
 
 		// Sort button

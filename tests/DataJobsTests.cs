@@ -622,16 +622,19 @@ namespace Alsavo.Tests
 				project.CriterionList.Add(new Criterion("C1", "Cost", 1, ""));
 				project.ActionList.Add(new Action("A1", "Road", ""));
 				Menu(main, "menuItemCriterionList");
-				var output = new StringWriter();
-				TextWriter console = Console.Out;
-				Console.SetOut(output);
-				try { Ui.Click(ListWindow(project, typeof(GraphAdaptatorCriterionList)), "buttonExportToClipboard"); }
-				finally { Console.SetOut(console); }
-				// The list is drawn into the metafile; the clipboard call fails here and is only written out.
+				string shown = null;
+				Ui.Answer(f => f.GetType().Name == "MessageBoxForm", f =>
+				{
+					shown = Ui.Field<string>(f, "msgbox_text");
+					Ui.All<Button>(f).First().PerformClick();
+				});
+				Ui.Click(ListWindow(project, typeof(GraphAdaptatorCriterionList)), "buttonExportToClipboard");
+				// The list is drawn into the metafile; the clipboard call fails here and the user is told.
 				object drawer = global::Alsavo.Miscellaneous.GDIListView.Instance;
 				Assert.Equal(1, Ui.Field<System.Collections.ArrayList>(drawer, "_list").Count);
 				Assert.True(Ui.Field<float>(drawer, "_totalWidth") > 0);
-				Assert.Contains("OpenClipboard", output.ToString());
+				Assert.StartsWith("The copy to the clipboard failed.", shown);
+				Assert.Contains("OpenClipboard", shown);
 
 				Menu(main, "menuItemEvaluationAction");
 				FormGraph grid = project.GraphAdaptatorGetByType(typeof(GraphAdaptatorDataGridEvalAction)).FormGraph;

@@ -142,6 +142,7 @@ namespace Alsavo.FormGraphs
             // measured. The number column is fixed at 30 px.
             for (i = 0; i < _column.Length; i++)
                 this.listView.Columns.Add(_column[i], colWidth[i], HorizontalAlignment.Left);
+            g.Dispose();
         }
 
         public override void SendToWord(WordDocumentEditor.DocumentEditor wordEditor)
@@ -152,8 +153,7 @@ namespace Alsavo.FormGraphs
 
         /// <summary>
         /// Copies headers and cells as shown, including the number column. cell is indexed [column,
-        /// row]. Every item needs a sub-item for each column, so rows shorter than _column fail
-        /// here.
+        /// row]. A cell that a shorter row lacks is exported empty.
         /// </summary>
         protected void ListviewExportToWord(WordDocumentEditor.DocumentEditor wordEditor, System.Windows.Forms.ListView listView)
         {
@@ -169,7 +169,7 @@ namespace Alsavo.FormGraphs
             for (int i = 0; i < ncol; i++) entetecol[i] = listView.Columns[i].Text;
             for (int l = 0; l < nlin; l++)
                 for (int c = 0; c < ncol; c++)
-                    cell[c, l] = listView.Items[l].SubItems[c].Text;
+                    cell[c, l] = (c < listView.Items[l].SubItems.Count) ? listView.Items[l].SubItems[c].Text : "";
             wordEditor.ExportWordTable(entetecol, cell, "Alsavo Table Header", "Alsavo Table Block Text");
         }
 

@@ -181,6 +181,11 @@ namespace Alsavo.Miscellaneous
 			{
 				ListViewItem.ListViewSubItemCollection subItems=items[k].SubItems;
 
+				// An item may have fewer sub-items than the list has columns: its missing cells
+				// are empty.
+				if(columnIndex>=subItems.Count)
+					continue;
+
 				Size ts= _graphic.MeasureString(subItems[columnIndex].Text, _font).ToSize();
 
 				if(ts.Height>size.Height)
@@ -303,7 +308,8 @@ namespace Alsavo.Miscellaneous
 					stringRectangle.Width = x - 2*_spacing - 1;
 					stringRectangle.Height = cellHeight- 2*_spacing - 1;
 
-					_graphic.DrawString(lst.Items[i].SubItems[j].Text, _font, Brushes.Black, 
+					if(j<lst.Items[i].SubItems.Count)
+						_graphic.DrawString(lst.Items[i].SubItems[j].Text, _font, Brushes.Black, 
 																		stringRectangle, _stringFormat);
 				}
 					
@@ -421,7 +427,8 @@ namespace Alsavo.Miscellaneous
 			}
 			catch(Exception e)
 			{
-				Console.WriteLine(e.Message);
+				MessageBox.Show(XmlLabelHandler.GetMsg("Error.Clipboard") + "\r\n\r\n" + e.Message, XmlLabelHandler.GetMsg("Error"),
+					MessageBoxButtons.OK,MessageBoxIcon.Stop);
 			}
 
 		}
@@ -602,7 +609,11 @@ namespace Alsavo.Miscellaneous
                     if (_fontDialog.ShowDialog() == DialogResult.OK)
 						_font = _fontDialog.Font;
 					else
+					{
+						_graphic.Dispose();
+						_metafile.Dispose();
 						return false;
+					}
 				
 				}
 			}
@@ -690,9 +701,13 @@ namespace Alsavo.Miscellaneous
 				clr = Color.Red;
 			}
 
-			_graphic.DrawLine(new Pen(clr,2),firstPoint, secondPoint);
-			_graphic.FillEllipse(new SolidBrush(clr),firstPoint.X - 3, firstPoint.Y - 3, 6, 6);
-			_graphic.FillEllipse(new SolidBrush(clr),secondPoint.X - 3, secondPoint.Y - 3, 6, 6);
+			Pen pen = new Pen(clr,2);
+			SolidBrush brush = new SolidBrush(clr);
+			_graphic.DrawLine(pen,firstPoint, secondPoint);
+			_graphic.FillEllipse(brush,firstPoint.X - 3, firstPoint.Y - 3, 6, 6);
+			_graphic.FillEllipse(brush,secondPoint.X - 3, secondPoint.Y - 3, 6, 6);
+			pen.Dispose();
+			brush.Dispose();
 		}
 
 		public Font Font
@@ -728,6 +743,8 @@ namespace Alsavo.Miscellaneous
 			set
 			{
 				_align=value;
+				// The cells are drawn with _stringFormat, which follows the alignment once it is set.
+				_stringFormat.Alignment = (value==HorizontalAlignment.Left) ? StringAlignment.Near : (value==HorizontalAlignment.Right) ? StringAlignment.Far : StringAlignment.Center;
 			}
 		}
 

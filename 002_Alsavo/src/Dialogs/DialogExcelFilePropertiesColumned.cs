@@ -429,15 +429,24 @@ namespace Alsavo.Dialogs
 
 			private void InitByType(string name, int top)
 			{
-				// The old spinners are taken off the form before new ones are built, so switching
-				// the direction of an item swaps its three controls instead of stacking a second
-				// set on top.
+				// The old spinners are taken off the form and disposed before new ones are built,
+				// so switching the direction of an item swaps its three controls instead of
+				// stacking a second set on top.
 				if (_first != null)
+				{
 					_controlCollection.Remove(_first);
+					_first.Dispose();
+				}
 				if (_second != null)
+				{
 					_controlCollection.Remove(_second);
+					_second.Dispose();
+				}
 				if (_third != null)
+				{
 					_controlCollection.Remove(_third);
+					_third.Dispose();
+				}
 					
 				if (_typeImport == TypeImport.ImportByLine)
 				{

@@ -84,7 +84,9 @@ namespace Alsavo.GraphAdaptators
         {
             DialogAction dialogAction = new DialogAction(_project);
             // Demande la création d'une nouvelle action.
-            if (dialogAction.ShowDialog() == DialogResult.OK)
+            DialogResult result = dialogAction.ShowDialog();
+            dialogAction.Dispose();
+            if (result == DialogResult.OK)
             {
                 // Calcul le tableau graphique.
                 ComputeAndDrawGraph();
@@ -103,7 +105,9 @@ namespace Alsavo.GraphAdaptators
         private bool ItemModify(int idx)
         {
             DialogAction dialogAction = new DialogAction(_project, _project.ActionList.Get(idx));
-            if (dialogAction.ShowDialog() == DialogResult.OK)
+            DialogResult result = dialogAction.ShowDialog();
+            dialogAction.Dispose();
+            if (result == DialogResult.OK)
                 return true;
             else
                 return false;

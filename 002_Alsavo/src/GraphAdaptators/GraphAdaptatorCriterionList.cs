@@ -82,7 +82,9 @@ namespace Alsavo.GraphAdaptators
         {
             DialogCriterion dialogCriterion = new DialogCriterion(_project);
             // Demande la création d'un nouveau critère.
-            if (dialogCriterion.ShowDialog() == DialogResult.OK)
+            DialogResult result = dialogCriterion.ShowDialog();
+            dialogCriterion.Dispose();
+            if (result == DialogResult.OK)
             {
                 ComputeAndDrawGraph();
                 return true;
@@ -98,7 +100,9 @@ namespace Alsavo.GraphAdaptators
         private bool ItemModify(int idx)
         {
             DialogCriterion dialogCriterion = new DialogCriterion(_project, _project.CriterionList.Get(idx));
-            if (dialogCriterion.ShowDialog() == DialogResult.OK)
+            DialogResult result = dialogCriterion.ShowDialog();
+            dialogCriterion.Dispose();
+            if (result == DialogResult.OK)
                 return true;
             else
                 return false;

@@ -114,11 +114,12 @@ namespace Alsavo.Tests
 		}
 
 		// Answers the import dialog: item i is read from the sheet at (first, second..third),
-		// zero-based, by line when asked (its second radio button).
-		private static void AnswerImport(Func<int, int[]> place, bool byLine)
+		// zero-based, by line when asked (its second radio button); first does more before.
+		private static void AnswerImport(Func<int, int[]> place, bool byLine, System.Action<DialogExcelFilePropertiesColumned> first = null)
 		{
 			Ui.Answer<DialogExcelFilePropertiesColumned>(d =>
 			{
+				first?.Invoke(d);
 				Panel[] items = Ui.All<Panel>(d).ToArray();
 				for (int i = 0; i < items.Length; i++)
 				{
@@ -365,10 +366,14 @@ namespace Alsavo.Tests
 				Menu(main, "menuItemActionList");
 				FormGraphListAdvanced list = ListWindow(project, typeof(GraphAdaptatorActionList));
 
-				// Short label, long label and description are the lines 2 to 4, columns B and C.
+				// Short label, long label and description are the lines 2 to 4, columns B and C;
+				// the sheet is asked to be shown too, which no program here can do.
+				Exception shown = new Exception("not asked");
 				Ui.AnswerFileDialog(file);
-				AnswerImport(i => new[] { 1 + i, 1, 2 }, true);
+				AnswerImport(i => new[] { 1 + i, 1, 2 }, true,
+					d => shown = Record.Exception(() => Ui.Field<CheckBox>(d, "checkBoxViewExcelSheet").Checked = true));
 				Ui.Click(list, "buttonImportExcel");
+				Assert.Null(shown);
 				Assert.Equal("A1,A2", Labels(project.ActionList));
 				Assert.Equal("Rail", project.ActionList[1].LongLabel);
 				Assert.Equal("by car", project.ActionList[0].Description);

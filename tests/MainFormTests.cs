@@ -29,5 +29,25 @@ namespace Alsavo.Tests
 				Assert.True(Ui.Field<MenuItem>(main, "menuItemWindows").Enabled);
 			}
 		}
+
+		[Fact]
+		public void AboutLinkThatNoBrowserCanOpenLeavesTheDialogOpen()
+		{
+			using (var main = Ui.StartProgram())
+			{
+				System.Exception clicked = null;
+				bool open = false;
+				Ui.Answer<DialogAbout>(d =>
+				{
+					LinkLabel link = Ui.Field<LinkLabel>(d, "linkLabelOutils");
+					clicked = Record.Exception(() => Ui.Raise(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0])));
+					open = d.Visible;
+					d.Close();
+				});
+				Ui.Field<MenuItem>(main, "menuItemHelpAbout").PerformClick();
+				Assert.Null(clicked);
+				Assert.True(open);
+			}
+		}
 	}
 }

@@ -502,16 +502,19 @@ namespace Alsavo.Dialogs
 		
 		private void linkLabelOutils_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			// Process.Start opens the URL through the shell's default browser. An empty or non-URL
-			// text makes the call throw, and the exception is not caught here.
-			System.Diagnostics.Process.Start(linkLabelOutils.Text);
+			// Process.Start opens the URL through the shell's default browser; where none can be
+			// started, the page is not shown. An empty text makes the call throw, and that is not
+			// caught here.
+			try { System.Diagnostics.Process.Start(linkLabelOutils.Text); }
+			catch (Win32Exception ex) { Debug.WriteLine(ex.ToString()); }
 		}
 
 		private void linkLabelWelvetec_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
 			// The same rule applies here: the localised label text is the address that gets
 			// opened.
-			System.Diagnostics.Process.Start(linkLabelWelvetec.Text);
+			try { System.Diagnostics.Process.Start(linkLabelWelvetec.Text); }
+			catch (Win32Exception ex) { Debug.WriteLine(ex.ToString()); }
 		}
 
 		private void pictureBoxWelvetec_Click(object sender, System.EventArgs e)

@@ -86,7 +86,10 @@ namespace Alsavo.Dialogs
 		{
 			if (Filename != null)
 			{
-				process = System.Diagnostics.Process.Start(Filename);
+				// Without a program for the file the sheet is not shown, as in the spreadsheet
+				// editor, and the dialog stays open.
+				try { process = System.Diagnostics.Process.Start(Filename); }
+				catch (Win32Exception e) { System.Diagnostics.Debug.WriteLine(e.ToString()); }
 			}
 		}
 

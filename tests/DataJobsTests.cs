@@ -114,11 +114,12 @@ namespace Alsavo.Tests
 		}
 
 		// Answers the import dialog: item i is read from the sheet at (first, second..third),
-		// zero-based, by line when asked (its second radio button).
-		private static void AnswerImport(Func<int, int[]> place, bool byLine)
+		// zero-based, by line when asked (its second radio button); first does more before.
+		private static void AnswerImport(Func<int, int[]> place, bool byLine, System.Action<DialogExcelFilePropertiesColumned> first = null)
 		{
 			Ui.Answer<DialogExcelFilePropertiesColumned>(d =>
 			{
+				first?.Invoke(d);
 				Panel[] items = Ui.All<Panel>(d).ToArray();
 				for (int i = 0; i < items.Length; i++)
 				{
@@ -274,6 +275,38 @@ namespace Alsavo.Tests
 		}
 
 		[Fact]
+		public void ListShowingOneDataColumnDeletesTheSelectedElementNamedByItsLabels()
+		{
+			using (var main = Start(out Project project))
+			{
+				project.ActionList.Add(new Action("A1", "Road", ""));
+				project.ActionList.Add(new Action("A2", "Rail", ""));
+				Menu(main, "menuItemActionList");
+				FormGraphListAdvanced list = ListWindow(project, typeof(GraphAdaptatorActionList));
+				Ui.Answer<DialogChooseItems>(d =>
+				{
+					CheckedListBox box = Ui.Field<CheckedListBox>(d, "checkedListBox");
+					box.SetItemChecked(box.Items.IndexOf("Long label"), false);
+					box.SetItemChecked(box.Items.IndexOf("Description"), false);
+					Ui.Click(d, "buttonOK");
+				});
+				Ui.Click(list, "buttonProperty");
+				Assert.Equal(2, list.ListView.Items[0].SubItems.Count);
+
+				string asked = null;
+				Select(list, 0);
+				Ui.Answer<DialogConfirmation>(d =>
+				{
+					asked = Ui.Field<Label>(d, "labelAskSave").Text;
+					Ui.Click(d, "buttonOui");
+				});
+				Ui.Click(list, "buttonDelete");
+				Assert.EndsWith("\"A1 Road\" ?", asked);
+				Assert.Equal("A2", Labels(project.ActionList));
+			}
+		}
+
+		[Fact]
 		public void CriteriaListExportsToExcelAndReadsTheWorkbookBackByColumns()
 		{
 			using (var main = Start(out Project project))
@@ -333,10 +366,14 @@ namespace Alsavo.Tests
 				Menu(main, "menuItemActionList");
 				FormGraphListAdvanced list = ListWindow(project, typeof(GraphAdaptatorActionList));
 
-				// Short label, long label and description are the lines 2 to 4, columns B and C.
+				// Short label, long label and description are the lines 2 to 4, columns B and C;
+				// the sheet is asked to be shown too, which no program here can do.
+				Exception shown = new Exception("not asked");
 				Ui.AnswerFileDialog(file);
-				AnswerImport(i => new[] { 1 + i, 1, 2 }, true);
+				AnswerImport(i => new[] { 1 + i, 1, 2 }, true,
+					d => shown = Record.Exception(() => Ui.Field<CheckBox>(d, "checkBoxViewExcelSheet").Checked = true));
 				Ui.Click(list, "buttonImportExcel");
+				Assert.Null(shown);
 				Assert.Equal("A1,A2", Labels(project.ActionList));
 				Assert.Equal("Rail", project.ActionList[1].LongLabel);
 				Assert.Equal("by car", project.ActionList[0].Description);
@@ -590,16 +627,19 @@ namespace Alsavo.Tests
 				project.CriterionList.Add(new Criterion("C1", "Cost", 1, ""));
 				project.ActionList.Add(new Action("A1", "Road", ""));
 				Menu(main, "menuItemCriterionList");
-				var output = new StringWriter();
-				TextWriter console = Console.Out;
-				Console.SetOut(output);
-				try { Ui.Click(ListWindow(project, typeof(GraphAdaptatorCriterionList)), "buttonExportToClipboard"); }
-				finally { Console.SetOut(console); }
-				// The list is drawn into the metafile; the clipboard call fails here and is only written out.
+				string shown = null;
+				Ui.Answer(f => f.GetType().Name == "MessageBoxForm", f =>
+				{
+					shown = Ui.Field<string>(f, "msgbox_text");
+					Ui.All<Button>(f).First().PerformClick();
+				});
+				Ui.Click(ListWindow(project, typeof(GraphAdaptatorCriterionList)), "buttonExportToClipboard");
+				// The list is drawn into the metafile; the clipboard call fails here and the user is told.
 				object drawer = global::Alsavo.Miscellaneous.GDIListView.Instance;
 				Assert.Equal(1, Ui.Field<System.Collections.ArrayList>(drawer, "_list").Count);
 				Assert.True(Ui.Field<float>(drawer, "_totalWidth") > 0);
-				Assert.Contains("OpenClipboard", output.ToString());
+				Assert.StartsWith("The copy to the clipboard failed.", shown);
+				Assert.Contains("OpenClipboard", shown);
 
 				Menu(main, "menuItemEvaluationAction");
 				FormGraph grid = project.GraphAdaptatorGetByType(typeof(GraphAdaptatorDataGridEvalAction)).FormGraph;

@@ -59,6 +59,14 @@ namespace Alsavo.Tests
 			Ui.Click(d, "buttonOK");
 		}
 
+		// The criteria C1 and C2 and the policy P1, all of weight 1, for the evaluation grid tests.
+		private static void TwoCriteriaAndAPolicy(Project project)
+		{
+			project.CriterionList.Add(new Criterion("C1", "Cost", 1, ""));
+			project.CriterionList.Add(new Criterion("C2", "Delay", 1, ""));
+			project.PolicyList.Add(new Policy("P1", "Green", 1, ""));
+		}
+
 		private static FormGraphListAdvanced ListWindow(Project project, Type adaptator)
 		{
 			return (FormGraphListAdvanced)project.GraphAdaptatorGetByType(adaptator).FormGraph;
@@ -502,9 +510,7 @@ namespace Alsavo.Tests
 		{
 			using (var main = Start(out Project project))
 			{
-				project.CriterionList.Add(new Criterion("C1", "Cost", 1, ""));
-				project.CriterionList.Add(new Criterion("C2", "Delay", 1, ""));
-				project.PolicyList.Add(new Policy("P1", "Green", 1, ""));
+				TwoCriteriaAndAPolicy(project);
 				Menu(main, "menuItemEvaluationPolicy");
 				GraphAdaptator grid = project.GraphAdaptatorGetByType(typeof(GraphAdaptatorDataGridEvalPolicy));
 				MatrixDefault policies = project.MatrixEvalPolicy;
@@ -775,9 +781,7 @@ namespace Alsavo.Tests
 		{
 			using (var main = Start(out Project project))
 			{
-				project.CriterionList.Add(new Criterion("C1", "Cost", 1, ""));
-				project.CriterionList.Add(new Criterion("C2", "Delay", 1, ""));
-				project.PolicyList.Add(new Policy("P1", "Green", 1, ""));
+				TwoCriteriaAndAPolicy(project);
 				Menu(main, "menuItemEvaluationPolicy");
 				FormGraph grid = project.GraphAdaptatorGetByType(typeof(GraphAdaptatorDataGridEvalPolicy)).FormGraph;
 				var table = Ui.Field<System.Data.DataTable>(grid, "_dataTable");
@@ -802,10 +806,8 @@ namespace Alsavo.Tests
 		{
 			using (var main = Start(out Project project))
 			{
-				project.CriterionList.Add(new Criterion("C1", "Cost", 1, ""));
-				project.CriterionList.Add(new Criterion("C2", "Delay", 1, ""));
+				TwoCriteriaAndAPolicy(project);
 				project.ActionList.Add(new Action("A1", "Road", ""));
-				project.PolicyList.Add(new Policy("P1", "Green", 1, ""));
 				Menu(main, item);
 				FormGraph grid = project.GraphAdaptatorGetByType(adaptator).FormGraph;
 				Ui.AnswerMessageBox();

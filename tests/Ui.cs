@@ -30,7 +30,7 @@ namespace Alsavo.Tests
 		}
 
 		// The answer runs on a timer of the UI thread, inside the modal loop of the next visible
-		// form of that type.
+		// form of that type, and on the thread of that form.
 		public static void Answer<T>(Action<T> answer) where T : Form
 		{
 			Answer(f => f is T, f => answer((T)f));
@@ -52,7 +52,12 @@ namespace Alsavo.Tests
 					return;
 				timer.Stop();
 				timer.Dispose();
-				answer(form);
+				// A form of another thread (the report's message boxes) is answered on its own
+				// thread, as a user's click is.
+				if (form.InvokeRequired)
+					form.Invoke(new MethodInvoker(() => answer(form)));
+				else
+					answer(form);
 			};
 			timer.Start();
 		}

@@ -973,8 +973,10 @@ namespace Alsavo.Dialogs
 				Thread thread;
 				DocumentEditor wordEditor;
 				Exception failure = null;
+				bool shown = false;
 
 				_dialogProgress = new DialogGenerationInProgress();
+				_dialogProgress.Shown += delegate { shown = true; };
 				thread = new Thread(new ThreadStart(delegate() {
 					                                             _dialogProgress.ShowDialog();
 				                                              }));
@@ -1011,9 +1013,9 @@ namespace Alsavo.Dialogs
 					failure = except;
 				}
 
-				// If generation finishes before the progress thread has shown the dialog, its
-				// handle is awaited so that it can be closed from here.
-				while ( !_dialogProgress.IsHandleCreated && thread.IsAlive )
+				// If generation finishes before the progress thread has shown the dialog, it is
+				// awaited so that it can be closed from here once its controls are made.
+				while ( !shown && thread.IsAlive )
 					Thread.Sleep(10);
 				if ( _dialogProgress != null && _dialogProgress.IsHandleCreated) 
 					_dialogProgress.Invoke(new MethodInvoker (delegate() {

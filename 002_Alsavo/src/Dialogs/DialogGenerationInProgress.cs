@@ -10,8 +10,8 @@ namespace Alsavo.Dialogs
 	/// </summary>
 	/// <remarks>
 	/// DialogGenerateReport shows it modally on its own thread and closes it through Invoke once
-	/// the document is written, so it has no button. The caller waits for its handle before it
-	/// closes it; the close box stays.
+	/// the document is written, so it has no button. The caller waits until it has been shown
+	/// before it closes it; the close box stays.
 	/// </remarks>
 	public class DialogGenerationInProgress : global::Alsavo.CopyrightedForm
 	{

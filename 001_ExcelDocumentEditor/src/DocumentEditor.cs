@@ -19,16 +19,16 @@ namespace ExcelDocumentEditor
         private WorkbookPart workbookPart;
         private WorksheetPart worksheetPart;
         private SheetData sheetdata;
-        private MemoryStream streamWriter;
-        private MemoryStream streamReader;
+        private MemoryStream createdStream;
+        private MemoryStream openedStream;
         private String path;
 
         private bool open_doc;
 
         public DocumentEditor()
         {
-            streamWriter = null;
-            streamReader = null;
+            createdStream = null;
+            openedStream = null;
             // The temporary folder under the user's documents must exist before New writes a file
             // into it.
             string tmp_dir = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + Path.DirectorySeparatorChar + "__AlsavoTmp" + Path.DirectorySeparatorChar;
@@ -48,11 +48,11 @@ namespace ExcelDocumentEditor
             String filename= dt.Year + "" + dt.Month + "" + dt.Day + "" + dt.Hour + "" + dt.Minute + "" + dt.Second + "" + dt.Millisecond + ".xlsx";
             path = tmp_dir + filename;
 
-            streamWriter = new MemoryStream();
+            createdStream = new MemoryStream();
 
-            excelDocument = SpreadsheetDocument.Create(streamWriter, SpreadsheetDocumentType.Workbook);
+            excelDocument = SpreadsheetDocument.Create(createdStream, SpreadsheetDocumentType.Workbook);
 
-            // create Wa package
+            // create the workbook part
             workbookPart = excelDocument.AddWorkbookPart();
             workbookPart.Workbook = new Workbook();
 
@@ -118,14 +118,11 @@ namespace ExcelDocumentEditor
 
         public System.Drawing.Rectangle GetPossibleRectangle()
         {
-            System.Drawing.Rectangle ret;
-            ret = new System.Drawing.Rectangle(0, 0,1,1);
-            return ret;
+            return new System.Drawing.Rectangle(0, 0,1,1);
         }
 
         public void Open(bool visible, String filename)
         {
-            DateTime dt = DateTime.Now;
             string tmp_dir = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + Path.DirectorySeparatorChar + "__AlsavoTmp" + Path.DirectorySeparatorChar;
             if (!Directory.Exists(tmp_dir))
                 Directory.CreateDirectory(tmp_dir);
@@ -139,14 +136,14 @@ namespace ExcelDocumentEditor
             // int length.
             f.Read(array, 0, Convert.ToInt32(f.Length));
 
-            streamReader = new MemoryStream();
-            streamReader.Write(array, 0, array.Length);
+            openedStream = new MemoryStream();
+            openedStream.Write(array, 0, array.Length);
 
             f.Close();
             f.Dispose();
 
             // transfer from memory to handler
-            excelDocument = SpreadsheetDocument.Open(streamReader,false);
+            excelDocument = SpreadsheetDocument.Open(openedStream,false);
 
             workbookPart = excelDocument.WorkbookPart;
             Sheet theSheet = workbookPart.Workbook.Descendants<Sheet>().FirstOrDefault();
@@ -168,9 +165,9 @@ namespace ExcelDocumentEditor
         /// </summary>
         public void Close()
         {
-            // streamWriter is only set by New, so only a newly created workbook is written to
+            // createdStream is only set by New, so only a newly created workbook is written to
             // path.
-            if (streamWriter != null)
+            if (createdStream != null)
             {
                 // The workbook is saved and the package closed before the bytes are copied out.
                 // Otherwise the memory stream would not yet hold the complete file.
@@ -181,21 +178,21 @@ namespace ExcelDocumentEditor
 
                 // get file from memory
                 System.IO.FileStream f = new System.IO.FileStream(path, System.IO.FileMode.Create, System.IO.FileAccess.Write);
-                f.Write(streamWriter.ToArray(), 0, Convert.ToInt32(streamWriter.Length));
+                f.Write(createdStream.ToArray(), 0, Convert.ToInt32(createdStream.Length));
 
                 f.Close();
-                streamWriter.Close();
-                streamWriter.Dispose();
-                streamWriter = null;
+                createdStream.Close();
+                createdStream.Dispose();
+                createdStream = null;
             }
-            else if (streamReader != null)
+            else if (openedStream != null)
             {
                 // Close the document.
                 excelDocument.Close();
 
-                streamReader.Close();
-                streamReader.Dispose();
-                streamReader = null;
+                openedStream.Close();
+                openedStream.Dispose();
+                openedStream = null;
             }
             // Process.Start opens the file with the program associated with .xlsx. For a created
             // workbook, path is the file in the temporary folder. Without such a program the saved
@@ -252,17 +249,17 @@ namespace ExcelDocumentEditor
 
         private Cell createCell(String text, String cell_ref)
         {
-            double f = 0;
+            double number = 0;
             // Text that parses as a number is stored as a number, and anything else, including an
             // empty string, is stored as a shared string. The round-trip format keeps every digit.
-            if(!double.TryParse(text, out f))
+            if(!double.TryParse(text, out number))
 	        {     
 		        return new Cell(){DataType = CellValues.SharedString, CellReference = cell_ref,
                                 CellValue = new CellValue(addSharedString(text).ToString())};
 	        }
 	        else {
 	            return new Cell(){DataType = CellValues.Number, CellReference = cell_ref,
-                                CellValue = new CellValue(f.ToString("R").Replace(',','.'))};
+                                CellValue = new CellValue(number.ToString("R").Replace(',','.'))};
 	        }   
         }
 
@@ -271,7 +268,7 @@ namespace ExcelDocumentEditor
             // Rows are addressed by their position among the sheet's children. Padding with empty
             // rows up to whereY keeps position i equal to RowIndex i+1.
             int rowIndex = sheetdata.ChildElements.Count;
-            List<String> my_cell_index = new List<string>();
+            List<String> my_cell_refs = new List<string>();
 
             // complete the rows
             for(uint i = Convert.ToUInt32(rowIndex); i<whereY; i++)
@@ -299,8 +296,8 @@ namespace ExcelDocumentEditor
                 // complete the columns
                 for(uint j = Convert.ToUInt32(cellIndex); j<whereX; j++)
                 {
-                    String str1 = ColumnLetter(Convert.ToInt32(j)) + (row+1);
-                    aRow.AppendChild(createCell("", str1));
+                    String cell_ref = ColumnLetter(Convert.ToInt32(j)) + (row+1);
+                    aRow.AppendChild(createCell("", cell_ref));
                 }
 
                 // iterate over columns
@@ -326,26 +323,26 @@ namespace ExcelDocumentEditor
 	                        // separator.
 	                        cell.CellValue = new CellValue(number.ToString("R").Replace(',','.'));
                         }
-                        my_cell_index.Add(cell.CellReference);
+                        my_cell_refs.Add(cell.CellReference);
                     }
                     else {
-                        String str1 = ColumnLetter(Convert.ToInt32(j)) + (row+1);
-                        aRow.AppendChild(createCell(text,str1));
-                        my_cell_index.Add(str1);
+                        String cell_ref = ColumnLetter(j) + (row+1);
+                        aRow.AppendChild(createCell(text,cell_ref));
+                        my_cell_refs.Add(cell_ref);
                     }
 	            }
 	            // The new row is appended before the borders are set, because GetCell only finds
 	            // cells that are already in the worksheet.
 	            if(newlyRow) sheetdata.AppendChild(aRow);
 
-                foreach(String str1 in my_cell_index)
+                foreach(String cell_ref in my_cell_refs)
                 {
                     // GetCell uses SingleOrDefault, so two cells sharing a reference would throw
                     // here.
-                    SetBorderAndFill(workbookPart, worksheetPart, str1);
+                    SetBorderAndFill(workbookPart, worksheetPart, cell_ref);
                 }
 
-                my_cell_index.Clear();
+                my_cell_refs.Clear();
 	        }
         }
 
@@ -394,10 +391,10 @@ namespace ExcelDocumentEditor
             {
                 part_alpha+=cell_ref[i++];
             }
-            int row = ExcelColumnToInt(part_alpha);
-            int col = Convert.ToInt32(cell_ref.Substring(i,cell_ref.Length-i))-1;
+            int col = ExcelColumnToInt(part_alpha);
+            int row = Convert.ToInt32(cell_ref.Substring(i,cell_ref.Length-i))-1;
 
-            return new Tuple<int,int>(row, col);
+            return new Tuple<int,int>(col, row);
         }
 
         public object[,] ImportFromExcel(int startX, int startY, int lastX, int lastY)
@@ -502,22 +499,22 @@ namespace ExcelDocumentEditor
             Border border1 = new Border();
 
             LeftBorder leftBorder1 = new LeftBorder(){Style = BorderStyleValues.Thin};
-            Color color1 = new Color(){Indexed = (UInt32Value)64U};
+            Color color1 = new Color(){Indexed = 64U};
 
             leftBorder1.Append(color1);
 
             RightBorder rightBorder1 = new RightBorder(){Style = BorderStyleValues.Thin};
-            Color color2 = new Color(){Indexed = (UInt32Value)64U};
+            Color color2 = new Color(){Indexed = 64U};
 
             rightBorder1.Append(color2);
 
             TopBorder topBorder1 = new TopBorder(){Style = BorderStyleValues.Thin};
-            Color color3 = new Color(){Indexed = (UInt32Value)64U};
+            Color color3 = new Color(){Indexed = 64U};
 
             topBorder1.Append(color3);
 
             BottomBorder bottomBorder1 = new BottomBorder(){Style = BorderStyleValues.Thin};
-            Color color4 = new Color(){Indexed = (UInt32Value)64U};
+            Color color4 = new Color(){Indexed = 64U};
 
             bottomBorder1.Append(color4);
             DiagonalBorder diagonalBorder1 = new DiagonalBorder();
@@ -538,7 +535,7 @@ namespace ExcelDocumentEditor
             // creates pattern to fill the background of the cell
             PatternFill patternFill1 = new PatternFill(){PatternType = PatternValues.Solid};
             ForegroundColor foregroundColor1 = new ForegroundColor(){Rgb = "FFFFFF00"};
-            BackgroundColor backgroundColor1 = new BackgroundColor(){Indexed = (UInt32Value)64U};
+            BackgroundColor backgroundColor1 = new BackgroundColor(){Indexed = 64U};
 
             patternFill1.Append(foregroundColor1);
             patternFill1.Append(backgroundColor1);

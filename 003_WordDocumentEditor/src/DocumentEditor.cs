@@ -104,23 +104,20 @@ namespace WordDocumentEditor
 		{
 			try
 			{
-				ProcessStartInfo ProcessInfo;
-				Process Process;
-
-				ProcessInfo = new ProcessStartInfo(this.path);
-				ProcessInfo.UseShellExecute = true;
+				ProcessStartInfo processInfo = new ProcessStartInfo(this.path);
+				processInfo.UseShellExecute = true;
 				// The "print" verb goes through the shell handler registered for the file type.
 				// WaitForExit blocks until that process ends.
-				ProcessInfo.Verb = "print";
-				ProcessInfo.RedirectStandardOutput = false;
-				ProcessInfo.CreateNoWindow = true;
+				processInfo.Verb = "print";
+				processInfo.RedirectStandardOutput = false;
+				processInfo.CreateNoWindow = true;
 
-				Process = new Process();
-				Process.StartInfo = ProcessInfo;
-				using (Process)
+				Process process = new Process();
+				process.StartInfo = processInfo;
+				using (process)
 				{
-					Process.Start();
-					Process.WaitForExit();
+					process.Start();
+					process.WaitForExit();
 				}
 			}
 			catch
@@ -241,13 +238,13 @@ namespace WordDocumentEditor
 
 		public void Numbering(List<String> list)
 		{
-			// 1 selects numbering and 0 selects bullets in generateBulletingNumering.
-			generateBulletingNumering(list, 1);
+			// 1 selects numbering and 0 selects bullets in generateBulletingNumbering.
+			generateBulletingNumbering(list, 1);
 		}
 
 		public void Bulleting(List<String> list)
 		{
-			generateBulletingNumering(list, 0);
+			generateBulletingNumbering(list, 0);
 		}
 
 		private void print_text(String text)
@@ -308,8 +305,7 @@ namespace WordDocumentEditor
 		{
 			// The style applies to the whole last paragraph, including text already written to it.
 			ParagraphProperties myStyle = this.last_paragraph().ParagraphProperties;
-			ParagraphStyleId ParagraphStyleId1 = new ParagraphStyleId() { Val = style };
-			myStyle.ParagraphStyleId = ParagraphStyleId1;
+			myStyle.ParagraphStyleId = new ParagraphStyleId() { Val = style };
 		}
 
 		public void AddTOC()
@@ -351,8 +347,8 @@ namespace WordDocumentEditor
 			// The first dimension of table is the output column and the second is the output row,
 			// so table[j, i] lands in column j of row i. headers needs at least GetLength(0)
 			// entries, one per column.
-			int col=table.GetLength(1);
-			int lig = table.GetLength(0);
+			int lig=table.GetLength(1);
+			int col = table.GetLength(0);
 			//Headers
 			ParagraphProperties headerParaProp = new ParagraphProperties();
 			ParagraphStyleId headerParaCellParagraphStyle = new ParagraphStyleId() { Val = headerStyle };
@@ -362,15 +358,15 @@ namespace WordDocumentEditor
 			TableRow row = new TableRow();
 			TableCellProperties cellProp = new TableCellProperties(new TableCellWidth() { Type = TableWidthUnitValues.Dxa });
 			cellProp.Shading = new Shading();
-			int rrrr = 230;
-			int gggg = 230;
-			int bbbb = 230;
+			int red = 230;
+			int green = 230;
+			int blue = 230;
 			// Packs the three channels into an RGB integer: 230*65536 + 230*256 + 230 = 15132390,
 			// which formats as "E6E6E6", a light grey for the header row. "X" does not pad, so a
 			// red value below 16 would give fewer than six hex digits.
-			int theColor = rrrr * 16 * 16 * 16 * 16 + gggg * 16 * 16 + bbbb;
+			int theColor = red * 16 * 16 * 16 * 16 + green * 16 * 16 + blue;
 			cellProp.Shading.Fill = new StringValue(theColor.ToString("X"));
-			for (int i = 0; i < lig; i++)
+			for (int i = 0; i < col; i++)
 			{
 				TableCell cell = new TableCell();
 				// Each cell gets its own clone because an Open XML element can have only one
@@ -393,10 +389,10 @@ namespace WordDocumentEditor
 			cellProp = new TableCellProperties(new TableCellWidth() { Type = TableWidthUnitValues.Dxa });
 			cellProp.Shading = new Shading();
 			cellProp.Shading.Fill = new StringValue(theColor.ToString("X"));
-			for (int i=0;i<col;i++)
+			for (int i=0;i<lig;i++)
 			{
 				row = new TableRow();
-				for (int j = 0; j < lig; j++)
+				for (int j = 0; j < col; j++)
 				{
 					TableCell cell = new TableCell();
 					if (j%2==1)cell.TableCellProperties = (TableCellProperties)cellProp.Clone();
@@ -439,7 +435,7 @@ namespace WordDocumentEditor
 									RightEdge = 0L,
 									BottomEdge = 0L
 								},
-								new DocProperties() { Id = (UInt32Value)1U, Name = "Picture 1" },
+								new DocProperties() { Id = 1U, Name = "Picture 1" },
 								new DW.NonVisualGraphicFrameDrawingProperties(
 									new A.GraphicFrameLocks() { NoChangeAspect = true }
 								),
@@ -449,7 +445,7 @@ namespace WordDocumentEditor
 														new PIC.NonVisualPictureProperties(
 															new PIC.NonVisualDrawingProperties()
 															{
-																Id = (UInt32Value)0U,
+																Id = 0U,
 																Name = "New Bitmap Image.jpg"
 															},
 															new PIC.NonVisualPictureDrawingProperties()
@@ -490,10 +486,10 @@ namespace WordDocumentEditor
 									)
 								)
 								{
-									DistanceFromTop = (UInt32Value)0U,
-									DistanceFromBottom = (UInt32Value)0U,
-									DistanceFromLeft = (UInt32Value)0U,
-									DistanceFromRight = (UInt32Value)0U,
+									DistanceFromTop = 0U,
+									DistanceFromBottom = 0U,
+									DistanceFromLeft = 0U,
+									DistanceFromRight = 0U,
 									EditId = "50D07946"
 								});
 

@@ -13,7 +13,7 @@ namespace WordDocumentEditor
 		/// Ajoute la liste à la fin du document, un paragraphe par élément.
 		/// kind 1 : liste numérotée, kind 0 : liste à puces (numbering part of the package).
 		/// </summary>
-		private void generateBulletingNumering(List<String> list, int kind)
+		private void generateBulletingNumbering(List<String> list, int kind)
 		{
 			NumberingDefinitionsPart numberingPart = mainPart.NumberingDefinitionsPart;
 			if (numberingPart == null)
@@ -23,8 +23,8 @@ namespace WordDocumentEditor
 			Numbering numbering = numberingPart.Numbering;
 
 			// A new abstract definition and instance for each list, so every numbered list starts at 1.
-			int abstractId = numbering.Elements<AbstractNum>().Select(a => (int)a.AbstractNumberId.Value).DefaultIfEmpty(-1).Max() + 1;
-			int numId = numbering.Elements<NumberingInstance>().Select(n => (int)n.NumberID.Value).DefaultIfEmpty(0).Max() + 1;
+			int abstractId = numbering.Elements<AbstractNum>().Select(a => a.AbstractNumberId.Value).DefaultIfEmpty(-1).Max() + 1;
+			int numId = numbering.Elements<NumberingInstance>().Select(n => n.NumberID.Value).DefaultIfEmpty(0).Max() + 1;
 			Level level = new Level(
 				new StartNumberingValue() { Val = 1 },
 				new NumberingFormat() { Val = kind == 1 ? NumberFormatValues.Decimal : NumberFormatValues.Bullet },

@@ -39,16 +39,15 @@ namespace Alsavo
 			if (ContainsNegative())
 				ConvertToPositive(GetMin());
 			
-			MatrixDefault matrixP = new MatrixDefault(_matrixAnalysed.Height, _matrixAnalysed.Width);
 			MatrixDefault matrixH = new MatrixDefault(_matrixAnalysed.Height, _matrixAnalysed.Height);
 			MatrixDefault matrixDj = ComputeDiagMatrixDj();
 			MatrixDefault matrixDi = ComputeDiagMatrixDi();
 			// Grand total of all cells, reached through the row sums.
 			float totalValues = ComputeTotalValues(ComputeMarginalsI());
-			MatrixDefault matrixDiag = ComputeDiagMatrixP(totalValues);
-			// matrixDiag here is the table divided by the grand total (the P matrix), not a
+			MatrixDefault matrixP = ComputeMatrixP(totalValues);
+			// matrixP here is the table divided by the grand total (the P matrix), not a
 			// diagonal matrix.
-			MatrixDefault matrixZ = ComputeZMatrix(matrixDi, matrixDj, matrixDiag);
+			MatrixDefault matrixZ = ComputeZMatrix(matrixDi, matrixDj, matrixP);
 			matrixH = ComputeHMatrix(matrixDi, matrixZ, matrixDj);
 			SymmetricMatrixSVD matSVD = new SymmetricMatrixSVD(matrixH);
 			MatrixDefault matrixEigenVectors = MatricialAnalysisTools.GetEigenVectors(matSVD.Eigenvectors);
@@ -218,7 +217,7 @@ namespace Alsavo
 			return mat;
 		}
 		
-		private MatrixDefault ComputeDiagMatrixP(float totalValues)
+		private MatrixDefault ComputeMatrixP(float totalValues)
 		{
 			MatrixDefault mat = new MatrixDefault(_matrixAnalysed.Height, _matrixAnalysed.Width);
 
@@ -308,12 +307,8 @@ namespace Alsavo
 			MatrixDefault matH = new MatrixDefault ( _matrixAnalysed.Height , _matrixAnalysed.Width ) ;
 			MatrixDefault tmatZ = ~ matrixZ;
 			
-			MatrixDefault SqrtDi = SqrtDiagMatrix ( matrixDi ) ;
 			MatrixDefault SqrtDj = SqrtDiagMatrix ( matrixDj ) ;
 			
-			MatrixDefault m1 = new MatrixDefault ( _matrixAnalysed.Height , _matrixAnalysed.Height );
-
-			m1 = SqrtDj * tmatZ ;
 			matH = SqrtDj * tmatZ * matrixDi * matrixZ * SqrtDj ;
 
 			return matH ;

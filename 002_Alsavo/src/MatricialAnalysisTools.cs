@@ -105,13 +105,13 @@ namespace Alsavo
         /// returns 0, the same as a hit in row 0. Both loops run to Width, so the matrix is taken
         /// as square.
         /// </summary>
-        public static int GetPosValue(MatrixDefault matrix, float valueMatrix)
+        public static int GetPosValue(MatrixDefault matrix, float value)
         {
             for (int i = 0; i < matrix.Width; i++)
             {
                 for (int j = 0; j < matrix.Width; j++)
                 {
-                    if (matrix[i, j] == valueMatrix)
+                    if (matrix[i, j] == value)
                         return i;
                 }
             }
@@ -175,13 +175,13 @@ namespace Alsavo
         /// </summary>
         public static MatrixDefault GetReduceDiagMatrix(double max1, double max2)
         {
-            MatrixDefault dimMatrix = new MatrixDefault(2, 2);
-            dimMatrix[0, 0] = (float)max1;
-            dimMatrix[1, 1] = (float)max2;
-            dimMatrix[0, 1] = 0;
-            dimMatrix[1, 0] = 0;
+            MatrixDefault diagMatrix = new MatrixDefault(2, 2);
+            diagMatrix[0, 0] = (float)max1;
+            diagMatrix[1, 1] = (float)max2;
+            diagMatrix[0, 1] = 0;
+            diagMatrix[1, 0] = 0;
 
-            return dimMatrix;
+            return diagMatrix;
         }
         #endregion
     }

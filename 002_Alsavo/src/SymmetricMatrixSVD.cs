@@ -170,7 +170,7 @@ namespace Alsavo
 				// starting values at its end, which limits rounding error.
 				double[] D = new double[size];
 				double[,] sym = CloneMatrix(symmetricMatrix);
-				double lfi;
+				double delta;
 				double tan;
 				double cos;
 				double sin;
@@ -210,18 +210,18 @@ namespace Alsavo
 								sym[x, y] = 0.0;
 							else if (System.Math.Abs(sym[x, y]) > threshold)
 							{
-                                lfi = diagonal[y] - diagonal[x];
+                                delta = diagonal[y] - diagonal[x];
 
 								// When the diagonal gap dominates, tan = a/h is used directly so
 								// that theta squared cannot overflow.
-								if (va < epsPrec * System.Math.Abs(lfi))
+								if (va < epsPrec * System.Math.Abs(delta))
 								{
-									tan = sym[x, y] / lfi;
+									tan = sym[x, y] / delta;
 								}
 								else
 								{
 									// calcul du déplacement
-									double theta = 0.5 * lfi / sym[x, y];
+									double theta = 0.5 * delta / sym[x, y];
 									// calcul de la tangente de l'angle de rotation
 									tan = 1.0 / (System.Math.Abs(theta) + System.Math.Sqrt(1.0 + theta * theta));
 									// Picks the smaller rotation angle, so |tan| <= 1.
@@ -236,24 +236,24 @@ namespace Alsavo
 
 								// tau = sin/(1+cos) lets each rotation update the current value
 								// instead of rebuilding it.
-								double ro = sin / (1.0 + cos);
+								double tau = sin / (1.0 + cos);
 
-								lfi = tan * sym[x, y];
-								D[x] -= lfi;
-								D[y] += lfi;
-								diagonal[x] -= lfi;
-								diagonal[y] += lfi;
+								delta = tan * sym[x, y];
+								D[x] -= delta;
+								D[y] += delta;
+								diagonal[x] -= delta;
+								diagonal[y] += delta;
 								sym[x, y] = 0.0;
 
 								// Only the upper triangle is kept, so the index order changes
 								// around rows x and y; z skips x and y.
 								int z = 0;
-								for (; z < x; z++) jacobiRotate(sym, ro, sin, z, x, z, y);
+								for (; z < x; z++) jacobiRotate(sym, tau, sin, z, x, z, y);
 								z++;
-								for (; z < y; z++) jacobiRotate(sym, ro, sin, x, z, z, y);
+								for (; z < y; z++) jacobiRotate(sym, tau, sin, x, z, z, y);
 								z++;
-								for (; z < size; z++) jacobiRotate(sym, ro, sin, x, z, y, z);
-								for (z = 0; z < size; z++) jacobiRotate(eigenVectors, ro, sin, z, x, z, y);
+								for (; z < size; z++) jacobiRotate(sym, tau, sin, x, z, y, z);
+								for (z = 0; z < size; z++) jacobiRotate(eigenVectors, tau, sin, z, x, z, y);
 							}
 						}
 					}
@@ -274,12 +274,12 @@ namespace Alsavo
 		}
 		}
 
-		private void jacobiRotate(double[,] m, double rot, double dil, int j1, int k1, int j2, int k2)
+		private void jacobiRotate(double[,] m, double tau, double sin, int j1, int k1, int j2, int k2)
 		{
 			double tmp1 = m[j1, k1];
 			double tmp2 = m[j2, k2];
-			m[j1, k1] = tmp1 - dil * (tmp2 + tmp1 * rot);
-			m[j2, k2] = tmp2 + dil * (tmp1 - tmp2 * rot);
+			m[j1, k1] = tmp1 - sin * (tmp2 + tmp1 * tau);
+			m[j2, k2] = tmp2 + sin * (tmp1 - tmp2 * tau);
 		}
 		
 		/// <summary> Returns the Eigenvalues corresponding to the binary vectors

@@ -348,7 +348,7 @@ namespace Alsavo
 		/// <param name="src">Bitmap</param>
 		/// <param name="bound">Size of area</param>
 		/// <returns></returns>
-		private int SendToClipboard(DocumentEditor wordEditor, Bitmap src, Rectangle bound)
+		private int SendPieceToWord(DocumentEditor wordEditor, Bitmap src, Rectangle bound)
 		{
 			// The piece is written at image_path, which must happen before Word reads it.
 			using (Bitmap piece = src.Clone(bound, src.PixelFormat))
@@ -391,7 +391,7 @@ namespace Alsavo
 		/// <param name="size">Specifies the size in millimmeter of the container</param>
 		private void CutGDI(DocumentEditor wordDocumentEditor, Bitmap src, Rectangle bound, SizeF size)
 		{
-			int i		= 0;
+			int nbImages		= 0;
 			bool landscape	= false;
 
 
@@ -412,7 +412,7 @@ namespace Alsavo
 			// Creating the cutted area
 			Rectangle area		= new Rectangle(pos		  , size_2		);
 			Rectangle area_2rev	= new Rectangle(pos_2_rev , size_2_rev	);
-			Rectangle area_2rv2	= new Rectangle(pos_2_rev2, size_2_rev2	);
+			Rectangle area_2rev2	= new Rectangle(pos_2_rev2, size_2_rev2	);
 			Rectangle area_4	= new Rectangle(pos_4	  , size_4		);
 
 
@@ -425,40 +425,40 @@ namespace Alsavo
 			{
 				if (bound.Width > bound.Height)
 					landscape = true;
-				i += SendToClipboard(wordDocumentEditor, src, area);
-				i += SendToClipboard(wordDocumentEditor, src, area_2rev);
-				i += SendToClipboard(wordDocumentEditor, src, area_2rv2);
-				i += SendToClipboard(wordDocumentEditor, src, area_4);
+				nbImages += SendPieceToWord(wordDocumentEditor, src, area);
+				nbImages += SendPieceToWord(wordDocumentEditor, src, area_2rev);
+				nbImages += SendPieceToWord(wordDocumentEditor, src, area_2rev2);
+				nbImages += SendPieceToWord(wordDocumentEditor, src, area_4);
 			}
 			else if (bound.Width <= size.Width && bound.Height <= size.Height)
-				i += SendToClipboard(wordDocumentEditor, src, bound);
+				nbImages += SendPieceToWord(wordDocumentEditor, src, bound);
 			else if (bound.Width <= size.Height && bound.Height <= size.Width)
 			{
 				landscape = true;
-				i += SendToClipboard(wordDocumentEditor, src, bound);
+				nbImages += SendPieceToWord(wordDocumentEditor, src, bound);
 			}
 			else if (size_2_rev2.Height <= size.Height && bound.Width <= size.Width)
 			{
-				i += SendToClipboard(wordDocumentEditor, src, new Rectangle (pos, new Size(bound.Width, size_2.Height)));
-				i += SendToClipboard(wordDocumentEditor, src, new Rectangle (pos_2_rev2, new Size(bound.Width, size_2_rev2.Height)));
+				nbImages += SendPieceToWord(wordDocumentEditor, src, new Rectangle (pos, new Size(bound.Width, size_2.Height)));
+				nbImages += SendPieceToWord(wordDocumentEditor, src, new Rectangle (pos_2_rev2, new Size(bound.Width, size_2_rev2.Height)));
 			}
 			else if ((size_2_rev.Width <= size.Width && bound.Height <= size.Height) || 
 				(size_2_rev.Width <= size.Height && bound.Width <= size.Height))
 			{
-				i += SendToClipboard(wordDocumentEditor, src, new Rectangle (pos, new Size(size_2.Width, bound.Height)));
-				i += SendToClipboard(wordDocumentEditor, src, new Rectangle (pos_2_rev, new Size(size_2_rev.Width, bound.Height)));
+				nbImages += SendPieceToWord(wordDocumentEditor, src, new Rectangle (pos, new Size(size_2.Width, bound.Height)));
+				nbImages += SendPieceToWord(wordDocumentEditor, src, new Rectangle (pos_2_rev, new Size(size_2_rev.Width, bound.Height)));
 			}
 			else if (size_2_rev2.Height <= size.Width && bound.Height <= size.Height)
 			{
 				landscape = true;
-				i += SendToClipboard(wordDocumentEditor, src, new Rectangle (pos, new Size(bound.Width, size_2.Height)));
-				i += SendToClipboard(wordDocumentEditor, src, new Rectangle (pos_2_rev2, new Size(bound.Width, size_2_rev2.Height)));
+				nbImages += SendPieceToWord(wordDocumentEditor, src, new Rectangle (pos, new Size(bound.Width, size_2.Height)));
+				nbImages += SendPieceToWord(wordDocumentEditor, src, new Rectangle (pos_2_rev2, new Size(bound.Width, size_2_rev2.Height)));
 			}
 			else
 			{
 				if (bound.Width > bound.Height)
 					landscape = true;
-				i += SendToClipboard(wordDocumentEditor, src, bound);
+				nbImages += SendPieceToWord(wordDocumentEditor, src, bound);
 			}
 
 
@@ -489,11 +489,11 @@ namespace Alsavo
 			// CF_ENHMETAFILE.
 			Graphics g     = this.CreateGraphics();
 			IntPtr ipHdc   = g.GetHdc();
-			Metafile bmp   = new Metafile(ipHdc, EmfType.EmfOnly);
+			Metafile metafile   = new Metafile(ipHdc, EmfType.EmfOnly);
 			g.ReleaseHdc(ipHdc);
 			g.Dispose();
 
-			g = Graphics.FromImage(bmp);
+			g = Graphics.FromImage(metafile);
 
 			// Keep the current label disposition
 			Graphic2DTextList backupLabel = (Graphic2DTextList)_bestLabelDisposition.Clone();
@@ -518,7 +518,7 @@ namespace Alsavo
 			Win32.EmptyClipboard();
 
 			// Get the enhanced metafile handle
-			IntPtr hEmf = bmp.GetHenhmetafile();
+			IntPtr hEmf = metafile.GetHenhmetafile();
 
 			// Store it in the clipboard
 			Win32.SetClipboardData(Win32.CF_ENHMETAFILE, hEmf);
@@ -608,7 +608,7 @@ namespace Alsavo
 			int nbElement				= labelList.Count;
 			// The shadow widens every box it is added to, so a shadow counts as overlap.
 			int shadow					= (_showShadows? _shadow : 0);
-			int tmp1, tmp2;
+			int dotHitsX, dotHitsY;
 			Graphic2DText label2;
 			PointF inter				= new PointF(0, 0);
 			PointF point1, point2, point3, point4;
@@ -624,7 +624,7 @@ namespace Alsavo
 				if(avoid == i)
 					continue;
 
-				tmp1 = tmp2				= 0;
+				dotHitsX = dotHitsY				= 0;
 				inter.X					= inter.Y = 0;
 				label2					= labelList.Get(i);
 				point3					= label2.PointPosition;
@@ -644,26 +644,26 @@ namespace Alsavo
 
 				// Calccule des points sur la parabole
 				if(point1.X - dot12 >= point4.X && point1.X - dot12 <= point4.X + label2.Width + shadow)
-					tmp1++;
+					dotHitsX++;
 				else if(point3.X - dot12 >= point2.X && point3.X - dot12 <= point2.X + label.Width + shadow)
-					tmp1++;
+					dotHitsX++;
 
 				if(point1.Y - dot12 >= point4.Y && point1.Y - dot12 <= point4.Y + label2.Height + shadow)
-					tmp2++;
+					dotHitsY++;
 				else if(point3.Y - dot12 >= point2.Y && point3.Y - dot12 <= point2.Y + label.Height + shadow)
-					tmp2++;
+					dotHitsY++;
 				//FIN
 
 				// Calccul des points sur le cercle
 				if(point1.X + dot12 >= point4.X && point1.X + dot12 <= point4.X + label2.Width + shadow)
-					tmp1++;
+					dotHitsX++;
 				else if(point3.X + dot12 >= point2.X && point3.X + dot12 <= point2.X + label.Width + shadow)
-					tmp1++;
+					dotHitsX++;
 
 				if(point1.Y + dot12 >= point4.Y && point1.Y + dot12 <= point4.Y + label2.Height + shadow)
-					tmp2++;
+					dotHitsY++;
 				else if(point3.Y + dot12 >= point2.Y && point3.Y + dot12 <= point2.Y + label.Height + shadow)
-					tmp2++;
+					dotHitsY++;
 				//FIN
 
 				s = inter.X * inter.Y;
@@ -673,7 +673,7 @@ namespace Alsavo
 
 				// A dot counts as covered only when it meets the box on both axes. A single such
 				// case marks the whole label with -1.
-				if(tmp1 != 0 && tmp2 != 0)
+				if(dotHitsX != 0 && dotHitsY != 0)
 					overlapped	= true;
 
 				surface += s;
@@ -696,8 +696,8 @@ namespace Alsavo
 			int i = -1;
 			int nbCollision = 0;
 
-			foreach(Graphic2DText g in lst)
-				surface += SurfaceCoveredBy(g, lst, ++i, ref nbCollision);
+			foreach(Graphic2DText label in lst)
+				surface += SurfaceCoveredBy(label, lst, ++i, ref nbCollision);
 
 			return surface;
 		}
@@ -810,7 +810,7 @@ namespace Alsavo
 					PointF p2;
 					g2d = new Graphic2DTextList(_graphic2DList[n]);
 					g2d.Transform(bounds.Width, bounds.Height);
-					ArrayList tmp = new ArrayList();
+					ArrayList lengths = new ArrayList();
 
 					for(int i = 0; i < g2d_1.Count; i ++)
 					{
@@ -819,17 +819,17 @@ namespace Alsavo
 
 						// Squared distance is used since only the order matters. A move of (3, 4)
 						// px adds 25.
-						tmp.Add(new Pair(
+						lengths.Add(new Pair(
 							i, 
 							Math.Pow((double)(p1.X - p2.X), 2) + 
 							Math.Pow((double)(p1.Y - p2.Y), 2)));
 
 						Pair pair	= (Pair)_sumLength[i];
-						pair.Second	= (double)pair.Second + (double)((Pair)tmp[i]).Second;
+						pair.Second	= (double)pair.Second + (double)((Pair)lengths[i]).Second;
 					}
 
-					Sort.BubbleSort(tmp, new Sort.ComparisonDelegate(ComparisonMethod));
-					_lineLength.Add(tmp);
+					Sort.BubbleSort(lengths, new Sort.ComparisonDelegate(ComparisonMethod));
+					_lineLength.Add(lengths);
 					_bestLabelDisposition.AddRange(g2d);
 				}
 
@@ -963,17 +963,17 @@ namespace Alsavo
 
 			int j = 1;
 			bool change;
-			float s2, Ep, SmallestGain = (float)zone.Width;
+			float s2, Ep, SmallestGain = zone.Width;
 
 			float T0		= 2000, T100 = 0.9f;
-			Graphic2DText g = new Graphic2DText("Virtual label");
-			Graphic2DText h = g.Clone();
+			Graphic2DText current = new Graphic2DText("Virtual label");
+			Graphic2DText trial = current.Clone();
 
 
 			// Counts the cooling steps. With T0 = 2000 and T100 = 0.9, the value is ceil(-ln 1999
 			// / ln 0.9) = ceil(7.60 / 0.1054) = 73. m = 73 / 12 = 6, and j starts at 74.
 			j	= (int)Math.Ceiling(-Math.Log(T0-1)/Math.Log(T100));
-			m	= (int)(j/12);
+			m	= j/12;
 			j++;
 
 			// j counts down as T falls by 10 % per step. Once j <= m (about the last 6 steps)
@@ -986,12 +986,12 @@ namespace Alsavo
 					// Each step makes nb trials on labels picked at random. The same label can be
 					// picked more than once, and some labels may not be picked at all.
 					i = rnd.Next(nb);
-					g = _bestLabelDisposition.Get(i);
+					current = _bestLabelDisposition.Get(i);
 					// The trial runs on a clone, so the real label changes only if the move is
 					// accepted, through Copy.
-					h = g.Clone();
+					trial = current.Clone();
 
-					Ep = PlaceLabel(h, _bestLabelDisposition, i, zone, rnd, (j <= m), (int)(SmallestGain/j));
+					Ep = PlaceLabel(trial, _bestLabelDisposition, i, zone, rnd, (j <= m), (int)(SmallestGain/j));
 					s2 = Ep - E[i];
 
 					// An unchanged area is skipped before the random draw, so equal moves are
@@ -1007,7 +1007,7 @@ namespace Alsavo
 
 					if (s2 < 0 || change)
 					{
-						g.Copy (h);
+						current.Copy (trial);
 						E[i] = Ep;
 					}
 				}
@@ -1125,11 +1125,11 @@ namespace Alsavo
 					// _sumLength is sorted by total squared movement, largest first, so the
 					// percentage keeps the items that moved most. For example, 25 % of 20 items
 					// draws the 5 biggest movers.
-					int tmp		= (int)(_percent * _sumLength.Count);
+					int nbShown		= (int)(_percent * _sumLength.Count);
 
 					// Links and leader lines are drawn in a first pass and labels in a second, so
 					// no line is drawn over a label box.
-					for(int j = 0 ; j < tmp; j++)
+					for(int j = 0 ; j < nbShown; j++)
 					{
 						int idx			= (int)((Pair)_sumLength[j]).First;
 						label			= labels.Get(idx + i * nbLabels / _nbPlan);
@@ -1167,7 +1167,7 @@ namespace Alsavo
 						}
 					}
 
-					for(int j = 0 ; j < tmp; j++)
+					for(int j = 0 ; j < nbShown; j++)
 					{
 						int idx	= (int)((Pair)_sumLength[j]).First;
 						label	= labels.Get(idx + i * nbLabels/ _nbPlan);
@@ -1584,24 +1584,23 @@ namespace Alsavo
 		/// <param name="e"></param>
 		private void toolBarPlan_ButtonClick(object sender, ToolBarButtonClickEventArgs e)
 		{
-			ToolBarButton button	= e.Button;
 			// Buttons are identified by their Tag string, which InitializeComponent sets to the
 			// field name.
-			string numItem			= e.Button.Tag.ToString();
+			string buttonTag			= e.Button.Tag.ToString();
 
-			if(numItem == "toolBarButtonView" && _propertyDelegate != null)
+			if(buttonTag == "toolBarButtonView" && _propertyDelegate != null)
 				_propertyDelegate(p);
-			else if(numItem == "toolBarButtonExport")
+			else if(buttonTag == "toolBarButtonExport")
 			{
 				_exportFont = _font;
 				ExportToClipBoard();
 			}
-			else if(numItem == "toolBarButtonExportWord")
+			else if(buttonTag == "toolBarButtonExportWord")
 			{
 				_exportFont			= _font;
 				SendToWord();
 			}
-			else if(numItem == "toolBarButtonPrint")
+			else if(buttonTag == "toolBarButtonPrint")
 			{
 				DocumentEditor word		= _project.CreateWordDocument(false); //on affiche pas la compte-rendu généré en Word
 				SendToWord(word);
@@ -1634,11 +1633,11 @@ namespace Alsavo
 			// Drops the last character, the "%" of the list items. For example, "75%" becomes
 			// 0.75. The chosen item is read, since Text still holds the previous value during
 			// this event. A value that does not parse leaves the percentage as it was.
-			string tmp = (string)comboBoxPercent.SelectedItem;
-			tmp = tmp.Substring(0, tmp.Length - 1);
+			string percentText = (string)comboBoxPercent.SelectedItem;
+			percentText = percentText.Substring(0, percentText.Length - 1);
 			try
 			{
-				_percent = int.Parse(tmp) / 100.0f;
+				_percent = int.Parse(percentText) / 100.0f;
 				_needLabelCalculation = true;
 				graphPanel.Refresh();
 			}
@@ -1652,14 +1651,14 @@ namespace Alsavo
 			// here.
 			if(_lastKey == 13)    // touche entrée
 			{
-				string tmp = (string)comboBoxPercent.Text.Clone();
+				string percentText = (string)comboBoxPercent.Text.Clone();
 
-				if(tmp[tmp.Length - 1] == '%') 
-					tmp = tmp.Substring(0, tmp.Length - 1);
+				if(percentText[percentText.Length - 1] == '%') 
+					percentText = percentText.Substring(0, percentText.Length - 1);
 
 				try
 				{
-					_percent = int.Parse(tmp) / 100.0f;
+					_percent = int.Parse(percentText) / 100.0f;
 					_needLabelCalculation = true;
 					graphPanel.Refresh();
 				}

@@ -351,11 +351,11 @@ namespace Alsavo.FormGraphs
 		{
 			Panel p = new Panel();
 			Graphics g1 = Graphics.FromHwnd(p.Handle);
-			IntPtr ptrInt = g1.GetHdc();
+			IntPtr hdc = g1.GetHdc();
 			// The metafile needs a reference device context, taken from a throwaway panel. The
 			// context is released before anything is drawn into the metafile.
-			Metafile mf = new Metafile(ptrInt,EmfType.EmfOnly);
-			g1.ReleaseHdc(ptrInt);
+			Metafile mf = new Metafile(hdc,EmfType.EmfOnly);
+			g1.ReleaseHdc(hdc);
 			g1.Dispose();
 			Graphics g = Graphics.FromImage(mf);
 			PaintPanel(g, _font, _fontTitle);
@@ -409,7 +409,7 @@ namespace Alsavo.FormGraphs
 		{
 			titleFont = new Font(font.FontFamily,font.Size+2);
 			Rectangle drawingBound = DrawingBound(g, font, titleFont);
-			Rectangle woringBound = WorkingBound(g, font, titleFont);
+			Rectangle workingBound = WorkingBound(g, font, titleFont);
 			Rectangle captionBound = CaptionBound(g, font, drawingBound);
 			StringFormat sf = new StringFormat(StringFormatFlags.DirectionVertical);
 			if (_antiAliasing)
@@ -424,7 +424,7 @@ namespace Alsavo.FormGraphs
 			sf.FormatFlags -= (int)sf.FormatFlags & (int)StringFormatFlags.DirectionVertical;
 			sf.Alignment = StringAlignment.Center;
 			g.DrawString(this.Text, _fontTitle, Brushes.Black, new Rectangle(4, 0, graphicsPanel.Width, drawingBound.Top), sf);
-			_curveList.Paint(g, font, woringBound, captionBound, _xLabel, _yLabel );
+			_curveList.Paint(g, font, workingBound, captionBound, _xLabel, _yLabel );
 			titleFont.Dispose();
 		}
 		#endregion
@@ -646,21 +646,20 @@ namespace Alsavo.FormGraphs
 			#region Private functions
 			private void PaintCurve(Graphics g, Font font, Curve curve, float[] Xcoords, Rectangle boundGraphic, float delta, Pen[] pens, int cpt)
 			{
-				// coef turns one grid step (delta) into 20 pixels, the same as _deltaY between the
+				// coef turns one grid step (delta) into 20 pixels, the same as deltaY between the
 				// horizontal lines, so points line up with the Y captions. With delta 0.5, coef is
 				// 40, and a value of MinY+1 sits 40 pixels above the bottom.
-				float coef =(float) ((float)20/ (float)delta);
+				float coef =(float)20/ delta;
 				for (int i = 0; i < _nbVerticalLines; i++)
 				{   
-					float Y = boundGraphic.Bottom - (curve.Vect[i]-(float)_minY)*coef;
+					float Y = boundGraphic.Bottom - (curve.Vect[i]-_minY)*coef;
 					g.DrawRectangle(new Pen(curve.ColorPoint, 1), Xcoords[i],Y, 2, 2);					
-					string val = curve.Vect[i].ToString();
 					// The curve name is written once, beside its last point. Every point except
 					// the last is joined to the next one.
 					if (i == _nbVerticalLines-1)
 						g.DrawString(curve.Text, font, Brushes.Black, Xcoords[i]+4, Y-6);
 					if(i != _nbVerticalLines-1)
-						g.DrawLine(pens[cpt % pens.Length], Xcoords[i],Y,Xcoords[i+1],boundGraphic.Bottom - (curve.Vect[i+1]-(float)_minY)*coef);
+						g.DrawLine(pens[cpt % pens.Length], Xcoords[i],Y,Xcoords[i+1],boundGraphic.Bottom - (curve.Vect[i+1]-_minY)*coef);
 				}
 			}
 			#endregion
@@ -696,7 +695,7 @@ namespace Alsavo.FormGraphs
 				Pen dotPen = new Pen(Color.Gray);
 				dotPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Custom;
 				dotPen.DashPattern = dashValue;
-				int _deltaY = 20;
+				int deltaY = 20;
 				Pen[] customPens = CustomPensForCurves();
 				StringFormat sfVert = new StringFormat(StringFormatFlags.DirectionVertical);
 				sfVert.Alignment = StringAlignment.Center;
@@ -738,16 +737,16 @@ namespace Alsavo.FormGraphs
 					(float)boundGraphicValues.Bottom+6+20, (float)boundGraphicValues.Width, sizeLabel), sfCenter);
 				//Y
 				
-				float lineCaptionValue =  (float)(Math.Round((float)_minY, 1));
+				float lineCaptionValue =  (float)(Math.Round(_minY, 1));
 				int widthCaptions = Convert.ToInt32(g.MeasureString("test", font).Width);
-				_nbHorizontalLines = boundGraphicValues.Height/_deltaY;
+				_nbHorizontalLines = boundGraphicValues.Height/deltaY;
 				// The step is rounded to one decimal. For a height of 200, that gives 10 lines;
 				// with MinY 0 and MaxY 3, the step is 0.3.
-				float divideY = (float)(Math.Round((float)((MaxY - MinY) / _nbHorizontalLines),1));
+				float divideY = (float)(Math.Round((MaxY - MinY) / _nbHorizontalLines,1));
 				
 				if (boundGraphicValues.Height > 50)
 				{
-					while(_nbHorizontalLines*_deltaY > boundGraphicValues.Height)
+					while(_nbHorizontalLines*deltaY > boundGraphicValues.Height)
 					{
 						_nbHorizontalLines --;
 					}	
@@ -763,7 +762,7 @@ namespace Alsavo.FormGraphs
 				// The loop uses <= so it draws _nbHorizontalLines+1 ticks, counting the bottom
 				// one. Each caption is rounded again to one decimal so float error does not build
 				// up.
-				for (int i = 0; i <= _nbHorizontalLines; i++, cpt-= _deltaY)
+				for (int i = 0; i <= _nbHorizontalLines; i++, cpt-= deltaY)
 				{
 					float sizeLabelCaption = g.MeasureString(lineCaptionValue.ToString() ,font, widthCaptions).Height;
 					g.DrawLine(dotPen, new PointF((float)boundGraphicValues.Left-5,cpt), new PointF((float)boundGraphicValues.Left+5,cpt));
@@ -837,7 +836,7 @@ namespace Alsavo.FormGraphs
 				int cpt = 0;
 				foreach (Curve curve in _lst)			
 				{
-					float LabelHeight = (float)g.MeasureString(curve.Text, font, boundLegend.Width).Height;
+					float LabelHeight = g.MeasureString(curve.Text, font, boundLegend.Width).Height;
 					g.DrawLine(new Pen(colorLinesArray[cpt++]), new PointF(boundLegend.Left+10,top+dec+6), new PointF(boundLegend.Left+40,top+dec+6));
 					g.DrawString(curve.Text,font,Brushes.Black, new PointF(boundLegend.Left+50,top+dec));
 					dec += Convert.ToInt16(LabelHeight);

@@ -750,26 +750,26 @@ namespace Alsavo.FormGraphs
 
 		private void ConfigAllColumns(DataGridTableStyle tableStyle, PropertyDescriptor pd)
 		{
-			string nameAction;
-			for(int _column=0; _column <_colsNameList.Count; _column++)
+			string columnName;
+			for(int column=0; column <_colsNameList.Count; column++)
 			{
-				nameAction= _colsNameList[_column].ToString();
+				columnName= _colsNameList[column].ToString();
 				// The column names come straight from _colsNameList. Two equal names make
 				// Columns.Add throw a DuplicateNameException, which DrawGraph catches and only
 				// writes to the debug output.
-				DataColumn dc = new DataColumn(nameAction, System.Type.GetType("System.String"));
+				DataColumn dc = new DataColumn(columnName, System.Type.GetType("System.String"));
 				dc.DefaultValue = "";
 				_dataTable.Columns.Add(dc);
 				
 				DataGridColoredTextBoxColumn tsCol =
-					new DataGridColoredTextBoxColumn(pd, dataGrid, this._adaptator, _column, _matrix.Height, false, _color);
+					new DataGridColoredTextBoxColumn(pd, dataGrid, this._adaptator, column, _matrix.Height, false, _color);
 				tsCol.TextBox.Enabled = true;
 				tsCol.HeaderAlignment = HorizontalAlignment.Center ;
 				tsCol.CellsAlignment = HorizontalAlignment.Right ;
 				tsCol.ReadOnly = false;
 				// Headers read "n : name" with n counted from 1. For example column index 2 named
 				// "Cost" shows as "3 : Cost".
-				tsCol.HeaderText = (_column+1)+" : "+ dc.ColumnName;
+				tsCol.HeaderText = (column+1)+" : "+ dc.ColumnName;
 				tsCol.MappingName = dc.ColumnName;
 				tsCol.Width =GetMaxLengthScenarioName();
 				tableStyle.GridColumnStyles.Add(tsCol);
@@ -784,7 +784,7 @@ namespace Alsavo.FormGraphs
 		private int GetMaxLengthScenarioName()
 		{
 			int maxLength = 0;
-			for(int col = 0; col < _rowsNameList.Count; col++)
+			for(int row = 0; row < _rowsNameList.Count; row++)
 			{
 				if(maxLength < _tobefixed.Length)
 					maxLength = _tobefixed.Length;
@@ -893,8 +893,8 @@ namespace Alsavo.FormGraphs
 			Size graphicSize;
 
 			// create a tmp graphic for the delta
-			System.Windows.Forms.Panel p = new Panel();
-			Graphics g = Graphics.FromHwnd(p.Handle);
+			System.Windows.Forms.Panel panel = new Panel();
+			Graphics g = Graphics.FromHwnd(panel.Handle);
 			IntPtr hdc = g.GetHdc();
 			// A metafile created on a screen panel's DC gives GDI+ a reference surface for
 			// measuring text. The table drawn on it is used only for its size.
@@ -920,7 +920,6 @@ namespace Alsavo.FormGraphs
 			graphicSize = DrawTable(g, _rowsNameList, _colsNameList);
 			nbParts = ScaleNbParts(graphicSize, docEditor);
 
-			int maxRows = ScaleMaxRows(nbParts);
 			int maxCols = ScaleMaxCols(nbParts);
 
 			docEditor.SetTextStyle("MorpholBlockTextCentered");
@@ -944,7 +943,7 @@ namespace Alsavo.FormGraphs
 			// metafile and its graphics can be freed in either order. The panel goes last.
 			g.Dispose();
 			tmpMf.Dispose();
-			p.Dispose();
+			panel.Dispose();
 
 			if(GraphAdaptatorDataGrid.LegendVisible)
 			{
@@ -971,12 +970,10 @@ namespace Alsavo.FormGraphs
 			}
 			else
 			{
-				int end = _firstRow + 1 + maxRows;
 				_firstRow=0;
-				end = _lastRow + 1 + maxRows;
 				_lastRow= _rowsNameList.Count - 1;
 
-				end = _firstCol + 1 + maxCols;
+				int end = _firstCol + 1 + maxCols;
 				// For example, with 10 columns and maxCols 4, part 1 covers 0..4. Part 2 then
 				// starts at 5 and ends at min(9, 4+1+4) = 9.
 				_firstCol= (end < _colsNameList.Count)? end : _colsNameList.Count - _lastCol - 1;
@@ -1127,15 +1124,15 @@ namespace Alsavo.FormGraphs
 			{
 				// Only the type name after the last dot is kept. A name with no dot is reported as
 				// unrecognised and nothing is imported.
-				string matrixType = this._adaptator.ToString();
-				int pos = matrixType.LastIndexOf(".");
+				string adaptatorType = this._adaptator.ToString();
+				int pos = adaptatorType.LastIndexOf(".");
 				if(pos<0)
 				{
 					MessageBox.Show("le type de la matrice souhaité n'est pas reconnu!",XmlLabelHandler.GetMsg("Error"),MessageBoxButtons.OK,MessageBoxIcon.Hand);
 				}
 				else
 				{
-					matrixType=matrixType.Substring(pos+1,matrixType.Length-(pos+1));
+					adaptatorType=adaptatorType.Substring(pos+1,adaptatorType.Length-(pos+1));
 
 					int nbRows=0;
 					ExcelDocumentEditor.DocumentEditor edit = new ExcelDocumentEditor.DocumentEditor();
@@ -1345,14 +1342,13 @@ namespace Alsavo.FormGraphs
 
 				for(int idItem = 0 ; idItem < _dataTable.Rows.Count ; idItem++)
 				{
-					for(int idem = 1 ; idem < _dataTable.Columns.Count ; idem++)
+					for(int col = 1 ; col < _dataTable.Columns.Count ; col++)
 					{
-						// Column 0 is the label column, so table column idem maps to matrix column
-						// idem-1.
-						valeur = (float)Convert.ToDouble(_dataTable.Rows[idItem].ItemArray[idem]);
+						// Column 0 is the label column, so table column col maps to matrix column
+						// col-1.
+						valeur = (float)Convert.ToDouble(_dataTable.Rows[idItem].ItemArray[col]);
 
-						int numeroColonne = idem-1;
-						int numeroLigne = idItem+1;
+						int numeroColonne = col-1;
 						string sCheckLine = "" ;
 						if(sCheckLine != "")
 						{
@@ -1402,11 +1398,10 @@ namespace Alsavo.FormGraphs
 			// Row labels and cells share one height, and column headers and cells share one width,
 			// so the drawn grid is regular.
 			height = Math.Max(rowNameSize.Height, dataMatrixSize.Height);
-			int upHeight;
-			upHeight = rowNameSize.Height = dataMatrixSize.Height = height;
+			rowNameSize.Height = dataMatrixSize.Height = height;
 
-			height = Math.Max(colNameSize.Width, dataMatrixSize.Width);
-			upHeight = dataMatrixSize.Width = colNameSize.Width = height;
+			int width = Math.Max(colNameSize.Width, dataMatrixSize.Width);
+			dataMatrixSize.Width = colNameSize.Width = width;
 
 			//calcul size of the graphic
 			graphicSize.Width = dataMatrixSize.Width * (_lastCol-_firstCol + 1) + rowNameSize.Width;
@@ -1615,8 +1610,7 @@ namespace Alsavo.FormGraphs
 			titleSize.Width = (int)g.MeasureString(this.Text, titleFont).Width;
 
 			//Vertical position
-			float x;
-			x = -titleSize.Width/4;
+			float x = -titleSize.Width/4;
 			g.DrawString(this.Text, titleFont, Brushes.Black, x, 0);
 			return titleSize;
 		}
@@ -1754,9 +1748,9 @@ namespace Alsavo.FormGraphs
 				dataRow = _dataTable.Rows[indexDataRow];
 				// The range is shifted by one because table column 0 holds the labels. Each value
 				// is drawn one pixel inside its cell.
-				for(int idem=(_firstCol+1); idem <=(_lastCol+1); idem++)
+				for(int tableCol=(_firstCol+1); tableCol <=(_lastCol+1); tableCol++)
 				{
-					g.DrawString(dataRow[idem].ToString(), Font, Brushes.Black, 
+					g.DrawString(dataRow[tableCol].ToString(), Font, Brushes.Black, 
 						originTable.X+nameRowSize.Width+cellSize.Width*col+off, 
 						nameColSize.Height+cellSize.Height*row+off);
 					col++;
@@ -1854,59 +1848,59 @@ namespace Alsavo.FormGraphs
 
 		private void dataGrid_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			string action = null;
-			Point _pointToClient= dataGrid.PointToClient(Cursor.Position);
+			string elementName = null;
+			Point pointToClient= dataGrid.PointToClient(Cursor.Position);
 			System.Windows.Forms.DataGrid.HitTestInfo htInfo = 
-				dataGrid.HitTest(_pointToClient);
+				dataGrid.HitTest(pointToClient);
 
 			if(htInfo.Type == System.Windows.Forms.DataGrid.HitTestType.ColumnHeader)
 			{
 				// On a header click the column name is used as the key. The header text "n : name"
 				// is not used.
-				action = _dataTable.Columns[htInfo.Column].ColumnName;
+				elementName = _dataTable.Columns[htInfo.Column].ColumnName;
 			}
 			else if(htInfo.Type == System.Windows.Forms.DataGrid.HitTestType.Cell)
 			{
 				if(htInfo.Column==0 && htInfo.Row< _dataTable.Rows.Count)
-					action = dataGrid[htInfo.Row, htInfo.Column].ToString();
+					elementName = dataGrid[htInfo.Row, htInfo.Column].ToString();
 					
-				if(action!=null)
+				if(elementName!=null)
 				{
 					// Removes the "n : " prefix. For example, in "3 : Cost" the colon is at 2, so
 					// the text from index 4, "Cost", is kept.
-					int pos=action.IndexOf(":")+2;
-					action=action.Substring(pos,action.Length-pos);
+					int pos=elementName.IndexOf(":")+2;
+					elementName=elementName.Substring(pos,elementName.Length-pos);
 				}
 
 
 			}
 			
-			if(action!=null)
+			if(elementName!=null)
 			{
 				// The lists return -1 for an unknown name. The name is tried as an action, then a
 				// criterion, a policy and a scenario, and the first match opens its dialog.
-				if(!((_project.ActionList[action])==-1))
+				if(!((_project.ActionList[elementName])==-1))
 				{
-					DialogAction da = new DialogAction(_project, (global::Alsavo.Elements.Action)_project.ActionList[_project.ActionList[action]]);
+					DialogAction da = new DialogAction(_project, (global::Alsavo.Elements.Action)_project.ActionList[_project.ActionList[elementName]]);
 					da.ShowDialog();
 				}
 					
-				else if(!((_project.CriterionList[action])==-1))
+				else if(!((_project.CriterionList[elementName])==-1))
 				{
-					DialogCriterion dc = new DialogCriterion(_project, (Criterion)_project.CriterionList[_project.CriterionList[action]]);
+					DialogCriterion dc = new DialogCriterion(_project, (Criterion)_project.CriterionList[_project.CriterionList[elementName]]);
 					dc.ShowDialog();
 				}
 					
-				else if(!((_project.PolicyList[action])==-1))
+				else if(!((_project.PolicyList[elementName])==-1))
 				{
-					DialogPolicy dc = new DialogPolicy(_project, (Policy)_project.PolicyList[_project.PolicyList[action]]);
-					dc.ShowDialog();
+					DialogPolicy dp = new DialogPolicy(_project, (Policy)_project.PolicyList[_project.PolicyList[elementName]]);
+					dp.ShowDialog();
 				}
 					
-				else if(!((_project.ScenarioList[action])==-1))
+				else if(!((_project.ScenarioList[elementName])==-1))
 				{
-					DialogScenario dc = new DialogScenario(_project, (Scenario)_project.ScenarioList[_project.ScenarioList[action]]);
-					dc.ShowDialog();
+					DialogScenario ds = new DialogScenario(_project, (Scenario)_project.ScenarioList[_project.ScenarioList[elementName]]);
+					ds.ShowDialog();
 				}
 			}
 
@@ -1999,21 +1993,21 @@ namespace Alsavo.FormGraphs
 				int length=0;
 				Panel panel = new Panel();
 				Graphics g = Graphics.FromHwnd(panel.Handle);
-				DataTable dtagrid = this._dataTable;
+				DataTable dataTable = this._dataTable;
 				Font f = GraphAdaptatorDataGrid.Font;
 
 
 				// The widest value text in the current column range is measured, plus 6 pixels.
 				// Cells holding "_" are skipped. The result is never narrower than
 				// ColHeaderGDISize, and its height is always 0.
-				for(int col=0; col<dtagrid.Rows.Count;col++)
+				for(int row=0; row<dataTable.Rows.Count;row++)
 				{
-					for(int idem=1+this.FirstCol;idem<this.LastCol+1;idem++)
+					for(int col=1+this.FirstCol;col<this.LastCol+1;col++)
 					{
-						if(dtagrid.Rows[col].ItemArray[idem].ToString()!="_")
-							if(length<(int)g.MeasureString(dtagrid.Rows[col].ItemArray[idem].ToString(),f).Width+6)
+						if(dataTable.Rows[row].ItemArray[col].ToString()!="_")
+							if(length<(int)g.MeasureString(dataTable.Rows[row].ItemArray[col].ToString(),f).Width+6)
 							{
-								length =(int)g.MeasureString(dtagrid.Rows[col].ItemArray[idem].ToString(),f).Width+6;
+								length =(int)g.MeasureString(dataTable.Rows[row].ItemArray[col].ToString(),f).Width+6;
 							
 							}
 					}

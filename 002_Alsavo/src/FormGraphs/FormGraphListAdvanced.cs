@@ -449,10 +449,9 @@ namespace Alsavo.FormGraphs
 			// This swaps the two rows in place rather than shifting the rows between them. Callers
 			// keep "to" in range because Up and Down are enabled only for a single selection that
 			// is not at the matching end.
-			object temp = _data[from];
-			object temp2 = _data[to];
+			object temp = _data[to];
 			_data[to] = _data[from];
-			_data[from] = temp2;
+			_data[from] = temp;
 
 			// The delegate must apply the same swap to its own store, because the local list has
 			// already been changed.
@@ -484,15 +483,15 @@ namespace Alsavo.FormGraphs
 		/// </summary>
 		private int DefaultComparison(object first, object second)
 		{	
-			string[] column1 = (string[])first, column2 = (string[])second;
-			int length = Math.Min(column1.Length, column2.Length);
+			string[] row1 = (string[])first, row2 = (string[])second;
+			int length = Math.Min(row1.Length, row2.Length);
 			int val;
 			for(int i=0; i<length; i++)
-				if((val = StringComparison(column1[i], column2[i])) != 0)
+				if((val = StringComparison(row1[i], row2[i])) != 0)
 					return val;
-			if(column1.Length < column2.Length)
+			if(row1.Length < row2.Length)
 				return -1;
-			else if(column1.Length > column2.Length)
+			else if(row1.Length > row2.Length)
 				return 1;
 			else 
 				return 0;
@@ -522,8 +521,8 @@ namespace Alsavo.FormGraphs
 		{
 			if(listView.SelectedItems.Count != 0 && _moveDelegate != null)
 			{
-				int val = (int)listView.SelectedIndices[0];
-				MoveItemFromTo(val, val-1);
+				int index = listView.SelectedIndices[0];
+				MoveItemFromTo(index, index-1);
 			}
 		}
 
@@ -532,8 +531,8 @@ namespace Alsavo.FormGraphs
 		{
 			if(listView.SelectedItems.Count != 0 && _moveDelegate != null)
 			{
-				int val = (int)listView.SelectedIndices[0];
-				MoveItemFromTo(val, val+1);
+				int index = listView.SelectedIndices[0];
+				MoveItemFromTo(index, index+1);
 			}
 		}
 
@@ -549,7 +548,7 @@ namespace Alsavo.FormGraphs
 			}
 			else
 			{
-				int val = (int)listView.SelectedIndices[0];
+				int index = listView.SelectedIndices[0];
 				buttonUp.Enabled = false;
 				buttonDown.Enabled = false;
 				buttonDelete.Enabled = _removeDelegate != null;
@@ -558,9 +557,9 @@ namespace Alsavo.FormGraphs
 				buttonDetails.Enabled = listView.SelectedIndices.Count == 1 && _itemModify != null;
 				if(listView.SelectedIndices.Count == 1)
 				{	
-					if(val > 0)
+					if(index > 0)
 					buttonUp.Enabled = true;
-					if(val < listView.Items.Count - 1)
+					if(index < listView.Items.Count - 1)
 						buttonDown.Enabled = true;
 				}
 			}
@@ -645,10 +644,10 @@ namespace Alsavo.FormGraphs
 
 		private void buttonExportExcel_Click(object sender, System.EventArgs e)
 		{	
-			ExcelDocumentEditor.DocumentEditor e3 = new ExcelDocumentEditor.DocumentEditor();
-			e3.New(true);
-			e3.ExportToExcel(this.listView, 1, 1);
-			e3.Close();
+			ExcelDocumentEditor.DocumentEditor excelEditor = new ExcelDocumentEditor.DocumentEditor();
+			excelEditor.New(true);
+			excelEditor.ExportToExcel(this.listView, 1, 1);
+			excelEditor.Close();
 		}
 		private void buttonImportExcel_Click(object sender, System.EventArgs e)
 		{

@@ -80,7 +80,7 @@ namespace Alsavo.FormGraphs
 
         public override void UpdateData()
         {
-            int h, i, k;
+            int i, k;
             this.listView.Font = p.Font;
             // Returns before anything is cleared, so an empty column list keeps the previous rows.
             // It also guards the division below.

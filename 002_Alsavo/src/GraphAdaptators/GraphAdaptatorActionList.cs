@@ -150,7 +150,7 @@ namespace Alsavo.GraphAdaptators
         private bool FromExcel(String[] data)
         {
             // Import stops at 50 actions; returning false tells the caller this row was refused.
-            if (_project.ActionList.Count < 50)
+            if (_project.ActionList.Count < Project.MAX_ACTIONS)
             {
                 // data must hold at least three cells: short label, long label, description.
                 // A label already used is refused by Add, which has shown the error.

@@ -158,7 +158,7 @@ namespace Alsavo.GraphAdaptators
             try
             {
                 // Import stops at 20 criteria; false means the row was refused.
-                if (_project.CriterionList.Count < 20)
+                if (_project.CriterionList.Count < Project.MAX_CRITERIA)
                 {
                     // data must hold four cells; the third is parsed as an integer weight, e.g.
                     // "3" gives 3 and "abc" throws.

@@ -129,12 +129,12 @@ namespace Alsavo.GraphAdaptators
         {
             // Unlike the list adaptators, this always builds a new window and never reuses
             // _formGraph.
-            FormGraphCurves formGraphDataGrid = new FormGraphCurves(_project, this, this.FormTitle);
+            FormGraphCurves formGraphCurves = new FormGraphCurves(_project, this, this.FormTitle);
             if (_project.ParentForm != null && _showFormGraph)
-                formGraphDataGrid.MdiParent = _project.ParentForm;
+                formGraphCurves.MdiParent = _project.ParentForm;
 
 
-            _formGraph = formGraphDataGrid;
+            _formGraph = formGraphCurves;
             _project.ObservedObjectAdd(this.GetType(), this);
             return _formGraph;            
         }

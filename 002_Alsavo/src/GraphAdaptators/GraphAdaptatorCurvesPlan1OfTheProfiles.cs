@@ -35,7 +35,6 @@ namespace Alsavo.GraphAdaptators
         /// </summary>
         private void getAllInformations()
         {
-            int l = _project.ActionList.Count;
             int c = _project.PolicyList.Count;
 
             int j = 0, i = 0;

@@ -35,7 +35,6 @@ namespace Alsavo.GraphAdaptators
         private void getAllInformations()
         {
             int c = _project.ScenarioList.Count;
-            int l = _project.PolicyList.Count;
 
             int j = 0, i = 0;
 

@@ -109,21 +109,21 @@ namespace Alsavo.GraphAdaptators
         {
             // Computes the page count twice, first with the true argument then with false, and
             // reports whether the false layout needs more pages.
-            Size sizeTmp = wordEditor.GetDrawingZoneInPixels(true);
-            this.WordPageWidth = (float)sizeTmp.Width;
-            this.WordPageHeight = (float)sizeTmp.Height;
+            Size landscapeSize = wordEditor.GetDrawingZoneInPixels(true);
+            this.WordPageWidth = (float)landscapeSize.Width;
+            this.WordPageHeight = (float)landscapeSize.Height;
             this.AutoNbClipBoardParts();
-            int tmpL = this.NbClipboardParts;
+            int nbPartsLandscape = this.NbClipboardParts;
 
-            Size sizeTmp2 = wordEditor.GetDrawingZoneInPixels(false);
-            this.WordPageWidth = (float)sizeTmp2.Width;
-            this.WordPageHeight = (float)sizeTmp2.Height;
+            Size portraitSize = wordEditor.GetDrawingZoneInPixels(false);
+            this.WordPageWidth = (float)portraitSize.Width;
+            this.WordPageHeight = (float)portraitSize.Height;
             this.AutoNbClipBoardParts();
-            int tmpP = this.NbClipboardParts;
+            int nbPartsPortrait = this.NbClipboardParts;
 
             // Returns true only when the second layout needs strictly more pages; a tie returns
             // false.
-            if (tmpP > tmpL)
+            if (nbPartsPortrait > nbPartsLandscape)
                 return true;
             else
                 return false;
@@ -228,9 +228,9 @@ namespace Alsavo.GraphAdaptators
         /// <param name="part">numéro de page donnée</param>
         public void ConstructFormAndPasteEmfToClipBoard(int part)
         {
-            FormGraph formGraph;
+            FormGraph savedFormGraph;
             // Saved so a window that existed before the call is left open afterwards.
-            formGraph = this._formGraph;
+            savedFormGraph = this._formGraph;
 
             if (this._formGraph == null)
             {
@@ -246,7 +246,7 @@ namespace Alsavo.GraphAdaptators
             _formGraph.SendToClipboard();
 
             // Si la FormGraph n'existait pas au départ, il faut le fermer
-            if (formGraph == null)
+            if (savedFormGraph == null)
             {
                 _formGraph.Close();
                 this._formGraph = null;

@@ -47,7 +47,6 @@ namespace Alsavo.GraphAdaptators
 		{		
 			int policyCount = _project.PolicyList.Count;
 			int actionCount = _project.ActionList.Count;
-			int criterionCount = _project.CriterionList.Count;
 			
 			ArrayList xLabels = new ArrayList();
 			ArrayList yLabels = new ArrayList();  
@@ -137,9 +136,8 @@ namespace Alsavo.GraphAdaptators
 		{
 			int policyCount = _project.PolicyList.Count;
 			int actionCount = _project.ActionList.Count;
-			int criterionCount = _project.CriterionList.Count;
 
-			float sum1, sum2;
+			float sum, sommePoids;
 			int weight;
 			
 			int i = 0;
@@ -148,16 +146,16 @@ namespace Alsavo.GraphAdaptators
 		
 			for(i=0; i<actionCount; i++)
 			{
-				sum1 = 0.0f;
-				sum2 = 0.0f;
+				sum = 0.0f;
+				sommePoids = 0.0f;
 				for(k=0; k<policyCount; k++)
 				{
 					weight = ((Policy)_project.PolicyList[k]).Weight;
-					sum1 += weight * _project.MatrixActionsPolicies[i, k];
-					sum2 += weight;
+					sum += weight * _project.MatrixActionsPolicies[i, k];
+					sommePoids += weight;
 				}
-				sum1 /= sum2;
-				_project.MatrixActionsPolicies[i, policyCount] = (float)System.Math.Round(sum1, 2);	
+				sum /= sommePoids;
+				_project.MatrixActionsPolicies[i, policyCount] = (float)System.Math.Round(sum, 2);	
 			}
 		}
 	
@@ -171,17 +169,17 @@ namespace Alsavo.GraphAdaptators
 		{
 			int actionCount = this._project.ActionList.Count;
 			int policyCount = this._project.PolicyList.Count;
-			int j = 0;
+			int sommePoids = 0;
 			int i = 0;
 			int k = 0;
 			float noteMoyenne = 0.0f;
 			double res = 0.0;
 			double sommePonderee;
-			double moy;
+			double ecartType;
 
 			for(i=0; i<actionCount; i++)
 			{
-				j = 0;
+				sommePoids = 0;
 				sommePonderee = 0.0;
 				k = 0;
 				
@@ -192,12 +190,12 @@ namespace Alsavo.GraphAdaptators
 					res = noteMoyenne - _project.MatrixActionsPolicies[i, k];
 					res =  System.Math.Pow(res, 2.0) * p.Weight;
 					sommePonderee += res;
-					j = j + p.Weight;
+					sommePoids = sommePoids + p.Weight;
 				}
 			
-				sommePonderee /= j;
-				moy = System.Math.Sqrt(sommePonderee);
-				_project.MatrixActionsPolicies[i, policyCount + 1] = (float)System.Math.Round(moy, 2);	
+				sommePonderee /= sommePoids;
+				ecartType = System.Math.Sqrt(sommePonderee);
+				_project.MatrixActionsPolicies[i, policyCount + 1] = (float)System.Math.Round(ecartType, 2);	
 			}
 		}
 		
@@ -297,7 +295,6 @@ namespace Alsavo.GraphAdaptators
 		private float[] columnSort(int columnId)
 		{
 			int actionCount = _project.ActionList.Count;
-			int policyCount = _project.PolicyList.Count;
 			float[] column = new float[actionCount];
 			int i, j;
 			

@@ -42,7 +42,6 @@ namespace Alsavo.GraphAdaptators
 		{		
 			int policyCount = _project.PolicyList.Count;
 			int scenarioCount = _project.ScenarioList.Count;
-			int criterionCount = _project.CriterionList.Count;
 
 			ArrayList xLabels = new ArrayList();
 			ArrayList yLabels = new ArrayList();
@@ -134,7 +133,6 @@ namespace Alsavo.GraphAdaptators
 		{
 			int policyCount = _project.PolicyList.Count;
 			int scenarioCount = _project.ScenarioList.Count;
-			int criterionCount = _project.CriterionList.Count;
 			int i, j;
 		
 			for(i=0; i<policyCount; i++)
@@ -164,7 +162,7 @@ namespace Alsavo.GraphAdaptators
 			float noteMoyenne = 0.0f;
 			double res = 0.0;
 			double sommePonderee = 0.0;
-			double moy = 0.0;
+			double ecartType = 0.0;
 			int sommePoids = 0;
 		
 			for(i=0; i<policyCount; i++)
@@ -182,8 +180,8 @@ namespace Alsavo.GraphAdaptators
 					sommePoids += s.Weight;
 				}
 				sommePonderee /= sommePoids;
-				moy = System.Math.Sqrt(sommePonderee);
-				this._project.MatrixPoliciesScenarios[i, scenarioCount + 1] = (float)System.Math.Round(moy, 2);	
+				ecartType = System.Math.Sqrt(sommePonderee);
+				this._project.MatrixPoliciesScenarios[i, scenarioCount + 1] = (float)System.Math.Round(ecartType, 2);	
 			}
 		}
 		
@@ -281,7 +279,6 @@ namespace Alsavo.GraphAdaptators
 		private float[] columnSort(int columnId)
 		{
 			int policyCount = _project.PolicyList.Count;
-			int scenarioCount = _project.ScenarioList.Count;
 			float[] column = new float[policyCount];
 			int i, j;
 			

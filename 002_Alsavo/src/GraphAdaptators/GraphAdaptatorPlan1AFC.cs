@@ -61,19 +61,19 @@ namespace Alsavo.GraphAdaptators
                 // After this loop k equals ActionList.Count, so index j+k addresses the policy
                 // coordinates that follow the actions.
                 for (k = 0; k<_project.ActionList.Count; k++)
-                    labelList.Add(((Action)_project.ActionList[k]).LongLabel,(float)
-                        col1Values[k],(float)col2Values[k],actionColor,actionColorBorder);
+                    labelList.Add(((Action)_project.ActionList[k]).LongLabel,
+                        col1Values[k],col2Values[k],actionColor,actionColorBorder);
                 for (j=0; j<_project.PolicyList.Count; j++)
-                    labelList.Add(((Policy)_project.PolicyList[j]).LongLabel,(float)col1Values[j+k],(float)col2Values[j+k],
+                    labelList.Add(((Policy)_project.PolicyList[j]).LongLabel,col1Values[j+k],col2Values[j+k],
                         policyColor,policyColorBorder);
             }
             else
             { 
                 for (k = 0; k<_project.ActionList.Count; k++)
-                    labelList.Add(((Action)_project.ActionList[k]).ShortLabel,(float)
-                        col1Values[k],(float)col2Values[k],actionColor,actionColorBorder);
+                    labelList.Add(((Action)_project.ActionList[k]).ShortLabel,
+                        col1Values[k],col2Values[k],actionColor,actionColorBorder);
                 for (j=0; j<_project.PolicyList.Count; j++)
-                    labelList.Add(((Policy)_project.PolicyList[j]).ShortLabel,(float)col1Values[j+k],(float)col2Values[j+k],
+                    labelList.Add(((Policy)_project.PolicyList[j]).ShortLabel,col1Values[j+k],col2Values[j+k],
                     policyColor,policyColorBorder);
             }
             // The eigenvalue button works on the values kept from the last computation, so

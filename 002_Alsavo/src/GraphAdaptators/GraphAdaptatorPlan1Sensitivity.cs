@@ -34,8 +34,6 @@ namespace Alsavo.GraphAdaptators
             Graphic2DTextList labelList = new Graphic2DTextList();
             Color policyColor = Color.LightYellow;
             Color policyColorBorder = Color.Yellow;
-            Color actionColor = Color.FromArgb(217, 241, 255);
-            Color actionColorBorder = Color.SkyBlue;
             int i;
             // X comes from column PolicyList.Count + 1 and Y from column PolicyList.Count, the two
             // columns just after the policy columns. Actions are drawn here with the policy
@@ -43,14 +41,14 @@ namespace Alsavo.GraphAdaptators
             if (GraphAdaptatorPlan.NameRepresentationType == RepresentationType.longRepresentation)
                 for (i = 0; i < _project.ActionList.Count; i++)
                     labelList.Add(((Action)_project.ActionList[i]).LongLabel,
-                            (float)_project.MatrixActionsPolicies[i, _project.PolicyList.Count + 1],
-                            (float)_project.MatrixActionsPolicies[i, _project.PolicyList.Count],
+                            _project.MatrixActionsPolicies[i, _project.PolicyList.Count + 1],
+                            _project.MatrixActionsPolicies[i, _project.PolicyList.Count],
                             policyColor, policyColorBorder);
             else
                 for (i = 0; i < _project.ActionList.Count; i++)
                     labelList.Add(((Action)_project.ActionList[i]).ShortLabel,
-                            (float)_project.MatrixActionsPolicies[i, _project.PolicyList.Count + 1],
-                            (float)_project.MatrixActionsPolicies[i, _project.PolicyList.Count],
+                            _project.MatrixActionsPolicies[i, _project.PolicyList.Count + 1],
+                            _project.MatrixActionsPolicies[i, _project.PolicyList.Count],
                             policyColor, policyColorBorder);
             formGraph.XAxisCaption = XmlLabelHandler.GetMsg("GraphAdaptatorPlanSensitivity.X");
             formGraph.YAxisCaption = XmlLabelHandler.GetMsg("GraphAdaptatorPlanSensitivity.Y");

@@ -57,19 +57,19 @@ namespace Alsavo.GraphAdaptators
                 // Policies take the action colours here, and after this loop k equals
                 // PolicyList.Count, which is the offset of the scenario coordinates.
                 for (k = 0; k < _project.PolicyList.Count; k++)
-                    labelList.Add(((Policy)_project.PolicyList[k]).LongLabel, (float)
-                        col1Values[k], (float)col2Values[k], actionColor, actionColorBorder);
+                    labelList.Add(((Policy)_project.PolicyList[k]).LongLabel,
+                        col1Values[k], col2Values[k], actionColor, actionColorBorder);
                 for (j = 0; j < _project.ScenarioList.Count; j++)
-                    labelList.Add(((Scenario)_project.ScenarioList[j]).LongLabel, (float)col1Values[j + k], (float)col2Values[j + k],
+                    labelList.Add(((Scenario)_project.ScenarioList[j]).LongLabel, col1Values[j + k], col2Values[j + k],
                         policyColor, policyColorBorder);
             }
             else
             {
                 for (k = 0; k < _project.PolicyList.Count; k++)
-                    labelList.Add(((Policy)_project.PolicyList[k]).ShortLabel, (float)
-                        col1Values[k], (float)col2Values[k], actionColor, actionColorBorder);
+                    labelList.Add(((Policy)_project.PolicyList[k]).ShortLabel,
+                        col1Values[k], col2Values[k], actionColor, actionColorBorder);
                 for (j = 0; j < _project.ScenarioList.Count; j++)
-                    labelList.Add(((Scenario)_project.ScenarioList[j]).ShortLabel, (float)col1Values[j + k], (float)col2Values[j + k],
+                    labelList.Add(((Scenario)_project.ScenarioList[j]).ShortLabel, col1Values[j + k], col2Values[j + k],
                     policyColor, policyColorBorder);
             }
             formGraph.VPDelegate = new FormGraphPlan.PlanVPDelegate(this.ShowVP);

@@ -33,22 +33,20 @@ namespace Alsavo.GraphAdaptators
             Graphic2DTextList labelList = new Graphic2DTextList();
             Color policyColor = Color.LightYellow;
             Color policyColorBorder = Color.Yellow;
-            Color actionColor = Color.FromArgb(217, 241, 255);
-            Color actionColorBorder = Color.SkyBlue;
             int i;
             // X is column ScenarioList.Count + 1 and Y is column ScenarioList.Count, the two
             // columns just after the scenario columns.
             if (GraphAdaptatorPlan.NameRepresentationType == RepresentationType.longRepresentation)
                 for (i = 0; i < _project.PolicyList.Count; i++)
                     labelList.Add(((Policy)_project.PolicyList[i]).LongLabel,
-                            (float)_project.MatrixPoliciesScenarios[i, _project.ScenarioList.Count + 1],
-                            (float)_project.MatrixPoliciesScenarios[i, _project.ScenarioList.Count],
+                            _project.MatrixPoliciesScenarios[i, _project.ScenarioList.Count + 1],
+                            _project.MatrixPoliciesScenarios[i, _project.ScenarioList.Count],
                             policyColor, policyColorBorder);
             else
                 for (i = 0; i < _project.PolicyList.Count; i++)
                     labelList.Add(((Policy)_project.PolicyList[i]).ShortLabel,
-                            (float)_project.MatrixPoliciesScenarios[i, _project.ScenarioList.Count + 1],
-                            (float)_project.MatrixPoliciesScenarios[i, _project.ScenarioList.Count],
+                            _project.MatrixPoliciesScenarios[i, _project.ScenarioList.Count + 1],
+                            _project.MatrixPoliciesScenarios[i, _project.ScenarioList.Count],
                             policyColor, policyColorBorder);
             formGraph.XAxisCaption = XmlLabelHandler.GetMsg("GraphAdaptatorPlanSensitivity.X");
             formGraph.YAxisCaption = XmlLabelHandler.GetMsg("GraphAdaptatorPlanSensitivity.Y");

@@ -115,7 +115,7 @@ namespace Alsavo.GraphAdaptators
 		/// </summary>
 		private bool FromExcel(string[] data)
 		{
-			if (_project.PolicyList.Count<10)
+			if (_project.PolicyList.Count<Project.MAX_POLICIES)
 			{
 				// A label already used is refused by Add, which has shown the error.
 				if (_project.PolicyList.Add(new Policy(data[0],data[1],Convert.ToInt16(data[2]),data[3])) == null)

@@ -109,7 +109,7 @@ namespace Alsavo.GraphAdaptators
 		/// </summary>
 		private bool FromExcel(string[] data)
 		{
-			if (_project.ScenarioList.Count<10)
+			if (_project.ScenarioList.Count<Project.MAX_SCENARIOS)
 			{
 				// A label already used is refused by Add, which has shown the error.
 				if (_project.ScenarioList.Add(new Scenario(data[0],data[1],Convert.ToInt16(data[2]),data[3])) == null)

@@ -280,25 +280,24 @@ namespace Alsavo
 		{
 			// Windows are keyed by full type name, which must match the key later given to
 			// WndClose.
-			string str = type.ToString();
-			System.Windows.Forms.Form obj;
-			obj = (System.Windows.Forms.Form) _wndMap[str];
-			if (obj == null)
+			string typeName = type.ToString();
+			System.Windows.Forms.Form form = (System.Windows.Forms.Form) _wndMap[typeName];
+			if (form == null)
 			{
 				// Type.GetType with a bare full name resolves only types in the calling assembly
 				// or mscorlib.
-				obj = (System.Windows.Forms.Form) Activator.CreateInstance(Type.GetType(str), arg);
-				_wndMap.Add(str, obj);
+				form = (System.Windows.Forms.Form) Activator.CreateInstance(Type.GetType(typeName), arg);
+				_wndMap.Add(typeName, form);
 				// The MDI parent is set before Show so the form opens inside the main window.
-				obj.MdiParent = _parentForm;
-				obj.Show();
-				return obj;
+				form.MdiParent = _parentForm;
+				form.Show();
+				return form;
 			}
 			else
 			{
 				// An existing window is only focused; arg is ignored in that case.
-				obj.Focus();
-				return obj;
+				form.Focus();
+				return form;
 			}
 		}
 		
@@ -308,9 +307,8 @@ namespace Alsavo
 		/// </summary>
 		public void WndClose(string type)
 		{
-			System.Windows.Forms.Form obj; 
-			obj = (System.Windows.Forms.Form) _wndMap[type];
-			if (obj != null)
+			System.Windows.Forms.Form form = (System.Windows.Forms.Form) _wndMap[type];
+			if (form != null)
 			{
 				_wndMap.Remove(type);
 			}
@@ -322,8 +320,7 @@ namespace Alsavo
 		public void UpdateData(IList lst)
 		{
 			CheckResultEnabled();
-			IEnumerator iter; 
-			iter = lst.GetEnumerator();
+			IEnumerator iter = lst.GetEnumerator();
 			while (iter.MoveNext())
 				UpdateData((Type)iter.Current);
 		}
@@ -331,8 +328,7 @@ namespace Alsavo
 
 		public void UpdateData(System.Type type)
 		{
-			IObserver updater;
-			updater = (IObserver) _dependancyMap[type.ToString()];
+			IObserver updater = (IObserver) _dependancyMap[type.ToString()];
 			if (updater != null)
 				updater.UpdateData();
 		}
@@ -369,8 +365,7 @@ namespace Alsavo
 		/// <returns></returns>
 		public Font FontSelection(Font font)
 		{
-			System.Windows.Forms.FontDialog dialog;
-			dialog = new System.Windows.Forms.FontDialog();
+			System.Windows.Forms.FontDialog dialog = new System.Windows.Forms.FontDialog();
 			dialog.FontMustExist = true;
 			dialog.AllowVerticalFonts = false;
 			dialog.AllowVectorFonts = false;
@@ -385,10 +380,8 @@ namespace Alsavo
 		/// </summary>
 		public bool PropertyAdvanced(GraphAdaptator adaptator)
 		{
-			GraphAdaptatorListAdvanced Ladaptator; 
-			Ladaptator = (GraphAdaptatorListAdvanced) adaptator;
-			DialogChooseItems dialog; 
-			dialog = new DialogChooseItems(Ladaptator.VisibleColumns, Ladaptator.ColumnList, new DialogChooseItems.Property(this.PropertyFontSelection), Ladaptator);
+			GraphAdaptatorListAdvanced listAdaptator = (GraphAdaptatorListAdvanced) adaptator;
+			DialogChooseItems dialog = new DialogChooseItems(listAdaptator.VisibleColumns, listAdaptator.ColumnList, new DialogChooseItems.Property(this.PropertyFontSelection), listAdaptator);
 			dialog.ButtonFont = true; 
 			dialog.ButtonReset = true;
 			using (dialog)
@@ -406,8 +399,7 @@ namespace Alsavo
 		/// </summary>
 		public bool PropertyFontSelection(GraphAdaptator adaptator)
 		{
-			Font font;
-			font = FontSelection(adaptator.Font);
+			Font font = FontSelection(adaptator.Font);
 			if (font == null)
 				return false;
 			else

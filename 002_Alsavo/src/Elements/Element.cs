@@ -33,8 +33,8 @@ namespace Alsavo.Elements
 		/// <summary>
 		/// Recevoir un élement à partir d'un noeud XML.
 		/// </summary>
-		/// <param name="rootNnode">Noeud XML à partir desquel regénérer l'élement.</param>
-		public abstract void FromXML(XmlNode rootNnode);
+		/// <param name="rootNode">Noeud XML à partir desquel regénérer l'élement.</param>
+		public abstract void FromXML(XmlNode rootNode);
 
 		/// <summary>
 		/// Retourner une copie de l'objet qui implémente l'interface.

@@ -41,7 +41,7 @@ namespace Alsavo.Elements
 		/// <summary>
 		/// Numéro calculé pour des raisons très obscures a partir de l'Angle en degrée.
 		/// </summary>
-		private int						_n;
+		private int						_quadrants;
 
 		/// <summary>
 		/// Angle en degrés. Nécessaire de le séparer du radian pour ne pas accumuler d'erreurs
@@ -66,7 +66,7 @@ namespace Alsavo.Elements
 		private int						_space = 0;
 		/// <summary>
 		/// Fraction in 0..1 of the label's width or height by which it is pushed along its side;
-		/// only used when _n is 3, 6, 9 or 12.
+		/// only used when _quadrants is 3, 6, 9 or 12.
 		/// </summary>
 		private float					_slide;
 
@@ -159,9 +159,9 @@ namespace Alsavo.Elements
 			// 12 and 3 come from angles of 90 and 270, where the label sits straight above or
 			// below, so it slides sideways; 6 and 9 come from 180 and 0, where it slides
 			// vertically.
-			if (_n == 3 || _n == 12)
+			if (_quadrants == 3 || _quadrants == 12)
 				slideTranslate.X -= _size.Width * _slide;
-			else if (_n == 6 || _n == 9)
+			else if (_quadrants == 6 || _quadrants == 9)
 				slideTranslate.Y -=  _size.Height * _slide;
 				
 			_labelPos.X += _linkPt.X+slideTranslate.X;
@@ -200,7 +200,7 @@ namespace Alsavo.Elements
 			_bottomRight = elt._bottomRight;
 			_upperLeft = elt._upperLeft;
 			_upperRight = elt._upperRight;
-			_n = elt._n;
+			_quadrants = elt._quadrants;
 			_angle = elt._angle;
 			_angleDegree = elt._angleDegree;
 			_linkPt = elt._linkPt;
@@ -216,22 +216,22 @@ namespace Alsavo.Elements
 		/// <summary>
 		/// Donner l'angle (en degrée) du texte par rapport au point de référence.
 		/// </summary>
-		public void Random( int n)
+		public void Random( int angleDegree)
 		{ 		
 			// Despite the name, this sets a given angle. Each quadrant adds its bit: upper right
-			// 8, upper left 4, bottom left 2, bottom right 1. For 45 degrees _n is 8; for 90
+			// 8, upper left 4, bottom left 2, bottom right 1. For 45 degrees _quadrants is 8; for 90
 			// degrees it is 8+4 = 12.
-			_angleDegree = n;
+			_angleDegree = angleDegree;
 			_upperRight = _angleDegree >= 0 && !(_angleDegree > 90);
 			_upperLeft = _angleDegree >= 90 && !(_angleDegree > 180);
 			_bottomLeft = _angleDegree >=180 && !(_angleDegree > 270);
-			// 0 degrees is counted as bottom right as well as upper right, giving _n = 9; 360 and
-			// above set no flag, so _n is 0.
+			// 0 degrees is counted as bottom right as well as upper right, giving _quadrants = 9; 360 and
+			// above set no flag, so _quadrants is 0.
 			_bottomRight = (_angleDegree >= 270 && !(_angleDegree >= 360)) || _angleDegree == 0;
-			_n = ((_upperRight)?8:0) + ((_upperLeft)?4:0) + ((_bottomLeft)?2:0) + ((_bottomRight)?1:0);
+			_quadrants = ((_upperRight)?8:0) + ((_upperLeft)?4:0) + ((_bottomLeft)?2:0) + ((_bottomRight)?1:0);
 			// 15 would need all four quadrants at once, which the ranges above never produce for a
 			// single angle.
-			if (_n == 15)
+			if (_quadrants == 15)
 				throw new System.InvalidOperationException("Le positionnement aléatoire deslabels a généré une erreur critique inatendue.");
 			_angle = _angleDegree * _DTOR;
 			_needUpdate = true;
@@ -247,9 +247,9 @@ namespace Alsavo.Elements
 				this.Random( 45);
 			else
 				this.Random( (int)_angles[rnd.Next(_angles.Count)]);
-			// _n is a multiple of 3 only for 0 (angles outside 0..359), 3, 6, 9 and 12, that is
+			// _quadrants is a multiple of 3 only for 0 (angles outside 0..359), 3, 6, 9 and 12, that is
 			// the boundary angles, so only those get a random slide in 0..0.9999.
-			if (_n %3 == 0)
+			if (_quadrants %3 == 0)
 				_slide = rnd.Next(10000)/10000F;
 			_needUpdate = true;
 		}
@@ -268,7 +268,7 @@ namespace Alsavo.Elements
 				_needUpdate = true;
 				_angle = _angleDegree * _DTOR;
 				// Reading LabelPosition recomputes the position for this angle because _needUpdate
-				// was just set; _n is not updated, so the slide in use comes from the last Random
+				// was just set; _quadrants is not updated, so the slide in use comes from the last Random
 				// call.
 				System.Drawing.PointF pt1 = this.LabelPosition;
 				System.Drawing.PointF pt2 = new System.Drawing.PointF(pt1.X + _size.Width, pt1.Y + _size.Height);
@@ -282,9 +282,9 @@ namespace Alsavo.Elements
 		/// <summary>
 		/// gérer l'espace horizontale entre le texte et le point de référence.
 		/// </summary>
-		public void MoveAway( int n)
+		public void MoveAway( int space)
 		{
-			_space = n;
+			_space = space;
 			_needUpdate = true;
 		}
 		/// <summary>

@@ -266,8 +266,8 @@ namespace Alsavo.Matrix
 			try
 			{
 				XmlElement element;
-				XmlElement RootElement2 = xml.CreateElement("",RootElement,"");
-				xml.AppendChild(RootElement2);
+				XmlElement root = xml.CreateElement("",RootElement,"");
+				xml.AppendChild(root);
 
 				// Pour chaque Ligne : "j"
 				for(int j = 0; j < Height ; j++)
@@ -282,7 +282,7 @@ namespace Alsavo.Matrix
 
 						element.AppendChild(node);
 					}
-                    RootElement2.AppendChild(element);
+                    root.AppendChild(element);
 				}
 
 
@@ -302,26 +302,26 @@ namespace Alsavo.Matrix
             file.XmlResolver = null;
 			file.LoadXml(xml);
 
-			XmlNodeList node1, node;
+			XmlNodeList rows, cols;
 
-			// A scratch element that holds one row at a time. AppendChild moves node1[0] out of
+			// A scratch element that holds one row at a time. AppendChild moves rows[0] out of
 			// the document, and the list from GetElementsByTagName is live, so index 0 is always
 			// the next unread row.
 			XmlElement element = file.CreateElement("element");
-			node1 = file.GetElementsByTagName("row", "");
+			rows = file.GetElementsByTagName("row", "");
 			// The matrix size must already be set. The row count must equal Height, and each row's
 			// col count must equal Width.
-			if(! (node1.Count==this.Height))
+			if(! (rows.Count==this.Height))
 				throw new Exception("[ERROR] this XML file isn't valid.");
 			for(int i=0;i<this.Height;i++)
 			{
-				element.AppendChild(node1[0]);
-				node =element.GetElementsByTagName("col", "");
-				if(! (node.Count==this.Width))
+				element.AppendChild(rows[0]);
+				cols =element.GetElementsByTagName("col", "");
+				if(! (cols.Count==this.Width))
 					throw new Exception("[ERROR] : this XML file isn't valid.");
 				for(int j=0;j<this.Width;j++)
 				{
-					string value = node[j].InnerText;
+					string value = cols[j].InnerText;
 					this[i, j] = (float)Convert.ToDouble(value);
 				}
 				// Empties the scratch element so that the next col search sees only the next row.
@@ -354,15 +354,12 @@ namespace Alsavo.Matrix
 		public static MatrixDefault operator *(MatrixDefault left_matrix, MatrixDefault right_matrix)
 		{
 			float Sum;
-			int N;
 			MatrixDefault matrix = null;
 
 			//On vér que les matrices sont multiplicables
 			if(left_matrix.Width != right_matrix.Height)
 			{throw new Exception("Error in Matrix Multiplication: Matrix dimensions are not compatible.\n");}
 		
-			N = left_matrix.Height;
-
 			try
 			{
 				// The result is left.Height x right.Width, and each cell is the float dot product

@@ -223,15 +223,15 @@ namespace Alsavo.Miscellaneous
 		private int GetTitleMaxHeight(ListView lst)
 		{
 			int max=0;
-			int temp;
+			int height;
 			ListView.ColumnHeaderCollection cols=lst.Columns;
 
 			for(int j=0; j<cols.Count; j++)
 			{
-				temp = _graphic.MeasureString(cols[j].Text, _font).ToSize().Height;
+				height = _graphic.MeasureString(cols[j].Text, _font).ToSize().Height;
 
-				if(temp>max)
-					max=temp;
+				if(height>max)
+					max=height;
 			}
 
 			return max;
@@ -248,7 +248,7 @@ namespace Alsavo.Miscellaneous
 			int cellHeight= GetMaxCellSize(0,lst).Height + 2*_spacing + 1;
 			int titleHeight = GetTitleMaxHeight(lst) + 2*_spacing + 1;
 			int xPos=0, yPos=0;
-			int x;
+			int columnWidth;
 			int xOffset;
 			int yOffset;
 			bool toggle;
@@ -275,37 +275,37 @@ namespace Alsavo.Miscellaneous
 				PointF lt=new PointF(xPos, 0);
 				PointF lb=new PointF(xPos, cellHeight*(size.Height-1) + titleHeight);
 					
-				x = GetMaxCellSize(j,lst).Width;
+				columnWidth = GetMaxCellSize(j,lst).Width;
 
 				// A column whose widest text measures 0 is drawn 3 units wide with an extra
 				// separator line and gets no entry in lstWidth, so lstWidth indexes may not match
 				// column indexes.
-				if(x!=0)
+				if(columnWidth!=0)
 				{
-					x+= 2*_spacing + 1;
-					lstWidth.Add(x);
+					columnWidth+= 2*_spacing + 1;
+					lstWidth.Add(columnWidth);
 				}
 				else
-					x=3;
+					columnWidth=3;
 
 				//title backcolor
-				_graphic.FillRectangle(_titleColor,xPos,0,x,titleHeight);
+				_graphic.FillRectangle(_titleColor,xPos,0,columnWidth,titleHeight);
 				
-				_graphic.DrawString(lst.Columns[j].Text, _font, Brushes.Black,(x-_graphic.MeasureString(lst.Columns[j].Text,_font).Width)/2 + 1 +xPos,_spacing+1);
+				_graphic.DrawString(lst.Columns[j].Text, _font, Brushes.Black,(columnWidth-_graphic.MeasureString(lst.Columns[j].Text,_font).Width)/2 + 1 +xPos,_spacing+1);
 
-					if(x==3)
-						_graphic.DrawLine(Pens.Black,xPos+x,0,xPos+x,cellHeight*(size.Height-1) + titleHeight);				
+					if(columnWidth==3)
+						_graphic.DrawLine(Pens.Black,xPos+columnWidth,0,xPos+columnWidth,cellHeight*(size.Height-1) + titleHeight);				
 						
 				// toggle starts false for each column, so rows 1, 3, 5 and so on are shaded in
 				// every column.
 				for(int i=0; i<size.Height-1; i++,toggle=!toggle)
 				{
 					if(toggle)
-						_graphic.FillRectangle(_toggleColor,xPos + 1,cellHeight*i+titleHeight,x,cellHeight);
+						_graphic.FillRectangle(_toggleColor,xPos + 1,cellHeight*i+titleHeight,columnWidth,cellHeight);
 
 					stringRectangle.X = xPos + _spacing + 1;
 					stringRectangle.Y = cellHeight*i+titleHeight + _spacing + 1;
-					stringRectangle.Width = x - 2*_spacing - 1;
+					stringRectangle.Width = columnWidth - 2*_spacing - 1;
 					stringRectangle.Height = cellHeight- 2*_spacing - 1;
 
 					if(j<lst.Items[i].SubItems.Count)
@@ -315,7 +315,7 @@ namespace Alsavo.Miscellaneous
 					
 				_graphic.DrawLine(Pens.Black, lt, lb);
 
-				xPos+=x;
+				xPos+=columnWidth;
 				
 			}
 
@@ -401,11 +401,11 @@ namespace Alsavo.Miscellaneous
 		{
 			try
 			{
-				Font hfont=_font;
+				Font titleFont=_font;
 				
 				try
 				{
-					hfont = new Font(_font.FontFamily, _font.Size+2, FontStyle.Bold);
+					titleFont = new Font(_font.FontFamily, _font.Size+2, FontStyle.Bold);
 				}
 				catch
 				{
@@ -416,7 +416,7 @@ namespace Alsavo.Miscellaneous
 				RestoreTransform();
 				// The title is placed at a negative y, centred over the combined width of all
 				// tables. It is measured with the regular font but drawn in the larger bold one.
-				_graphic.DrawString(title, hfont, Brushes.Black, (_totalWidth-_graphic.MeasureString(title,_font).Width)/2,-(_graphic.MeasureString(title,_font).Height+12));
+				_graphic.DrawString(title, titleFont, Brushes.Black, (_totalWidth-_graphic.MeasureString(title,_font).Width)/2,-(_graphic.MeasureString(title,_font).Height+12));
 
 				// The surface is disposed before the metafile handle is taken, so the drawing is
 				// complete. Another Initialize is needed before more drawing.

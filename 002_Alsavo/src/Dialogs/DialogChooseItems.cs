@@ -270,16 +270,16 @@ namespace Alsavo.Dialogs
 			// toggles the clicked item.
 			if (_multiSelection) return;
 			// Only items are checked.
-			int itemChecked, index;
+			int clickedIndex, index;
 			// Keeping the clicked item's tick lets a click on it untick it, leaving none;
 			// otherwise all are cleared and the click re-ticks it, so one stays ticked.
 			if (_emptySelection)
 			{
-				itemChecked = checkedListBox.IndexFromPoint(e.X,e.Y);
+				clickedIndex = checkedListBox.IndexFromPoint(e.X,e.Y);
 				foreach (object it in checkedListBox.CheckedIndices)
 				{
 					index = (int)it;
-					if (itemChecked != index)
+					if (clickedIndex != index)
 						checkedListBox.SetItemChecked(index,false);
 				}
 			}

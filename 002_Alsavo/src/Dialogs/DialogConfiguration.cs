@@ -73,14 +73,14 @@ namespace Alsavo.Dialogs
 		//===============================================================
 		private void CommonTasks(Project project, System.Type type)
 		{
-			string	str = type.ToString();
+			string	typeName = type.ToString();
 
 			_project = project;
 			// The type name is cut just after the last ".GraphAdaptator", so
 			// "...GraphAdaptatorPlan" leaves "Plan" and "...GraphAdaptatorDataGrid" leaves
 			// "DataGrid". When the marker is absent, LastIndexOf gives -1 and the cut starts at
 			// index 14, so such a type falls through to TypeConfiguration.None.
-			str = str.Substring(str.LastIndexOf(".GraphAdaptator") + 15);
+			typeName = typeName.Substring(typeName.LastIndexOf(".GraphAdaptator") + 15);
 			InitializeComponent();
 
 			// The entries are added before InitPlan and InitMatrix run, because those methods
@@ -88,10 +88,10 @@ namespace Alsavo.Dialogs
 			comboBoxLabels.Items.Add(XmlLabelHandler.GetMsg("Element.LongLabel"));
 			comboBoxLabels.Items.Add(XmlLabelHandler.GetMsg("Element.ShortLabel"));
 
-			if(str.StartsWith("Plan"))
+			if(typeName.StartsWith("Plan"))
 				InitPlan();
 
-			else if(str.StartsWith("DataGrid"))
+			else if(typeName.StartsWith("DataGrid"))
 				InitMatrix();
 
 			else

@@ -70,17 +70,17 @@ namespace Alsavo.Dialogs
 				int weight = Convert.ToInt16(textBoxWeight.Text);
 				if (_element != null)
 				{
-					Criterion _criterion = (Criterion)_element;
+					Criterion criterion = (Criterion)_element;
 					// A refused weight leaves the whole criterion as it was.
 					if (weight < 0)
 					{
 						MessageBox.Show(XmlLabelHandler.GetMsg("WeightString"), XmlLabelHandler.GetMsg("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						return false;
 					}
-					_criterion.ShortLabel = textBoxShortLabel.Text;
-					_criterion.LongLabel = textBoxLongLabel.Text;
-					_criterion.Description = textBoxDescription.Text;
-					_criterion.Weight = weight;
+					criterion.ShortLabel = textBoxShortLabel.Text;
+					criterion.LongLabel = textBoxLongLabel.Text;
+					criterion.Description = textBoxDescription.Text;
+					criterion.Weight = weight;
 				}
 				else
 				{
@@ -91,7 +91,7 @@ namespace Alsavo.Dialogs
 					}
 					// At most 20 criteria are allowed. The 21st is refused, and the limit is
 					// appended to the message.
-					if (_project.CriterionList.Count < 20)
+					if (_project.CriterionList.Count < Project.MAX_CRITERIA)
 					{
 						// Add refuses a label already used and has then shown the error itself: the
 						// dialog stays open and the evaluation tables keep their shape.
@@ -103,7 +103,7 @@ namespace Alsavo.Dialogs
 					}
 					else
 					{
-						MessageBox.Show(XmlLabelHandler.GetMsg("DialogInfo.Criterion") + 20);
+						MessageBox.Show(XmlLabelHandler.GetMsg("DialogInfo.Criterion") + Project.MAX_CRITERIA);
 						return false;
 					}
 				}
@@ -118,9 +118,9 @@ namespace Alsavo.Dialogs
 
 		private void UpdateMatricesData()
 		{
-			_project.MatrixEvalAction = UpdateMatrixData2(_project.MatrixEvalAction, _project.ActionList.Count, _project.CriterionList.Count);
-			_project.MatrixEvalPolicy = UpdateMatrixData2(_project.MatrixEvalPolicy, _project.PolicyList.Count, _project.CriterionList.Count + 1);
-			_project.MatrixEvalScenario = UpdateMatrixData2(_project.MatrixEvalScenario, _project.ScenarioList.Count, _project.CriterionList.Count + 1);
+			_project.MatrixEvalAction = UpdateMatrixData(_project.MatrixEvalAction, _project.ActionList.Count, _project.CriterionList.Count);
+			_project.MatrixEvalPolicy = UpdateMatrixData(_project.MatrixEvalPolicy, _project.PolicyList.Count, _project.CriterionList.Count + 1);
+			_project.MatrixEvalScenario = UpdateMatrixData(_project.MatrixEvalScenario, _project.ScenarioList.Count, _project.CriterionList.Count + 1);
 		}
 
 		/// <summary>
@@ -129,7 +129,7 @@ namespace Alsavo.Dialogs
 		/// one is built width wide. Nothing is built when the table is absent and count is 0. Returns
 		/// the table the project keeps.
 		/// </summary>
-		private MatrixDefault UpdateMatrixData2(MatrixDefault matrixEval, int count, int width)
+		private MatrixDefault UpdateMatrixData(MatrixDefault matrixEval, int count, int width)
 		{
 			if (matrixEval == null)
 			{

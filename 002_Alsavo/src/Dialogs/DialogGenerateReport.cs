@@ -906,16 +906,16 @@ namespace Alsavo.Dialogs
 				// the type element, e.g. "DataGridEvalAction" gives
 				// GraphAdaptators.GraphAdaptatorDataGridEvalAction. Type.GetType without an
 				// assembly name searches only the calling assembly and mscorlib.
-				Type param = Type.GetType("Alsavo.GraphAdaptators.GraphAdaptator" + type);
+				Type adaptatorType = Type.GetType("Alsavo.GraphAdaptators.GraphAdaptator" + type);
 
-				if (param == null) 
+				if (adaptatorType == null) 
 				{
 					// An unknown type shows an error for that entry only; the remaining entries of
 					// the list are still processed.
 					MessageBox.Show(type + " : " + XmlLabelHandler.GetMsg("DialogGenerateReport.Error.Link"), XmlLabelHandler.GetMsg("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return;
 				}
-				PasteDataInWordReport(_project.GraphAdaptatorGetByType(param), definition, styleTitle, wordEditor);
+				PasteDataInWordReport(_project.GraphAdaptatorGetByType(adaptatorType), definition, styleTitle, wordEditor);
 			}				
 		}
 

@@ -160,32 +160,32 @@ namespace Alsavo
 		public Alsavo()
 		{
 			//Initialize: xmlLabels
-			XmlDocument xmlHash = new XmlDocument();
+			XmlDocument msgDocument = new XmlDocument();
 			// Each language selects its own data folder for help, messages, report template and
 			// report XML. The report XML path stays relative to the startup path.
 			switch (_language)
 			{
 				case "French":
 					_helpFile = Application.StartupPath+"\\data\\Alsavo-help.chm";
-					xmlHash.Load(Application.StartupPath+"\\data\\Alsavo_msg.xml");
+					msgDocument.Load(Application.StartupPath+"\\data\\Alsavo_msg.xml");
 					template_name = _startupPath + @"\data\Alsavo.dotm";
 					xml_report_name = @"\data\Alsavo_report.xml";
 					break;
 				case "English":
 					_helpFile = Application.StartupPath+"\\data_en\\Alsavo-help.chm";
-					xmlHash.Load(Application.StartupPath+"\\data_en\\Alsavo_msg.xml");
+					msgDocument.Load(Application.StartupPath+"\\data_en\\Alsavo_msg.xml");
 					template_name = _startupPath + @"\data_en\Alsavo.dotm";
 					xml_report_name = @"\data_en\Alsavo_report.xml";
 					break;
 				case "Spanish":
 					_helpFile = Application.StartupPath+"\\data_sp\\Alsavo-help.chm";
-					xmlHash.Load(Application.StartupPath+"\\data_sp\\Alsavo_msg.xml");
+					msgDocument.Load(Application.StartupPath+"\\data_sp\\Alsavo_msg.xml");
 					template_name = _startupPath + @"\data_sp\Alsavo.dotm";
 					xml_report_name = @"\data_sp\Alsavo_report.xml";
 					break;
 				case "Portuguese":
 					_helpFile = Application.StartupPath+"\\data_pt\\Alsavo-help.chm";
-					xmlHash.Load(Application.StartupPath+"\\data_pt\\Alsavo_msg.xml");
+					msgDocument.Load(Application.StartupPath+"\\data_pt\\Alsavo_msg.xml");
 					template_name = _startupPath + @"\data_pt\Alsavo.dotm";
 					xml_report_name = @"\data_pt\Alsavo_report.xml";
 					break;
@@ -193,7 +193,7 @@ namespace Alsavo
 
 			// The message table must be loaded before any GetMsg call, including the label setup
 			// and InitTreeView below.
-			XmlNodeList xmlNodeList = xmlHash.GetElementsByTagName("AlsavoMsg");
+			XmlNodeList xmlNodeList = msgDocument.GetElementsByTagName("AlsavoMsg");
 			XmlLabelHandler.InitHashByNodes(xmlNodeList[0].ChildNodes);
 
 			//Required for Windows Form Designer support
@@ -391,22 +391,22 @@ namespace Alsavo
 			{
 				// The adaptor is looked up per type on the project; when none exists for the type,
 				// nothing happens.
-				GraphAdaptator gigraphAdaptator = this._project.GraphAdaptatorGetByType(type);
-				if (gigraphAdaptator != null)
+				GraphAdaptator graphAdaptator = this._project.GraphAdaptatorGetByType(type);
+				if (graphAdaptator != null)
 				{
 					// The profile curve views are refreshed without bringing an existing window to
 					// the front. The chart is redrawn from the item map that was chosen just
 					// before.
 					if (type == typeof(GraphAdaptatorCurvesPlan1OfTheProfiles) || type == typeof(GraphAdaptatorCurvesPlan2OfTheProfiles)) {
-						gigraphAdaptator.UpdateData();
+						graphAdaptator.UpdateData();
 						return;
 					} else {
 						
 						// An already open window is focused and refreshed rather than opened a
 						// second time.
-						if (gigraphAdaptator.FormGraph != null)
-							gigraphAdaptator.FormGraph.Focus();
-						gigraphAdaptator.UpdateData();
+						if (graphAdaptator.FormGraph != null)
+							graphAdaptator.FormGraph.Focus();
+						graphAdaptator.UpdateData();
 					}
 				}
 			}
@@ -430,7 +430,6 @@ namespace Alsavo
 		#region "EVENTS"
 		private void toolBar_ButtonClick(object sender, ToolBarButtonClickEventArgs e)
 		{
-			ToolBarButton button = e.Button;
 			//Reduces the string.
 			string name = e.Button.Tag.ToString();
 			// Tags all start with the 13-character prefix "toolBarButton", which is cut off here,
@@ -1003,7 +1002,7 @@ namespace Alsavo
 
 			System.Collections.ArrayList adaptatibles = new System.Collections.ArrayList();
 			adaptatibles.Add(typeof(GraphAdaptatorCriterionList));
-			DialogAutoCreate da = new DialogAutoCreate(XmlLabelHandler.GetMsg("DialogAutoCreate.Criterion"), 20, XmlLabelHandler.GetMsg("DialogAutoCreate.Criterion.Title"));
+			DialogAutoCreate da = new DialogAutoCreate(XmlLabelHandler.GetMsg("DialogAutoCreate.Criterion"), Project.MAX_CRITERIA, XmlLabelHandler.GetMsg("DialogAutoCreate.Criterion.Title"));
 			Criterion crit;
 			int count = (this._project.CriterionList != null ? this._project.CriterionList.Count : 0);
 
@@ -1011,7 +1010,7 @@ namespace Alsavo
 			{
 				// The total after creation must stay within the same limit of 20 that is passed to
 				// the dialog, or nothing is created and the limit is shown instead.
-				if (count + da.NbtoCreate <= 20)
+				if (count + da.NbtoCreate <= Project.MAX_CRITERIA)
 				{
 					int i;
 					string s;
@@ -1048,7 +1047,7 @@ namespace Alsavo
 				}
 				else
 				{
-					MessageBox.Show(XmlLabelHandler.GetMsg("DialogInfo.Criterion") + 20);
+					MessageBox.Show(XmlLabelHandler.GetMsg("DialogInfo.Criterion") + Project.MAX_CRITERIA);
 				}
 			}
 		}

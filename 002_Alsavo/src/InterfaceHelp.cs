@@ -19,11 +19,11 @@ namespace Alsavo
         /// <summary>
         /// Turns on F1 help for the control and opens the help index at helpString.
         /// </summary>
-        public static void DynamicHelp(Control obj, string helpString)
+        public static void DynamicHelp(Control control, string helpString)
         {
-            HelpP.SetShowHelp(obj, true);
-            HelpP.SetHelpKeyword(obj, helpString);
-            HelpP.SetHelpNavigator(obj, HelpNavigator.KeywordIndex);
+            HelpP.SetShowHelp(control, true);
+            HelpP.SetHelpKeyword(control, helpString);
+            HelpP.SetHelpNavigator(control, HelpNavigator.KeywordIndex);
         }
         public static HelpProvider HelpP
         {

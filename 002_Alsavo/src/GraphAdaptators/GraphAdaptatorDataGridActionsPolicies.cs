@@ -75,19 +75,20 @@ namespace Alsavo.GraphAdaptators
 				yLabels.Add(XmlLabelHandler.GetMsg("FormGraphDataGridClassificationOfTheActionsAccordingToThePolicies.EcartType"));
 			yLabels.Add(XmlLabelHandler.GetMsg("FormGraphDataGridClassificationOfTheActionsAccordingToThePolicies.Number"));
 
-			// Calcul1 to Calcul4 must run in this order: each fills a column the next one reads.
+			// ComputeScores to ComputeOverallRanks must run in this order: each fills a column the
+			// next one reads.
 			_project.MatrixActionsPolicies = new MatrixDefault(actionCount, policyCount + 3);
 
-			Calcul1();
-			Calcul2();
-			Calcul3(); 
-			Calcul4();
+			ComputeScores();
+			ComputeMeans();
+			ComputeStandardDeviations(); 
+			ComputeOverallRanks();
 		
 			// Rank matrix: one rank column per policy plus the mean, then the overall rank copied
 			// from the score matrix.
 			_rankMatrix = new MatrixDefault(actionCount, policyCount + 2);
 		
-			CalculA();
+			ComputeColumnRanks();
 			
 			if(_rankDisplay)
 			{
@@ -106,7 +107,7 @@ namespace Alsavo.GraphAdaptators
 		/// and 1 and column 0 equal to 5, the score is (8+3)/5 = 2.2. A zero in column 0 yields
 		/// infinity or NaN.
 		/// </summary>
-		private void Calcul1()
+		private void ComputeScores()
 		{
 			int policyCount = _project.PolicyList.Count;
 			int actionCount = _project.ActionList.Count;
@@ -132,7 +133,7 @@ namespace Alsavo.GraphAdaptators
 		/// Policy-weighted mean of an action's scores, rounded to 2 decimals. Weights 1 and 3 with
 		/// scores 2 and 4 give (2+12)/4 = 3.5. If all weights are zero the division gives NaN.
 		/// </summary>
-		private void Calcul2()
+		private void ComputeMeans()
 		{
 			int policyCount = _project.PolicyList.Count;
 			int actionCount = _project.ActionList.Count;
@@ -160,12 +161,12 @@ namespace Alsavo.GraphAdaptators
 		}
 	
 		/// <summary>
-		/// Weighted population standard deviation around the rounded mean from Calcul2, so Calcul2
+		/// Weighted population standard deviation around the rounded mean from ComputeMeans, so ComputeMeans
 		/// must run first. Scores 2 and 4 with weights 1 and 3 and mean 3.5 give
 		/// sqrt((2.25+0.75)/4) ≈ 0.87. If the weights add up to zero the integer division of a
 		/// double gives NaN.
 		/// </summary>
-		private void Calcul3()
+		private void ComputeStandardDeviations()
 		{
 			int actionCount = this._project.ActionList.Count;
 			int policyCount = this._project.PolicyList.Count;
@@ -203,7 +204,7 @@ namespace Alsavo.GraphAdaptators
 		/// Overall rank from the mean column, as in the per-column ranks: the highest mean gets
 		/// rank 1. Equal means share the rank of their first position in ascending order.
 		/// </summary>
-		private void Calcul4()
+		private void ComputeOverallRanks()
 		{
 			int actionCount = _project.ActionList.Count;
 			int policyCount = _project.PolicyList.Count;
@@ -252,7 +253,7 @@ namespace Alsavo.GraphAdaptators
 		/// ascending position). Ties take the rank of their first position, so 5, 5, 3 rank as 2,
 		/// 2, 3. Float equality works because the values are compared with the same stored floats.
 		/// </summary>
-		private void CalculA()
+		private void ComputeColumnRanks()
 		{
 			int actionCount = _project.ActionList.Count;
 			int policyCount = _project.PolicyList.Count;
@@ -283,7 +284,7 @@ namespace Alsavo.GraphAdaptators
 				}
 			}
 			
-			// The last column reuses the overall rank from Calcul4.
+			// The last column reuses the overall rank from ComputeOverallRanks.
 			for(j=0; j<actionCount; j++)
 				_rankMatrix[j, policyCount + 1] = _project.MatrixActionsPolicies[j, policyCount + 2];
 			return;

@@ -68,18 +68,18 @@ namespace Alsavo.GraphAdaptators
 				yLabels.Add(XmlLabelHandler.GetMsg("FormGraphDataGridClassificationOfThePoliciesAccordingToTheScenarios.EcartType"));
 			yLabels.Add(XmlLabelHandler.GetMsg("FormGraphDataGridClassificationOfThePoliciesAccordingToTheScenarios.Number"));
 
-			// Columns are one per scenario, then mean, standard deviation, rank. Calcul1 to
-			// Calcul4 depend on one another in this order.
+			// Columns are one per scenario, then mean, standard deviation, rank. ComputeScores to
+			// ComputeOverallRanks depend on one another in this order.
 			_project.MatrixPoliciesScenarios = new MatrixDefault(policyCount, scenarioCount + 3);
 
-			Calcul1();
-			Calcul2();
-			Calcul3(); 
-			Calcul4();
+			ComputeScores();
+			ComputeMeans();
+			ComputeStandardDeviations(); 
+			ComputeOverallRanks();
 		
 			_rankMatrix = new MatrixDefault(policyCount, scenarioCount + 2);
 		
-			CalculA();
+			ComputeColumnRanks();
 			
 			 
 			// Computation always runs, so MatrixPoliciesScenarios is updated even when the form is
@@ -105,7 +105,7 @@ namespace Alsavo.GraphAdaptators
 		/// (both offset by 1 past the sum column), divided by the scenario's column 0. A zero sum
 		/// yields infinity or NaN.
 		/// </summary>
-		private void Calcul1()
+		private void ComputeScores()
 		{
 			int policyCount = _project.PolicyList.Count;
 			int scenarioCount = _project.ScenarioList.Count;
@@ -129,7 +129,7 @@ namespace Alsavo.GraphAdaptators
 		/// <summary>
 		/// Scenario-weighted mean rounded to 2 decimals. Zero total weight gives NaN.
 		/// </summary>
-		private void Calcul2()
+		private void ComputeMeans()
 		{
 			int policyCount = _project.PolicyList.Count;
 			int scenarioCount = _project.ScenarioList.Count;
@@ -151,9 +151,9 @@ namespace Alsavo.GraphAdaptators
 		}
 	
 		/// <summary>
-		/// Weighted standard deviation around the rounded mean; it requires Calcul2 first.
+		/// Weighted standard deviation around the rounded mean; it requires ComputeMeans first.
 		/// </summary>
-		private void Calcul3()
+		private void ComputeStandardDeviations()
 		{
 			int policyCount = _project.PolicyList.Count;
 			int scenarioCount = _project.ScenarioList.Count;
@@ -189,7 +189,7 @@ namespace Alsavo.GraphAdaptators
 		/// Rank of the means, as in the per-column ranks: the highest mean is 1. Ties share the
 		/// rank of their first position in ascending order.
 		/// </summary>
-		private void Calcul4()
+		private void ComputeOverallRanks()
 		{
 			int policyCount = this._project.PolicyList.Count;
 			int scenarioCount = this._project.ScenarioList.Count;
@@ -236,7 +236,7 @@ namespace Alsavo.GraphAdaptators
 		/// Descending per-column ranks (the highest is 1), covering the scenario columns and the
 		/// mean. Ties take the rank of the first matching position.
 		/// </summary>
-		private void CalculA()
+		private void ComputeColumnRanks()
 		{
 			int policyCount = _project.PolicyList.Count;
 			int scenarioCount = _project.ScenarioList.Count;
@@ -267,7 +267,7 @@ namespace Alsavo.GraphAdaptators
 				}
 			}
 			
-			// The final column copies the overall rank from Calcul4.
+			// The final column copies the overall rank from ComputeOverallRanks.
 			for(j=0; j<policyCount; j++)
 				_rankMatrix[j, scenarioCount+1] = this._project.MatrixPoliciesScenarios[j, scenarioCount+2];
 			return;

@@ -147,7 +147,7 @@ namespace Alsavo.GraphAdaptators
         /// Construit le graphe à partir des données du projet. 
         /// Ne le montre pas.
         /// </summary>
-        protected virtual void ComputeAndDrawGraph(FormGraph formGraphDataGrid)
+        protected virtual void ComputeAndDrawGraph(FormGraph formGraph)
         {
                      
         }

@@ -105,8 +105,8 @@ namespace Alsavo.GraphAdaptators
             ArrayList arrayListLegend = new ArrayList();
             FormTitle = XmlLabelHandler.GetMsg("Alsavo.Menu.Results.Plan1OfTheProfiles");
 
-            FormGraphCurves formGraphDataGrid = (FormGraphCurves)FormGraphObject();
-            formGraphDataGrid.Copyright = @"© WELVETEC-QUANENIX-ALSAVO";
+            FormGraphCurves formGraphCurves = (FormGraphCurves)FormGraphObject();
+            formGraphCurves.Copyright = @"© WELVETEC-QUANENIX-ALSAVO";
             arrayListLabel.Clear();
             arrayListLegend.Clear();
 
@@ -122,15 +122,15 @@ namespace Alsavo.GraphAdaptators
             // actions in list order.
             getAllInformations();
 
-			formGraphDataGrid.xLabel = XmlLabelHandler.GetMsg("DialogCurvesPlan1OfTheProfiles.xLabel");
-			formGraphDataGrid.yLabel = XmlLabelHandler.GetMsg("DialogCurvesPlan1OfTheProfiles.yLabel");
-            formGraphDataGrid.StringLabelList = arrayListLabel;
-            formGraphDataGrid.AddValues(_matrix, arrayListLegend, arrayListLabel);
+			formGraphCurves.xLabel = XmlLabelHandler.GetMsg("DialogCurvesPlan1OfTheProfiles.xLabel");
+			formGraphCurves.yLabel = XmlLabelHandler.GetMsg("DialogCurvesPlan1OfTheProfiles.yLabel");
+            formGraphCurves.StringLabelList = arrayListLabel;
+            formGraphCurves.AddValues(_matrix, arrayListLegend, arrayListLabel);
 
-            formGraphDataGrid.UpdateData();
+            formGraphCurves.UpdateData();
             if (_showFormGraph)
-                formGraphDataGrid.Show();
-            InterfaceHelp.DynamicHelp(formGraphDataGrid, XmlLabelHandler.GetMsg("PlanProfil1.LinkHelp"));
+                formGraphCurves.Show();
+            InterfaceHelp.DynamicHelp(formGraphCurves, XmlLabelHandler.GetMsg("PlanProfil1.LinkHelp"));
         }
 
 		/// <summary>

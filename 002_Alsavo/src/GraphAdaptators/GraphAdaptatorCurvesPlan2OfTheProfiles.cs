@@ -103,8 +103,8 @@ namespace Alsavo.GraphAdaptators
             ArrayList arrayListLegend = new ArrayList();
             FormTitle = XmlLabelHandler.GetMsg("Alsavo.Menu.Results.Plan2OfTheProfiles");
 
-            FormGraphCurves formGraphDataGrid = (FormGraphCurves)FormGraphObject();
-            formGraphDataGrid.Copyright = @"© WELVETEC-QUANENIX-ALSAVO";
+            FormGraphCurves formGraphCurves = (FormGraphCurves)FormGraphObject();
+            formGraphCurves.Copyright = @"© WELVETEC-QUANENIX-ALSAVO";
 
             foreach (Scenario scenario in _project.ScenarioList)
                 arrayListLegend.Add(scenario.ShortLabel);
@@ -113,17 +113,17 @@ namespace Alsavo.GraphAdaptators
 
             getAllInformations();
 
-			formGraphDataGrid.xLabel = XmlLabelHandler.GetMsg("DialogCurvesPlan2OfTheProfiles.xLabel");
-			formGraphDataGrid.yLabel = XmlLabelHandler.GetMsg("DialogCurvesPlan2OfTheProfiles.yLabel");
+			formGraphCurves.xLabel = XmlLabelHandler.GetMsg("DialogCurvesPlan2OfTheProfiles.xLabel");
+			formGraphCurves.yLabel = XmlLabelHandler.GetMsg("DialogCurvesPlan2OfTheProfiles.yLabel");
             // Earlier curves are cleared before the new values are added.
-            formGraphDataGrid.ClearValues();
-            formGraphDataGrid.StringLabelList = arrayListLabel;
-            formGraphDataGrid.AddValues(_matrix, arrayListLegend, arrayListLabel);
+            formGraphCurves.ClearValues();
+            formGraphCurves.StringLabelList = arrayListLabel;
+            formGraphCurves.AddValues(_matrix, arrayListLegend, arrayListLabel);
 
-            formGraphDataGrid.UpdateData();
+            formGraphCurves.UpdateData();
             if (_showFormGraph)
-                formGraphDataGrid.Show();
-            InterfaceHelp.DynamicHelp(formGraphDataGrid, XmlLabelHandler.GetMsg("PlanProfil2.LinkHelp"));
+                formGraphCurves.Show();
+            InterfaceHelp.DynamicHelp(formGraphCurves, XmlLabelHandler.GetMsg("PlanProfil2.LinkHelp"));
         }
 
 		/// <summary>

@@ -146,11 +146,11 @@ namespace Alsavo
 			_yAxisCaption			= yAxisCaption;
 			_copyright				= copyright;
 			_dialogSize			    = new Size(this.Width,this.Height);
-			_planAdaptator      	= (GraphAdaptatorPlan)p;
+			_planAdaptator      	= (GraphAdaptatorPlan)_graphAdaptator;
 			BackBufferInitialize(graphPanel.Width, graphPanel.Height);
 
 			InterfaceHelp.DynamicHelp(this, XmlLabelHandler.GetMsg("Alsavo.Menu.Results.NetDataProcessing.NetProximitiesExpertsScenariPlan"));
-			if(p.GetType().ToString()=="Alsavo.GraphAdaptators.GraphAdaptatorPlan1AFC" || p.GetType().ToString()=="Alsavo.GraphAdaptators.GraphAdaptatorPlan2AFC")
+			if(_graphAdaptator.GetType().ToString()=="Alsavo.GraphAdaptators.GraphAdaptatorPlan1AFC" || _graphAdaptator.GetType().ToString()=="Alsavo.GraphAdaptators.GraphAdaptatorPlan2AFC")
 			{
 				buttonVP.Visible=true;
 			}
@@ -343,7 +343,7 @@ namespace Alsavo
 		}
 
 		/// <summary>
-		/// Send data to clipboard
+		/// Send the piece of the bitmap to the Word document
 		/// </summary>
 		/// <param name="src">Bitmap</param>
 		/// <param name="bound">Size of area</param>
@@ -1589,7 +1589,7 @@ namespace Alsavo
 			string buttonTag			= e.Button.Tag.ToString();
 
 			if(buttonTag == "toolBarButtonView" && _propertyDelegate != null)
-				_propertyDelegate(p);
+				_propertyDelegate(_graphAdaptator);
 			else if(buttonTag == "toolBarButtonExport")
 			{
 				_exportFont = _font;
@@ -1941,7 +1941,7 @@ namespace Alsavo
 			set
 			{
 				_showGrid = value;
-				if (p != null)
+				if (_graphAdaptator != null)
 					GraphAdaptatorPlan.ShowGrid = value;
 			}
 		}
@@ -1958,7 +1958,7 @@ namespace Alsavo
 			set
 			{
 				_showLabelBorder = value;
-				if (p != null)
+				if (_graphAdaptator != null)
 					GraphAdaptatorPlan.ShowLabelBorder = value;
 			}
 		}
@@ -1975,7 +1975,7 @@ namespace Alsavo
 			set
 			{
 				_highQualityRendering = value;
-				if (p != null)
+				if (_graphAdaptator != null)
 					GraphAdaptatorPlan.HighQuality = value;
 			}
 		}
@@ -1992,7 +1992,7 @@ namespace Alsavo
 			set
 			{
 				_showLinks = value;
-				if (p != null)
+				if (_graphAdaptator != null)
 					GraphAdaptatorPlan.ShowLinks = value;
 			}
 		}
@@ -2009,7 +2009,7 @@ namespace Alsavo
 			set
 			{
 				_showRect = value;
-				if (p != null)
+				if (_graphAdaptator != null)
 					GraphAdaptatorPlan.ShowPlanBounds = value;
 			}
 		}
@@ -2037,7 +2037,7 @@ namespace Alsavo
 			set
 			{
 				_showShadows = value;
-				if (p != null)
+				if (_graphAdaptator != null)
 					GraphAdaptatorPlan.ShowShadows = value;
 			}
 		}

@@ -34,9 +34,9 @@ namespace Alsavo.FormGraphs
 		public FormGraph( Project project, global::Alsavo.GraphAdaptators.GraphAdaptator adaptator, string text) : this()
 		{
 			_project = project;
-			// p may stay null when the window is built without an adaptator, so every use of it
+			// _graphAdaptator may stay null when the window is built without an adaptator, so every use of it
 			// has to check for null.
-			p = adaptator;
+			_graphAdaptator = adaptator;
 			this.Text = text;
 		}
 
@@ -46,7 +46,7 @@ namespace Alsavo.FormGraphs
 		public FormGraph( Project project, global::Alsavo.GraphAdaptators.GraphAdaptator adaptator) : this()
 		{
 			_project = project;
-			p = adaptator;
+			_graphAdaptator = adaptator;
 			// Reads FormTitle immediately, so a null adaptator throws here.
 			this.Text = adaptator.FormTitle;
 		}
@@ -65,11 +65,11 @@ namespace Alsavo.FormGraphs
 		/// </summary>
 		public FormGraph( global::Alsavo.GraphAdaptators.GraphAdaptator adaptator) : this()
 		{
-			p = adaptator;
+			_graphAdaptator = adaptator;
 		}
 		#endregion
 
-		protected global::Alsavo.GraphAdaptators.GraphAdaptator p = null;
+		protected global::Alsavo.GraphAdaptators.GraphAdaptator _graphAdaptator = null;
 		/// <summary>
 		/// Opens a new Word document, lets the overload fill it, then closes the editor; throws if
 		/// _project was never set.
@@ -123,15 +123,15 @@ namespace Alsavo.FormGraphs
 		{
 			// Lets the adaptator know its window is going away; windows without an adaptator skip
 			// this.
-			if ( p != null )
-				p.FormGraphClosed();
+			if ( _graphAdaptator != null )
+				_graphAdaptator.FormGraphClosed();
 		}
 		
 		public global::Alsavo.GraphAdaptators.GraphAdaptator GraphAdaptator
 		{
 			get 
 			{ 
-				return p; 
+				return _graphAdaptator; 
 			}
 		}
 		#region Code généré par le Concepteur Windows Form

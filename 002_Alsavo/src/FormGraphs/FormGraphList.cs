@@ -192,11 +192,11 @@ namespace Alsavo.FormGraphs
 		#endregion
 
 		/// <summary>
-		/// Skipped when p is null.
+		/// Skipped when _graphAdaptator is null.
 		/// </summary>
 		private void FormGraph_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			if (p!=null) p.FormGraphClosed();
+			if (_graphAdaptator!=null) _graphAdaptator.FormGraphClosed();
 		}
 
 		private void buttonClose_Click(object sender, System.EventArgs e)
@@ -246,7 +246,7 @@ namespace Alsavo.FormGraphs
 		private void buttonProperty_Click(object sender, System.EventArgs e)
 		{
 			if (_propertyDelegate!=null)
-				if (_propertyDelegate(p)) UpdateData();
+				if (_propertyDelegate(_graphAdaptator)) UpdateData();
 		}
 		
 		/// <summary>

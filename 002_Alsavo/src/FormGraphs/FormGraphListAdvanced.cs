@@ -353,7 +353,7 @@ namespace Alsavo.FormGraphs
 
 			buttonProperty.Enabled = _column.Length > 1;
 			
-			listView.Font = p.Font;
+			listView.Font = _graphAdaptator.Font;
 			
 			if(_column.Length == 0)
 				return;
@@ -768,7 +768,7 @@ namespace Alsavo.FormGraphs
 					// The list is rebuilt from its adaptator only if at least one row was handed to
 					// the delegate.
 					if(update)
-                        p.UpdateData();
+                        _graphAdaptator.UpdateData();
 				}
 				documentEditor.Close();
 			}

@@ -45,9 +45,9 @@ namespace Alsavo.FormGraphs
             //
             InitializeComponent();
 
-            // Throws InvalidCastException when p holds another adaptator type. A null p passes the
+            // Throws InvalidCastException when _graphAdaptator holds another adaptator type. A null _graphAdaptator passes the
             // cast.
-            _adaptatorSimple = ((GraphAdaptators.GraphAdaptatorListSimple)this.p);
+            _adaptatorSimple = ((GraphAdaptators.GraphAdaptatorListSimple)this._graphAdaptator);
         }
 
         public FormGraphListSimple(Project project, GraphAdaptator adaptator)
@@ -58,7 +58,7 @@ namespace Alsavo.FormGraphs
             //
             InitializeComponent();
 
-            _adaptatorSimple = ((GraphAdaptators.GraphAdaptatorListSimple)this.p);
+            _adaptatorSimple = ((GraphAdaptators.GraphAdaptatorListSimple)this._graphAdaptator);
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace Alsavo.FormGraphs
         public override void UpdateData()
         {
             int i, k;
-            this.listView.Font = p.Font;
+            this.listView.Font = _graphAdaptator.Font;
             // Returns before anything is cleared, so an empty column list keeps the previous rows.
             // It also guards the division below.
             if (_column.Length == 0) return;

@@ -950,10 +950,10 @@ namespace Alsavo
 			else
 				nb = _bestLabelDisposition.Count / _nbPlan;
 
-			// Gives every label a random starting angle, including those that are not laid out
-			// below.
+			// Gives every label a starting angle of 45 degrees, including those that are not laid
+			// out below.
 			foreach (Graphic2DText label in _bestLabelDisposition)
-				label.Random (45); // 45 degré random
+				label.SetAngle (45);
 
 			// Initial placement. It fills E so each later trial can be compared with the energy of
 			// its current place.

@@ -216,11 +216,10 @@ namespace Alsavo.Elements
 		/// <summary>
 		/// Donner l'angle (en degrée) du texte par rapport au point de référence.
 		/// </summary>
-		public void Random( int angleDegree)
+		public void SetAngle( int angleDegree)
 		{ 		
-			// Despite the name, this sets a given angle. Each quadrant adds its bit: upper right
-			// 8, upper left 4, bottom left 2, bottom right 1. For 45 degrees _quadrants is 8; for 90
-			// degrees it is 8+4 = 12.
+			// Each quadrant adds its bit: upper right 8, upper left 4, bottom left 2, bottom right 1.
+			// For 45 degrees _quadrants is 8; for 90 degrees it is 8+4 = 12.
 			_angleDegree = angleDegree;
 			_upperRight = _angleDegree >= 0 && !(_angleDegree > 90);
 			_upperLeft = _angleDegree >= 90 && !(_angleDegree > 180);
@@ -244,9 +243,9 @@ namespace Alsavo.Elements
 		{ 		
 			// With no free angles found, 45 degrees is used.
 			if (_angles.Count == 0)
-				this.Random( 45);
+				this.SetAngle( 45);
 			else
-				this.Random( (int)_angles[rnd.Next(_angles.Count)]);
+				this.SetAngle( (int)_angles[rnd.Next(_angles.Count)]);
 			// _quadrants is a multiple of 3 only for 0 (angles outside 0..359), 3, 6, 9 and 12, that is
 			// the boundary angles, so only those get a random slide in 0..0.9999.
 			if (_quadrants %3 == 0)
